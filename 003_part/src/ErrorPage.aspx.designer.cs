@@ -1,0 +1,64 @@
+//------------------------------------------------------------------------------
+// <自动生成>
+//     此代码由工具生成。
+//
+//     对此文件的更改可能会导致不正确的行为，如果
+//     重新生成代码，则所做更改将丢失。
+// </自动生成>
+//------------------------------------------------------------------------------
+
+public partial class ErrorPage {
+    /// <summary>
+    /// Profile 属性。
+    /// </summary>
+    protected global::System.Web.Profile.DefaultProfile Profile {
+        get {
+            return ((global::System.Web.Profile.DefaultProfile)(this.Context.Profile));
+        }
+    }
+    
+    /// <summary>
+    /// ApplicationInstance 属性。
+    /// </summary>
+    protected global::System.Web.HttpApplication ApplicationInstance {
+        get {
+            return this.Context.ApplicationInstance;
+        }
+    }
+    
+    /// <summary>
+    /// Image1 控件。
+    /// </summary>
+    /// <remarks>
+    /// 自动生成的字段。
+    /// 若要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.Image Image1;
+    
+    /// <summary>
+    /// errLabel 控件。
+    /// </summary>
+    /// <remarks>
+    /// 自动生成的字段。
+    /// 若要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.Label errLabel;
+    
+    /// <summary>
+    /// Button1 控件。
+    /// </summary>
+    /// <remarks>
+    /// 自动生成的字段。
+    /// 若要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
+    /// </remarks>
+    protected global::System.Web.UI.WebControls.Button Button1;
+    
+    /// <summary>
+    /// form1 控件。
+    /// </summary>
+    /// <remarks>
+    /// 自动生成的字段。
+    /// 若要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
+    /// </remarks>
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

@@ -1,0 +1,15 @@
+namespace ElvaRel.Ctrls
+{
+    /// <summary>
+    /// Unknown is zero, the default value.
+    /// </summary>
+    public enum Tier2DeviceMode
+    {
+        Unknown,
+        LegacyNasDevice,
+        FileId,
+        StubMigration,
+        WormCompatibility,
+        SnapLock
+    }
+}
