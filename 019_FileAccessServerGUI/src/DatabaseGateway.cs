@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace FileAccessServerGUI
 {
-    class DatabaseGateway
+    public class DatabaseGateway
     {
         SQLiteConnection m_dbConnection;
 
@@ -330,19 +330,20 @@ namespace FileAccessServerGUI
             command.Parameters.AddWithValue("@serverName", serverName);
             SQLiteDataReader reader = command.ExecuteReader();
 
-            // Holds the ID from the last row read. It stays 0 when the server has no devices.
             int id = 0;
             while (reader.Read())
             {
                 if(!reader.IsDBNull(0))
+                {
                     id = Convert.ToInt32(reader["ID"]);
-            }
 
-            // Instances are found by device ID, which was read above, before the device rows are
-            // deleted.
-            string query3 = "DELETE from instances where DeviceID=" + id;
-            command = new SQLiteCommand(query3, m_dbConnection);
-            command.ExecuteReader();
+                    // Instances are found by each device ID read here, before the device rows are
+                    // deleted.
+                    string query3 = "DELETE from instances where DeviceID=" + id;
+                    command = new SQLiteCommand(query3, m_dbConnection);
+                    command.ExecuteReader();
+                }
+            }
 
             string query2 = "DELETE from devices where HomeServer=@serverName";
             command = new SQLiteCommand(query2, m_dbConnection);
