@@ -27,6 +27,9 @@ namespace PoINT.TSM
         /// </summary>
         bool TsmDevGetInfo(IntPtr hWnd, ref tsmErr err, IntPtr SrvHandle, string pDevID, ref tsmDevInfo pDevInfo);
 
+        // resolves an error code into its name, message and version numbers
+        bool TsmGetError(IntPtr hWnd, ref tsmErr err, tsmErr code, out string name, out string message, out int major, out int minor);
+
         // collect info about the used module
         bool TsmGetModuleInfo(IntPtr hWnd, ref tsmErr err, ref tsmModuleInfo pMI);
 

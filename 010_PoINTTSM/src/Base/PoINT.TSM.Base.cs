@@ -57,6 +57,14 @@ namespace PoINT.TSM.Base
        );
 
         [DllImport("DLLTSM64.dll", CharSet = CharSet.Unicode)]
+        public static extern bool TsmGetError(IntPtr hWnd, ref tsmErr err, tsmErr code,
+          out string pName, out string pMessage, out int major, out int minor);
+
+        [DllImport("DLLTSM64.dll", CharSet = CharSet.Unicode)]
+        public static extern bool TsmSrvGetLicenseInfo(IntPtr hWnd, ref tsmErr err, IntPtr SrvHandle,
+          ref tsmLicenseInfo pLicenseInfo);
+
+        [DllImport("DLLTSM64.dll", CharSet = CharSet.Unicode)]
         public static extern bool TsmGetModuleInfo(
             IntPtr hWnd,
             ref tsmErr err,

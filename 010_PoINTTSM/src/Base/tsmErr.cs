@@ -24,11 +24,13 @@ namespace PoINT.TSM.Base
         TSME_ILL_LICENSE_KEY,
         TSME_NO_MORE_LICENSES,
         TSME_NO_UID,
+        TSM_E_ILL_LICENSE,
 
         TSME_SRV_NOT_FOUND = 100,
         TSME_SRV_NO_ACCESS,
         TSME_SRV_COMM_FAILED,
         TSME_SRV_COMM_TIMEOUT,
+        TSM_E_SRV_COMM_INCOMPATIBLE,
 
         /// <summary>
         /// The TMSE prefix is the real identifier here; renaming breaks callers.
@@ -60,6 +62,12 @@ namespace PoINT.TSM.Base
         TMSE_FD_WRITE_ERROR,
         TMSE_FD_IO_ERROR,
         TMSE_FD_NO_SPACE,
-        TMSE_FD_ILL_NAME
+        TMSE_FD_ILL_NAME,
+
+        // names used by the management service (017)
+        TSM_SUCCESS = TSME_NO_ERROR, TSM_E_ILL_LICENSE_KEY = TSME_ILL_LICENSE_KEY, TSM_W_NO_UID = TSME_NO_UID,
+        TSM_E_SRV_NOT_FOUND = TSME_SRV_NOT_FOUND, TSM_E_SRV_NO_ACCESS = TSME_SRV_NO_ACCESS,
+        TSM_E_SRV_COMM_FAILED = TSME_SRV_COMM_FAILED, TSM_E_SRV_COMM_TIMEOUT = TSME_SRV_COMM_TIMEOUT,
+        TSM_E_VAULT_NOT_FOUND = TMSE_VAULT_NOT_FOUND, TSM_E_VAULT_NOT_READY = TMSE_VAULT_NOT_READY, TSM_E_VAULT_BAD_ID = TMSE_VAULT_BAD_ID
     }
 }

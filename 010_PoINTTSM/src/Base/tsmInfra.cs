@@ -5,7 +5,9 @@ namespace PoINT.TSM.Base
     //JobTypes
     public enum tsmJobType
     {
-        tsmJT_Unknown = 0, tsmJT_Migration = 1, tsmJT_Archive = 2
+        tsmJT_Unknown = 0, tsmJT_Migration = 1, tsmJT_Archive = 2,
+        // name used by the web client
+        tsmUnknownJob = tsmJT_Unknown
     }
 
     //MediaFamily
@@ -77,7 +79,11 @@ namespace PoINT.TSM.Base
     //VaultType
     public enum tsmVaultType
     {
-        tsmVT_Unspecified = 0, tsmVT_StandardFileSystem = 1, tsmVT_PoINT_VFS = 2, tsmVT_PoINT_TAFS = 3, tsmVT_NetApp_FAS = 4, tsmVT_EMC_FileMover = 5
+        tsmVT_Unspecified = 0, tsmVT_StandardFileSystem = 1, tsmVT_PoINT_VFS = 2, tsmVT_PoINT_TAFS = 3, tsmVT_NetApp_FAS = 4, tsmVT_EMC_FileMover = 5,
+        // names used by the web client (002) and the management service (017)
+        tsmStandardVault = tsmVT_StandardFileSystem, tsmTafsVault = tsmVT_PoINT_TAFS, tsmNetAppVault = tsmVT_NetApp_FAS, tsmEMCVault = tsmVT_EMC_FileMover,
+        TSM_VAULT_TYPE_NA = tsmVT_Unspecified, TSM_VAULT_TYPE_STANDARD_FS = tsmVT_StandardFileSystem, TSM_VAULT_TYPE_VO_VFS = tsmVT_PoINT_VFS,
+        TSM_VAULT_TYPE_TAFS = tsmVT_PoINT_TAFS, TSM_VAULT_VO_NETAPP_FILER = tsmVT_NetApp_FAS, TSM_VAULT_VO_EMC_DRIVER = tsmVT_EMC_FileMover
     }
 
     //VfsInfo

@@ -10,6 +10,10 @@ namespace PoINT.TSM.Base
         tsmJS_InProgress,
         tsmJS_Succeeded,
         tsmJS_Failed,
-        tsmJS_Cancelled
+        tsmJS_Cancelled,
+
+        // names used by the web client's progress page
+        TSM_JOB_STATUS_UNKNOWN = tsmJS_Unknown, TSM_JOB_STATUS_PENDING = tsmJS_Pending, TSM_JOB_STATUS_ACTIVE = tsmJS_InProgress,
+        TSM_JOB_STATUS_SUCCESS = tsmJS_Succeeded, TSM_JOB_STATUS_FAILED = tsmJS_Failed
     }
 }

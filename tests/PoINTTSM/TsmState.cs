@@ -1,0 +1,21 @@
+using System;
+using System.IO;
+
+// A fresh state folder for the storage server's stand-in (stubs/dlltsm64), named by TSM_STUB_STATE:
+// one known server and two vaults, a standard one whose data source holds sub/a.txt and a TAFS one.
+// Tests that use it share the collection "TSM stand-in", so they don't change the variable under
+// each other.
+static class TsmState
+{
+    public static string Create(string server)
+    {
+        string state = Path.Combine(Path.GetTempPath(), "tsmstate-" + Guid.NewGuid().ToString("N"));
+        string data = Path.Combine(state, "data");
+        Directory.CreateDirectory(Path.Combine(data, "sub"));
+        File.WriteAllText(Path.Combine(data, "sub", "a.txt"), "hello");
+        File.WriteAllText(Path.Combine(state, "servers"), server + "\n");
+        File.WriteAllText(Path.Combine(state, "vaults"), "V1\tStandard\t1\t" + data + ";/srv/second\nV2\tTafs\t3\t/srv/tafs\n");
+        Environment.SetEnvironmentVariable("TSM_STUB_STATE", state);
+        return data;
+    }
+}
