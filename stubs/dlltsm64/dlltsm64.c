@@ -161,7 +161,7 @@ void *TsmSrvConnect(void *hwnd, int *err, const wc *server)
     while (f && *err && fgets(line, sizeof line, f))
         if (!strcasecmp(strtok(line, "\r\n") ? line : "", name)) *err = NO_ERROR;
     if (f) fclose(f);
-    return *err ? NULL : strdup(name);
+    return *err ? NULL : strdup(line);
 }
 
 int TsmSrvDisconnect(void *hwnd, int *err, void *srv)
