@@ -20,12 +20,6 @@ public partial class _Default : System.Web.UI.Page
     private string archivePolicyFileName = "archive.xml";
     private string archiveAndPurgePolicyFileName = "archiveAndPurge.xml";
 
-    struct PathMapStruct
-    {
-        public string clientName;
-        public string clientPath;
-        public string dataSourcePath;
-    }    
     private List<PathMapStruct> pathMappings = new List<PathMapStruct>();
     private string clientMachineName;
 

@@ -36,12 +36,12 @@ namespace CyteriaWebClientConfig
 				// The message is built from the last recorded error code each time it is read.
 				switch (errCode)
 				{
-					case tsmErr._ACLENTRY_NOT_EXIST_EXCEPTION_:
+					case tsmErr.TSME_SRV_NOT_FOUND:
 						{
 							errMessage = string.Format("PoINT Storage Manager is not running! ({0})", (int)errCode);
 							break;
 						}
-					case tsmErr._ACCESS_DENIED_EXCEPTION_:
+					case tsmErr.TSME_SRV_NO_ACCESS:
 						{
 							errMessage = string.Format("Access denied! ({0})", (int)errCode);
 							break;
