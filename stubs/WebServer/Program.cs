@@ -1,0 +1,177 @@
+// Stand-in for the web server (IIS's part): hosts an ASP.NET site folder in its own ASP.NET
+// application domain (System.Web.Hosting) and serves it over HttpListener on 127.0.0.1:PORT.
+// Windows authentication is replaced by HTTP Basic against a users file ("name:password" a line):
+// valid credentials make the request's user that name; without them the request stays anonymous
+// and the site's own checks decide.
+// Usage: mono WebServer.exe SITE_FOLDER PORT [USERS_FILE]
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Security.Principal;
+using System.Text;
+using System.Threading;
+using System.Web;
+using System.Web.Hosting;
+
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        string site = Path.GetFullPath(args[0]);
+        string users = args.Length > 2 ? Path.GetFullPath(args[2]) : null;
+        // The application domain loads the host type from the site's bin/ folder.
+        string self = typeof(Program).Assembly.Location, copy = Path.Combine(site, "bin", Path.GetFileName(self));
+        Directory.CreateDirectory(Path.GetDirectoryName(copy));
+        if (!File.Exists(copy) || !File.ReadAllBytes(copy).SequenceEqual(File.ReadAllBytes(self)))
+            File.Copy(self, copy, true);
+        Console.WriteLine("Serving " + site + " on http://127.0.0.1:" + args[1] + "/");
+        while (true)
+        {
+            // A site restart (web.config or bin/ changed) unloads the domain: host it again.
+            var host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", site);
+            host.Start(int.Parse(args[1]), users);
+            try { while (true) { Thread.Sleep(1000); host.Ping(); } }
+            catch (AppDomainUnloadedException) { }
+            catch (System.Runtime.Remoting.RemotingException) { }
+        }
+    }
+}
+
+public class Host : MarshalByRefObject
+{
+    internal static Dictionary<string, string> Users = new Dictionary<string, string>();
+    HttpListener listener = new HttpListener();
+
+    public override object InitializeLifetimeService() => null;
+
+    public void Ping() { }
+
+    public void Start(int port, string usersFile)
+    {
+        if (usersFile != null)
+            foreach (string line in File.ReadAllLines(usersFile).Where(l => l.Contains(':')))
+                Users[line.Substring(0, line.IndexOf(':'))] = line.Substring(line.IndexOf(':') + 1);
+        HttpApplication.RegisterModule(typeof(BasicAuthentication));
+        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        listener.Start();
+        AppDomain.CurrentDomain.DomainUnload += (s, e) => listener.Close();
+        new Thread(() =>
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context = listener.GetContext();
+                ThreadPool.QueueUserWorkItem(_ => HttpRuntime.ProcessRequest(new Worker(context)));
+            }
+        }) { IsBackground = true }.Start();
+    }
+}
+
+// The web server's authentication: sets the request's user from valid Basic credentials.
+public class BasicAuthentication : IHttpModule
+{
+    public void Init(HttpApplication app)
+    {
+        app.AuthenticateRequest += (s, e) =>
+        {
+            string header = app.Request.Headers["Authorization"];
+            if (header == null || !header.StartsWith("Basic ", StringComparison.OrdinalIgnoreCase))
+                return;
+            string[] pair = Encoding.UTF8.GetString(Convert.FromBase64String(header.Substring(6).Trim())).Split(new[] { ':' }, 2);
+            if (pair.Length == 2 && Host.Users.TryGetValue(pair[0], out string password) && password == pair[1])
+                app.Context.User = new GenericPrincipal(new GenericIdentity(pair[0], "Basic"), new string[0]);
+        };
+    }
+
+    public void Dispose() { }
+}
+
+// One request of HttpListener handed to ASP.NET; the response is sent when the request ends.
+class Worker : SimpleWorkerRequest
+{
+    readonly HttpListenerContext context;
+    readonly byte[] body;
+    readonly MemoryStream output = new MemoryStream();
+
+    public Worker(HttpListenerContext context)
+        : base(Page(context.Request.Url.AbsolutePath), context.Request.Url.Query.TrimStart('?'), TextWriter.Null)
+    {
+        this.context = context;
+        var buffer = new MemoryStream();
+        context.Request.InputStream.CopyTo(buffer);
+        body = buffer.ToArray();
+    }
+
+    // The default document of a folder, as IIS serves it.
+    static string Page(string path)
+    {
+        path = Uri.UnescapeDataString(path).TrimStart('/');
+        if ((path == "" || path.EndsWith("/")) && File.Exists(Path.Combine(HttpRuntime.AppDomainAppPath, path, "Default.aspx")))
+            path += "Default.aspx";
+        return path;
+    }
+
+    public override string GetHttpVerbName() => context.Request.HttpMethod;
+    public override string GetRawUrl() => context.Request.RawUrl;
+    public override string GetRemoteAddress() => context.Request.RemoteEndPoint.Address.ToString();
+    public override int GetRemotePort() => context.Request.RemoteEndPoint.Port;
+    public override string GetLocalAddress() => context.Request.LocalEndPoint.Address.ToString();
+    public override int GetLocalPort() => context.Request.LocalEndPoint.Port;
+    public override string GetServerName() => context.Request.Url.Host;
+    public override string GetKnownRequestHeader(int index) => context.Request.Headers[GetKnownRequestHeaderName(index)];
+    public override string GetUnknownRequestHeader(string name) => context.Request.Headers[name];
+
+    public override string[][] GetUnknownRequestHeaders() =>
+        context.Request.Headers.AllKeys.Where(k => GetKnownRequestHeaderIndex(k) < 0)
+            .Select(k => new[] { k, context.Request.Headers[k] }).ToArray();
+
+    public override byte[] GetPreloadedEntityBody() => body;
+    public override bool IsEntireEntityBodyIsPreloaded() => true;
+    public override int ReadEntityBody(byte[] buffer, int size) => 0;
+
+    public override void SendStatus(int statusCode, string statusDescription)
+    {
+        context.Response.StatusCode = statusCode;
+        context.Response.StatusDescription = statusDescription;
+    }
+
+    public override void SendKnownResponseHeader(int index, string value) => SendUnknownResponseHeader(GetKnownResponseHeaderName(index), value);
+
+    public override void SendUnknownResponseHeader(string name, string value)
+    {
+        if (name.Equals("Content-Length", StringComparison.OrdinalIgnoreCase)) return;
+        if (name.Equals("Content-Type", StringComparison.OrdinalIgnoreCase)) context.Response.ContentType = value;
+        else context.Response.AddHeader(name, value);
+    }
+
+    public override void SendResponseFromMemory(byte[] data, int length) => output.Write(data, 0, length);
+
+    public override void SendResponseFromFile(string filename, long offset, long length)
+    {
+        using (var file = File.OpenRead(filename)) Copy(file, offset, length);
+    }
+
+    public override void SendResponseFromFile(IntPtr handle, long offset, long length)
+    {
+        using (var file = new FileStream(new Microsoft.Win32.SafeHandles.SafeFileHandle(handle, false), FileAccess.Read)) Copy(file, offset, length);
+    }
+
+    void Copy(Stream file, long offset, long length)
+    {
+        file.Seek(offset, SeekOrigin.Begin);
+        var data = new byte[length];
+        int read = 0, n = 1;
+        while (read < length && n > 0) read += n = file.Read(data, read, (int)length - read);
+        output.Write(data, 0, read);
+    }
+
+    public override void FlushResponse(bool finalFlush) { }
+
+    public override void EndOfRequest()
+    {
+        context.Response.ContentLength64 = output.Length;
+        try { output.WriteTo(context.Response.OutputStream); }
+        finally { context.Response.Close(); }
+    }
+}
