@@ -347,6 +347,10 @@ public partial class _Default : System.Web.UI.Page
         String stvPath = String.Empty;
         String datasourcePath = String.Empty;
 
+        // Page_Load refuses an unauthenticated request, but its redirect lets the click still run here.
+        if (!User.Identity.IsAuthenticated)
+            return;
+
         try
         {
             //서버 연결

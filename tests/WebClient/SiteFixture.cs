@@ -12,22 +12,40 @@ using System.Web;
 // Serves the built site (out/WebClient) with the web-server stand-in on a free 127.0.0.1 port.
 public class SiteFixture : IDisposable
 {
-    public readonly string BaseUrl;
+    public readonly string BaseUrl, State = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
     readonly Process server;
 
+    // A copy of the built site, served with the storage server's stand-in state in State: this
+    // machine as the server, one standard vault over State/data holding docs/a.txt, and the client
+    // path X:\share mapped to that folder by a wildcard line (after one for another client).
     public SiteFixture()
     {
-        string root = AppDomain.CurrentDomain.BaseDirectory;
+        string root = AppDomain.CurrentDomain.BaseDirectory, site = Path.Combine(State, "site");
         while (!File.Exists(Path.Combine(root, "All.slnx"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+        string built = Path.Combine(root, "out/WebClient/");
+        foreach (string file in Directory.GetFiles(built, "*", SearchOption.AllDirectories))
+        {
+            string copy = Path.Combine(site, file.Substring(built.Length));
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.Copy(file, copy);
+        }
+        Directory.CreateDirectory(Path.Combine(State, "data/docs"));
+        File.WriteAllText(Path.Combine(State, "data/docs/a.txt"), "archive me");
+        string data = Path.Combine(State, "data").Replace('/', '\\');
+        File.WriteAllText(Path.Combine(State, "servers"), Environment.MachineName + "\n");
+        File.WriteAllText(Path.Combine(State, "vaults"), "V1\tDemo\t1\t" + data + "\n");
+        File.WriteAllText(Path.Combine(site, "PathMapConfig.txt"), "\"otherhost\" \"X:\\share\" \"\\elsewhere\"\n\"*\" \"X:\\share\" \"" + data + "\"\n");
+        File.WriteAllText(Path.Combine(State, "users"), "tester:pw\n");
         var probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
         int port = ((IPEndPoint)probe.LocalEndpoint).Port;
         probe.Stop();
-        string users = Path.GetTempFileName();
-        File.WriteAllText(users, "tester:pw\n");
         BaseUrl = "http://127.0.0.1:" + port + "/";
-        server = Process.Start(new ProcessStartInfo("mono", string.Join(" ", typeof(Host).Assembly.Location, Path.Combine(root, "out/WebClient"), port, users))
-            { UseShellExecute = false });
+        var start = new ProcessStartInfo("mono", string.Join(" ", typeof(Host).Assembly.Location, site, port, Path.Combine(State, "users")))
+            { UseShellExecute = false };
+        start.EnvironmentVariables["TSM_STUB_STATE"] = State;
+        start.EnvironmentVariables["MONO_IOMAP"] = "all";
+        server = Process.Start(start);
         for (int i = 0; i < 100; i++)
         {
             try { new Browser(this, null).Get("ErrorPage.aspx"); return; }
@@ -35,7 +53,15 @@ public class SiteFixture : IDisposable
         }
     }
 
-    public void Dispose() => server.Kill();
+    // The jobs the storage server's stand-in holds: the lines of each job file.
+    public string[][] Jobs() => Directory.Exists(Path.Combine(State, "jobs"))
+        ? Directory.GetFiles(Path.Combine(State, "jobs")).Select(File.ReadAllLines).ToArray() : new string[0][];
+
+    public void Dispose()
+    {
+        server.Kill();
+        Directory.Delete(State, true);
+    }
 }
 
 // A browser's side of the site: follows redirects, keeps the session cookie, posts the forms.
