@@ -59,11 +59,15 @@ public class Host : MarshalByRefObject
         AppDomain.CurrentDomain.DomainUnload += (s, e) => listener.Close();
         new Thread(() =>
         {
-            while (listener.IsListening)
+            try
             {
-                HttpListenerContext context = listener.GetContext();
-                ThreadPool.QueueUserWorkItem(_ => HttpRuntime.ProcessRequest(new Worker(context)));
+                while (true)
+                {
+                    HttpListenerContext context = listener.GetContext();
+                    ThreadPool.QueueUserWorkItem(_ => HttpRuntime.ProcessRequest(new Worker(context)));
+                }
             }
+            catch (HttpListenerException) { } // closed as the site's domain unloads
         }) { IsBackground = true }.Start();
     }
 }
