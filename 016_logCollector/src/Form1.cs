@@ -223,7 +223,7 @@ namespace logCollector
             // for files not in the folder are ignored.
             foreach (var logFileinfo in logIndexTable.AsEnumerable().Select(m => new logIndexFileInformation
             {
-                logFilePath = _logFolderPath + "\\" + m.Field<string>("LogFileName"),
+                logFilePath = Path.Combine(_logFolderPath, m.Field<string>("LogFileName")),
                 logGroupID = m.Field<string>("GroupID"),
                 logFileID = m.Field<string>("LogFileID"),
                 logFileType = m.Field<string>("LogFileType"),
