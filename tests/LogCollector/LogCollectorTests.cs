@@ -22,7 +22,7 @@ public class LogCollectorTests : IDisposable
     static readonly Type formType = Type.GetType("logCollector.Form1, LogCollector");
     static readonly Assembly swf = formType.BaseType.Assembly;
     static readonly string[] hostArgs = Environment.GetCommandLineArgs();
-    static readonly string config = Path.Combine(Path.GetTempPath(), "lc-config");
+    static readonly string config = Path.Combine(Path.GetTempPath(), "lc-config-" + Guid.NewGuid().ToString("N"));
     readonly string dir = Path.Combine(Path.GetTempPath(), "lc-" + Guid.NewGuid().ToString("N"));
     readonly List<string> shown = new List<string>();
     readonly List<dynamic> forms = new List<dynamic>();
@@ -40,7 +40,6 @@ public class LogCollectorTests : IDisposable
 
     public LogCollectorTests()
     {
-        if (Directory.Exists(config)) Directory.Delete(config, true);
         Directory.CreateDirectory(dir);
         File.WriteAllText(Path.Combine(dir, "LogIndex.log"), "LogFileName\tGroupID\tLogFileID\tLogFileType\tLogMessage\na.log\t1\t1\tNormal\tService log\n");
         File.WriteAllText(Path.Combine(dir, "a.log"), Line(0, "started"));
@@ -59,6 +58,7 @@ public class LogCollectorTests : IDisposable
         foreach (var f in forms) f.Close();
         mono_runtime_set_main_args(hostArgs.Length, hostArgs);
         Directory.Delete(dir, true);
+        if (Directory.Exists(config)) Directory.Delete(config, true);
     }
 
     static string Line(int daysBack, string text) => DateTime.Today.AddDays(-daysBack).ToString("yyyy-MM-dd") + "T12:00:00+00:00 " + text + "\n";
@@ -138,12 +138,13 @@ public class LogCollectorTests : IDisposable
     [Fact]
     public void SelectedRowsGiveTheTotalAndTheEstimate()
     {
-        dynamic grid = Get(Open(), "logFileInfoDisplayTable");
+        var f = Open();
+        dynamic grid = Get(f, "logFileInfoDisplayTable");
         grid.ClearSelection();
         grid.Rows[1].Selected = true;
         var size = new FileInfo(Path.Combine(dir, "a.log")).Length;
-        Assert.Equal(size + " Byte (estimated compressed size: " + size / 10 + " Byte)", Get(forms[0], "label1").Text);
-        Assert.Equal("1 of 2 items selected", Get(forms[0], "label2").Text);
+        Assert.Equal(size + " Byte (estimated compressed size: " + size / 10 + " Byte)", Get(f, "label1").Text);
+        Assert.Equal("1 of 2 items selected", Get(f, "label2").Text);
     }
 
     [Fact]
