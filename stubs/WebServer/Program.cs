@@ -1,8 +1,9 @@
 // Stand-in for the web server (IIS's part): hosts an ASP.NET site folder in its own ASP.NET
 // application domain (System.Web.Hosting) and serves it over HttpListener on 127.0.0.1:PORT.
 // Windows authentication is replaced by HTTP Basic against a users file ("name:password" a line):
-// valid credentials make the request's user that name; without them the request stays anonymous
-// and the site's own checks decide.
+// a request without credentials is asked for them (401 with a Basic challenge), as IIS asks a
+// browser to sign in; valid credentials make the request's user that name; wrong ones leave the
+// request anonymous and the site's own checks decide.
 // Usage: mono WebServer.exe SITE_FOLDER PORT [USERS_FILE]
 using System;
 using System.Collections.Generic;
@@ -41,7 +42,7 @@ public static class Program
 
 public class Host : MarshalByRefObject
 {
-    internal static Dictionary<string, string> Users = new Dictionary<string, string>();
+    internal static Dictionary<string, string> Users; // null: no users file, no sign-in
     HttpListener listener = new HttpListener();
 
     public override object InitializeLifetimeService() => null;
@@ -51,8 +52,11 @@ public class Host : MarshalByRefObject
     public void Start(int port, string usersFile)
     {
         if (usersFile != null)
+        {
+            Users = new Dictionary<string, string>();
             foreach (string line in File.ReadAllLines(usersFile).Where(l => l.Contains(':')))
                 Users[line.Substring(0, line.IndexOf(':'))] = line.Substring(line.IndexOf(':') + 1);
+        }
         HttpApplication.RegisterModule(typeof(BasicAuthentication));
         listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
         listener.Start();
@@ -72,7 +76,8 @@ public class Host : MarshalByRefObject
     }
 }
 
-// The web server's authentication: sets the request's user from valid Basic credentials.
+// The web server's authentication: asks for Basic credentials where none came, and sets the
+// request's user from valid ones.
 public class BasicAuthentication : IHttpModule
 {
     public void Init(HttpApplication app)
@@ -80,10 +85,16 @@ public class BasicAuthentication : IHttpModule
         app.AuthenticateRequest += (s, e) =>
         {
             string header = app.Request.Headers["Authorization"];
+            if (header == null && Host.Users != null)
+            {
+                app.Response.StatusCode = 401;
+                app.Response.AddHeader("WWW-Authenticate", "Basic realm=\"" + app.Request.Url.Host + "\"");
+                app.CompleteRequest();
+            }
             if (header == null || !header.StartsWith("Basic ", StringComparison.OrdinalIgnoreCase))
                 return;
             string[] pair = Encoding.UTF8.GetString(Convert.FromBase64String(header.Substring(6).Trim())).Split(new[] { ':' }, 2);
-            if (pair.Length == 2 && Host.Users.TryGetValue(pair[0], out string password) && password == pair[1])
+            if (pair.Length == 2 && Host.Users != null && Host.Users.TryGetValue(pair[0], out string password) && password == pair[1])
                 app.Context.User = new GenericPrincipal(new GenericIdentity(pair[0], "Basic"), new string[0]);
         };
     }

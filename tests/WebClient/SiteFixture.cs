@@ -48,7 +48,7 @@ public class SiteFixture : IDisposable
         server = Process.Start(start);
         for (int i = 0; i < 100; i++)
         {
-            try { new Browser(this, null).Get("ErrorPage.aspx"); return; }
+            try { new Browser(this, "tester:wrong").Get("ErrorPage.aspx"); return; }
             catch (WebException) { System.Threading.Thread.Sleep(300); }
         }
     }

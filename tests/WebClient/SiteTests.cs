@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Net;
 using Xunit;
 
 // The web client's jobs, run from the browser's side against the site served by the stand-in.
@@ -50,15 +51,24 @@ public class SiteTests : IClassFixture<SiteFixture>
     }
 
     [Fact]
-    public void UnauthenticatedRequestEndsOnErrorPage()
+    public void RequestWithoutCredentialsIsAskedToSignIn()
+    {
+        var request = (HttpWebRequest)WebRequest.Create(site.BaseUrl + "Default.aspx");
+        var response = (HttpWebResponse)Assert.Throws<WebException>(() => request.GetResponse()).Response;
+        Assert.Equal(401, (int)response.StatusCode);
+        Assert.StartsWith("Basic realm=", response.Headers["WWW-Authenticate"]);
+    }
+
+    [Fact]
+    public void WrongCredentialsEndOnErrorPage()
     {
         int jobs = site.Jobs().Length;
         var browser = new Browser(site, "tester:wrong").Get("Default.aspx");
         Assert.EndsWith("/ErrorPage.aspx", browser.Url);
         Assert.Contains("Cannot authenticate user.", browser.Html);
-        // Default's form, posted without credentials with the vault's own path, starts no job either.
+        // Default's form, posted with wrong credentials and the vault's own path, starts no job either.
         var form = new Browser(site, "tester:pw").Get("Default.aspx");
-        browser = new Browser(site, null) { Url = form.Url, Html = form.Html };
+        browser = new Browser(site, "tester:wrong") { Url = form.Url, Html = form.Html };
         browser.Post(("__EVENTTARGET", "StartBtn0"), ("TextBox1", (site.State + "/data/docs").Replace('/', '\\')));
         Assert.Contains("Cannot authenticate user.", browser.Html);
         Assert.Equal(jobs, site.Jobs().Length);
