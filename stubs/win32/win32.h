@@ -1,0 +1,9 @@
+/* Stand-in for the Windows DLLs the tree P/Invokes: what the C files share. */
+#ifndef WIN32_STANDIN_H
+#define WIN32_STANDIN_H
+#include <stdint.h>
+
+/* Messages that shell32's browse dialog stand-in answers, sent to it through user32's SendMessage. */
+intptr_t browse_dialog_message(void *hwnd, unsigned msg, int wparam, intptr_t lparam);
+
+#endif
