@@ -1,15 +1,18 @@
 // Stand-in for the web server (IIS's part): hosts an ASP.NET site folder in its own ASP.NET
 // application domain (System.Web.Hosting) and serves it over HttpListener on 127.0.0.1:PORT.
-// Windows authentication is replaced by HTTP Basic against a users file ("name:password" a line):
-// a request without credentials is asked for them (401 with a Basic challenge), as IIS asks a
-// browser to sign in; valid credentials make the request's user that name; wrong ones leave the
-// request anonymous and the site's own checks decide.
+// Windows authentication is replaced by HTTP Basic against a users file, a line a user:
+// "name:password[:SID[:GROUP_SID,GROUP_SID...]]". A request without credentials is asked for them
+// (401 with a Basic challenge, as is any 401 of the site), as IIS asks a browser to sign in; valid
+// credentials make the request's user that name, with the user's SID and the groups' SIDs as the
+// claims a Windows identity carries (PrimarySid, GroupSid); wrong ones leave the request anonymous
+// and the site's own checks decide.
 // Usage: mono WebServer.exe SITE_FOLDER PORT [USERS_FILE]
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Security.Claims;
 using System.Security.Principal;
 using System.Text;
 using System.Threading;
@@ -42,7 +45,7 @@ public static class Program
 
 public class Host : MarshalByRefObject
 {
-    internal static Dictionary<string, string> Users; // null: no users file, no sign-in
+    internal static Dictionary<string, string[]> Users; // name: password, SID, group SIDs; null: no users file, no sign-in
     HttpListener listener = new HttpListener();
 
     public override object InitializeLifetimeService() => null;
@@ -53,9 +56,9 @@ public class Host : MarshalByRefObject
     {
         if (usersFile != null)
         {
-            Users = new Dictionary<string, string>();
+            Users = new Dictionary<string, string[]>();
             foreach (string line in File.ReadAllLines(usersFile).Where(l => l.Contains(':')))
-                Users[line.Substring(0, line.IndexOf(':'))] = line.Substring(line.IndexOf(':') + 1);
+                Users[line.Substring(0, line.IndexOf(':'))] = line.Substring(line.IndexOf(':') + 1).Split(':');
         }
         HttpApplication.RegisterModule(typeof(BasicAuthentication));
         listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -77,7 +80,7 @@ public class Host : MarshalByRefObject
 }
 
 // The web server's authentication: asks for Basic credentials where none came, and sets the
-// request's user from valid ones.
+// request's user, with its SID and groups, from valid ones.
 public class BasicAuthentication : IHttpModule
 {
     public void Init(HttpApplication app)
@@ -88,14 +91,26 @@ public class BasicAuthentication : IHttpModule
             if (header == null && Host.Users != null)
             {
                 app.Response.StatusCode = 401;
-                app.Response.AddHeader("WWW-Authenticate", "Basic realm=\"" + app.Request.Url.Host + "\"");
                 app.CompleteRequest();
             }
             if (header == null || !header.StartsWith("Basic ", StringComparison.OrdinalIgnoreCase))
                 return;
             string[] pair = Encoding.UTF8.GetString(Convert.FromBase64String(header.Substring(6).Trim())).Split(new[] { ':' }, 2);
-            if (pair.Length == 2 && Host.Users != null && Host.Users.TryGetValue(pair[0], out string password) && password == pair[1])
-                app.Context.User = new GenericPrincipal(new GenericIdentity(pair[0], "Basic"), new string[0]);
+            if (pair.Length == 2 && Host.Users != null && Host.Users.TryGetValue(pair[0], out string[] user) && user[0] == pair[1])
+            {
+                var identity = new GenericIdentity(pair[0], "Basic");
+                if (user.Length > 1) identity.AddClaim(new Claim(ClaimTypes.PrimarySid, user[1]));
+                if (user.Length > 2)
+                    foreach (string group in user[2].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                        identity.AddClaim(new Claim(ClaimTypes.GroupSid, group));
+                app.Context.User = new GenericPrincipal(identity, new string[0]);
+            }
+        };
+        // As IIS does, a refusal (401, from here or from the site) asks the browser to sign in.
+        app.EndRequest += (s, e) =>
+        {
+            if (app.Response.StatusCode == 401 && Host.Users != null)
+                app.Response.AddHeader("WWW-Authenticate", "Basic realm=\"" + app.Request.Url.Host + "\"");
         };
     }
 

@@ -14,6 +14,9 @@ using Newtonsoft.Json;
 using System.Text;
 using System.Security.AccessControl;
 using System.Runtime.InteropServices;
+using FileStructure = CYTERIAWebClientGUI.Models.FileStructure;
+using NotificationInfo = CYTERIAWebClientGUI.Models.NotificationInfo;
+using StorageVaults = CYTERIAWebClientGUI.Models.StorageVaults;
 
 namespace CYTERIAWebClientGUI.Controllers
 {
