@@ -20,7 +20,7 @@ printf 'V1\tDemo vault\t1\t%s\n' "$demo/data" > "$demo/vaults"
 printf 'S-1-5-21-7-1001\tadmin\taw\t1\nS-1-5-21-7-1002\tuser\tw\t1\n' > "$demo/users"
 printf 'S-1-5-21-7-1002\tV1\t\n' > "$demo/permissions"
 printf 'admin:admin:S-1-5-21-7-1001:S-1-5-32-545\nuser:user:S-1-5-21-7-1002:S-1-5-32-545\n' > "$demo/weblogins"
-export MONO_REGISTRY_PATH="$demo/registry" MONO_IOMAP=all
+export MONO_REGISTRY_PATH="$demo/registry"
 mono stubs/CyteriaRest/bin/Debug/net48/CyteriaRest.exe "$demo" "${REST_PORT:-7779}" &
 trap 'kill $!' EXIT INT TERM
 mono stubs/WebServer/bin/Debug/net48/WebServer.exe out/CYTERIAWebClientGUI "${PORT:-8081}" "$demo/weblogins"

@@ -21,7 +21,7 @@ using Newtonsoft.Json;
 
 public static partial class Program
 {
-    const string PortKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\PoINT\PoINT Storage Manager\ArchiveAgent";
+    const string PortKey = @"SOFTWARE\PoINT\PoINT Storage Manager\ArchiveAgent";
     static string State;
     // Every call runs holding this lock; a copy call waits on it for its job (Monitor.Wait).
     static readonly object Lock = new object();
@@ -29,9 +29,16 @@ public static partial class Program
     public static void Main(string[] args)
     {
         State = Path.GetFullPath(args[0]);
-        if (args.Length > 1)
-            Registry.SetValue(PortKey, "PrivateApiPort", int.Parse(args[1]));
-        int port = (int)(Registry.GetValue(PortKey, "PrivateApiPort", 0) ?? 0);
+        int port;
+        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(PortKey))
+        {
+            if (args.Length > 1)
+            {
+                key.SetValue("PrivateApiPort", int.Parse(args[1]));
+                key.Flush(); // for the web client to read it now
+            }
+            port = (int)key.GetValue("PrivateApiPort", 0);
+        }
         if (port == 0) port = 7779;
         var endpoints = typeof(Program).GetMethods(BindingFlags.Static | BindingFlags.NonPublic)
             .Where(m => m.GetCustomAttribute<EndpointAttribute>() != null)

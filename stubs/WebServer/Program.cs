@@ -121,6 +121,7 @@ public class BasicAuthentication : IHttpModule
 class Worker : SimpleWorkerRequest
 {
     readonly HttpListenerContext context;
+    readonly string page;
     readonly byte[] body;
     readonly MemoryStream output = new MemoryStream();
 
@@ -128,6 +129,7 @@ class Worker : SimpleWorkerRequest
         : base(Page(context.Request.Url.AbsolutePath), context.Request.Url.Query.TrimStart('?'), TextWriter.Null)
     {
         this.context = context;
+        page = Page(context.Request.Url.AbsolutePath);
         var buffer = new MemoryStream();
         context.Request.InputStream.CopyTo(buffer);
         body = buffer.ToArray();
@@ -141,6 +143,12 @@ class Worker : SimpleWorkerRequest
             path += "Default.aspx";
         return path;
     }
+
+    // The whole path is the file's (SimpleWorkerRequest takes what follows a first folder as path info).
+    public override string GetFilePath() => "/" + page;
+    public override string GetFilePathTranslated() => Path.Combine(HttpRuntime.AppDomainAppPath, page);
+    public override string GetPathInfo() => "";
+    public override string GetUriPath() => "/" + page;
 
     public override string GetHttpVerbName() => context.Request.HttpMethod;
     public override string GetRawUrl() => context.Request.RawUrl;

@@ -9,70 +9,102 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 
-// Serves the built site (out/WebClient) with the web-server stand-in on a free 127.0.0.1 port.
-public class SiteFixture : IDisposable
+// Serves a copy of a built site folder (out/NAME) with the web-server stand-in on a free 127.0.0.1
+// port, beside the stand-in servers it needs; State (a temporary folder) is removed at the end.
+public abstract class SiteHost : IDisposable
 {
-    public readonly string BaseUrl, State = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-    readonly Process server;
+    public string BaseUrl;
+    public readonly string State = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+    readonly List<Process> servers = new List<Process>();
 
-    // A copy of the built site, served with the storage server's stand-in state in State: this
-    // machine as the server, one standard vault over State/data holding docs/a.txt, and the client
-    // path X:\share mapped to that folder by a wildcard line (after one for another client).
-    public SiteFixture()
+    protected static string Root()
     {
-        string root = AppDomain.CurrentDomain.BaseDirectory, site = Path.Combine(State, "site");
+        string root = AppDomain.CurrentDomain.BaseDirectory;
         while (!File.Exists(Path.Combine(root, "All.slnx"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-        string built = Path.Combine(root, "out/WebClient/");
+        return root;
+    }
+
+    public static int FreePort()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
+    }
+
+    // Starts a program with Mono, killed at the end.
+    protected void Start(string program, string arguments, Dictionary<string, string> environment)
+    {
+        var start = new ProcessStartInfo("mono", program + " " + arguments) { UseShellExecute = false };
+        foreach (var variable in environment) start.EnvironmentVariables[variable.Key] = variable.Value;
+        servers.Add(Process.Start(start));
+    }
+
+    // Serves a copy of out/SITE in State/site (where files put there first stay) with the users file;
+    // waits until PROBE answers.
+    protected void Serve(string site, string users, Dictionary<string, string> environment, string probe)
+    {
+        string built = Path.Combine(Root(), "out", site) + "/", copy = Path.Combine(State, "site");
         foreach (string file in Directory.GetFiles(built, "*", SearchOption.AllDirectories))
         {
-            string copy = Path.Combine(site, file.Substring(built.Length));
-            Directory.CreateDirectory(Path.GetDirectoryName(copy));
-            File.Copy(file, copy);
+            string target = Path.Combine(copy, file.Substring(built.Length));
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            if (!File.Exists(target)) File.Copy(file, target);
         }
+        int port = FreePort();
+        BaseUrl = "http://127.0.0.1:" + port + "/";
+        Start(typeof(Host).Assembly.Location, string.Join(" ", copy, port, users), environment);
+        for (int i = 0; i < 100; i++)
+        {
+            try { new Browser(this, "nobody:wrong").Get(probe); return; }
+            catch (WebException) { System.Threading.Thread.Sleep(300); }
+        }
+    }
+
+    public virtual void Dispose()
+    {
+        foreach (Process server in servers) server.Kill();
+        Directory.Delete(State, true);
+    }
+}
+
+// The web client site (out/WebClient) with the storage server's stand-in state in State.
+public class SiteFixture : SiteHost
+{
+    // This machine as the server, one standard vault over State/data holding docs/a.txt, and the
+    // client path X:\share mapped to that folder by a wildcard line (after one for another client).
+    public SiteFixture()
+    {
+        string site = Path.Combine(State, "site");
         Directory.CreateDirectory(Path.Combine(State, "data/docs"));
         File.WriteAllText(Path.Combine(State, "data/docs/a.txt"), "archive me");
         string data = Path.Combine(State, "data").Replace('/', '\\');
         File.WriteAllText(Path.Combine(State, "servers"), Environment.MachineName + "\n");
         File.WriteAllText(Path.Combine(State, "vaults"), "V1\tDemo\t1\t" + data + "\n");
+        Directory.CreateDirectory(site);
         File.WriteAllText(Path.Combine(site, "PathMapConfig.txt"), "\"otherhost\" \"X:\\share\" \"\\elsewhere\"\n\"*\" \"X:\\share\" \"" + data + "\"\n");
         File.WriteAllText(Path.Combine(State, "users"), "tester:pw\n");
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        BaseUrl = "http://127.0.0.1:" + port + "/";
-        var start = new ProcessStartInfo("mono", string.Join(" ", typeof(Host).Assembly.Location, site, port, Path.Combine(State, "users")))
-            { UseShellExecute = false };
-        start.EnvironmentVariables["TSM_STUB_STATE"] = State;
-        start.EnvironmentVariables["MONO_IOMAP"] = "all";
-        server = Process.Start(start);
-        for (int i = 0; i < 100; i++)
-        {
-            try { new Browser(this, "tester:wrong").Get("ErrorPage.aspx"); return; }
-            catch (WebException) { System.Threading.Thread.Sleep(300); }
-        }
+        Serve("WebClient", Path.Combine(State, "users"), new Dictionary<string, string> { ["TSM_STUB_STATE"] = State, ["MONO_IOMAP"] = "all" }, "ErrorPage.aspx");
     }
 
     // The jobs the storage server's stand-in holds: the lines of each job file.
     public string[][] Jobs() => Directory.Exists(Path.Combine(State, "jobs"))
         ? Directory.GetFiles(Path.Combine(State, "jobs")).Select(File.ReadAllLines).ToArray() : new string[0][];
-
-    public void Dispose()
-    {
-        server.Kill();
-        Directory.Delete(State, true);
-    }
 }
 
-// A browser's side of the site: follows redirects, keeps the session cookie, posts the forms.
+// A browser's side of a site: follows redirects, keeps the session cookie, sends the page it comes
+// from as the referrer, posts the forms.
 public class Browser
 {
-    readonly SiteFixture site;
+    readonly SiteHost site;
     readonly string authorization;
     readonly CookieContainer cookies = new CookieContainer();
     public string Url, Html;
+    public byte[] Data;
+    public WebHeaderCollection Headers;
 
-    public Browser(SiteFixture site, string user) =>
+    public Browser(SiteHost site, string user) =>
         (this.site, authorization) = (site, user == null ? null : "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(user)));
 
     public Browser Get(string path) => Send(new Uri(new Uri(site.BaseUrl), path), null);
@@ -83,8 +115,15 @@ public class Browser
         var form = Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
             .Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => HttpUtility.HtmlDecode(m.Groups[2].Value));
         foreach (var f in fields) form[f.name] = f.value;
-        return Send(new Uri(Url), string.Join("&", form.Select(f => f.Key + "=" + HttpUtility.UrlEncode(f.Value))));
+        return Send(new Uri(Url), Encode(form.Select(f => (f.Key, f.Value))));
     }
+
+    // Posts the fields to the path, as a page's script does.
+    public Browser PostTo(string path, params (string name, string value)[] fields) =>
+        Send(new Uri(new Uri(site.BaseUrl), path), Encode(fields));
+
+    static string Encode(IEnumerable<(string name, string value)> fields) =>
+        string.Join("&", fields.Select(f => f.name + "=" + HttpUtility.UrlEncode(f.value)));
 
     Browser Send(Uri url, string body)
     {
@@ -93,6 +132,7 @@ public class Browser
             var request = (HttpWebRequest)WebRequest.Create(url);
             request.AllowAutoRedirect = false;
             request.CookieContainer = cookies;
+            if (Url != null) request.Referer = Url;
             if (authorization != null) request.Headers["Authorization"] = authorization;
             if (body != null)
             {
@@ -107,8 +147,10 @@ public class Browser
                     (url, body) = (new Uri(url, response.Headers["Location"]), null);
                     continue;
                 }
-                Url = url.ToString();
-                Html = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                var data = new MemoryStream();
+                response.GetResponseStream().CopyTo(data);
+                (Url, Data, Headers) = (url.ToString(), data.ToArray(), response.Headers);
+                Html = Encoding.UTF8.GetString(Data);
                 return this;
             }
         }
