@@ -9,6 +9,7 @@ namespace ElvaRel.Ctrls
         Migration,
         Threshold,
         OnAccess,
-        Retention
+        Retention,
+        Unknown
     }
 }

@@ -10,6 +10,7 @@ namespace ElvaRel.Ctrls
         FileId,
         StubMigration,
         WormCompatibility,
-        SnapLock
+        SnapLock,
+        AbsolutePath
     }
 }

@@ -564,7 +564,7 @@ namespace ElvaRel.Ctrls
         DeviceListRequested(this, arg);
 
         DeviceSelectionDialog deviceSelectionDialog = new DeviceSelectionDialog();
-        deviceSelectionDialog.Text = ArchiveWizard.GetProductName();
+        deviceSelectionDialog.Text = ArchiveProperties.GetProductName();
         deviceSelectionDialog.SetDeviceList(arg.Devices);
 
         // The dialog is modal. If it is cancelled, args.Device is not touched, so whatever value
@@ -855,6 +855,29 @@ namespace ElvaRel.Ctrls
     {
         get { return panel_Tier31.IsArchiveTierDetachable; }
         set { panel_Tier31.IsArchiveTierDetachable = value; }
+    }
+
+    Vfs2Param IArchivePropertyAccessor.Vfs2Settings
+    {
+        get { return panel_Tier31.Vfs2Settings; }
+        set { panel_Tier31.Vfs2Settings = value; }
+    }
+
+    // No page holds the delayed purge and copy permissions options: the control keeps them for
+    // the host.
+    private bool _isDelayedPurgeEnabled;
+    private bool _copyPermissions;
+
+    bool IArchivePropertyAccessor.IsDelayedPurgeEnabled
+    {
+        get { return _isDelayedPurgeEnabled; }
+        set { _isDelayedPurgeEnabled = value; }
+    }
+
+    bool IArchivePropertyAccessor.CopyPermissions
+    {
+        get { return _copyPermissions; }
+        set { _copyPermissions = value; }
     }
 
     Tier2DeviceMode IArchivePropertyAccessor.Tier2DeviceMode

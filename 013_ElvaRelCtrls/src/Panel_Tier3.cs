@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
-using PoINT.Resources;
 using System.Runtime.CompilerServices;
 using System.Linq;
 
@@ -140,6 +139,13 @@ namespace ElvaRel.Ctrls
 		{
 			get { return panelRetention.RetentionTimeSeconds; }
 			set { panelRetention.RetentionTimeSeconds = value; }
+		}
+
+		[ Browsable( false ) ]
+		public Vfs2Param Vfs2Settings
+		{
+			get { return panelOptions.Vfs2Settings; }
+			set { panelOptions.Vfs2Settings = value; }
 		}
 
 		[ Browsable( false ) ]

@@ -27,7 +27,11 @@ namespace ElvaRel.Ctrls.CustomControls
             // Overrides the designer's Checked = false, so database updates during jobs start
             // enabled.
             optionsCheckboxRowArchiveRenames.Checked = true;
+            vfs2SettingsRow.Init();
+            listControlOptions.Controls.Add(vfs2SettingsRow);
         }
+
+        private Vfs2SettingsRow vfs2SettingsRow = new Vfs2SettingsRow();
 
         #region Events
 
@@ -186,6 +190,13 @@ namespace ElvaRel.Ctrls.CustomControls
             {
                 loggingRow1.LogType = value;
             }
+        }
+
+        [Browsable(false)]
+        public Vfs2Param Vfs2Settings
+        {
+            get { return vfs2SettingsRow.getVfs2Param(); }
+            set { vfs2SettingsRow.setVfs2Param(value); }
         }
 
         [Browsable(false)]

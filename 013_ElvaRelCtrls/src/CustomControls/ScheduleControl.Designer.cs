@@ -46,10 +46,10 @@ namespace ElvaRel.Ctrls.CustomControls
         /// </summary>
         private void InitializeComponent()
         {
-            ElvaRel.Ctrls.CustomControls.Schedule schedule1 = new ElvaRel.Ctrls.CustomControls.Schedule();
-            ElvaRel.Ctrls.CustomControls.Schedule schedule2 = new ElvaRel.Ctrls.CustomControls.Schedule();
-            ElvaRel.Ctrls.CustomControls.Schedule schedule3 = new ElvaRel.Ctrls.CustomControls.Schedule();
-            ElvaRel.Ctrls.CustomControls.Schedule schedule4 = new ElvaRel.Ctrls.CustomControls.Schedule();
+            ElvaRel.Ctrls.Schedule schedule1 = new ElvaRel.Ctrls.Schedule();
+            ElvaRel.Ctrls.Schedule schedule2 = new ElvaRel.Ctrls.Schedule();
+            ElvaRel.Ctrls.Schedule schedule3 = new ElvaRel.Ctrls.Schedule();
+            ElvaRel.Ctrls.Schedule schedule4 = new ElvaRel.Ctrls.Schedule();
             this.labelManual = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.radioButtonManual = new System.Windows.Forms.RadioButton();
@@ -244,7 +244,7 @@ namespace ElvaRel.Ctrls.CustomControls
             schedule1.IsEndTimeValid = false;
             schedule1.Month = 0;
             schedule1.Multiplier = 0;
-            schedule1.ScheduleType = ElvaRel.Ctrls.CustomControls.ScheduleType.Daily;
+            schedule1.ScheduleType = ElvaRel.Ctrls.ScheduleType.Daily;
             schedule1.StartHour = 15;
             schedule1.StartMinute = 0;
             this.scheduleDaily1.Schedule = schedule1;
@@ -264,7 +264,7 @@ namespace ElvaRel.Ctrls.CustomControls
             schedule2.IsEndTimeValid = false;
             schedule2.Month = 0;
             schedule2.Multiplier = 1;
-            schedule2.ScheduleType = ElvaRel.Ctrls.CustomControls.ScheduleType.Weekly;
+            schedule2.ScheduleType = ElvaRel.Ctrls.ScheduleType.Weekly;
             schedule2.StartHour = 15;
             schedule2.StartMinute = 0;
             this.scheduleWeekly1.Schedule = schedule2;
@@ -283,7 +283,7 @@ namespace ElvaRel.Ctrls.CustomControls
             schedule3.IsEndTimeValid = false;
             schedule3.Month = 0;
             schedule3.Multiplier = 1;
-            schedule3.ScheduleType = ElvaRel.Ctrls.CustomControls.ScheduleType.Monthly;
+            schedule3.ScheduleType = ElvaRel.Ctrls.ScheduleType.Monthly;
             schedule3.StartHour = 15;
             schedule3.StartMinute = 0;
             this.scheduleMonthly1.Schedule = schedule3;
@@ -302,7 +302,7 @@ namespace ElvaRel.Ctrls.CustomControls
             schedule4.IsEndTimeValid = false;
             schedule4.Month = 1;
             schedule4.Multiplier = 1;
-            schedule4.ScheduleType = ElvaRel.Ctrls.CustomControls.ScheduleType.Yearly;
+            schedule4.ScheduleType = ElvaRel.Ctrls.ScheduleType.Yearly;
             schedule4.StartHour = 15;
             schedule4.StartMinute = 0;
             this.scheduleYearly1.Schedule = schedule4;

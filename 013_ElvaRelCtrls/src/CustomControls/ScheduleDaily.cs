@@ -51,13 +51,13 @@ namespace ElvaRel.Ctrls.CustomControls {
 		private void UpdateUIFromSchedule( Schedule schedule ) {
 			// A null or non-daily schedule leaves the controls unchanged.
 			if ( schedule != null && schedule.ScheduleType == ScheduleType.Daily ) {
-				checkBoxSu.Checked = ( schedule.DayOfWeek & PoINT.Common.DayOfWeek.Sunday ) != 0;
-				checkBoxMo.Checked = ( schedule.DayOfWeek & PoINT.Common.DayOfWeek.Monday ) != 0;
-				checkBoxTu.Checked = ( schedule.DayOfWeek & PoINT.Common.DayOfWeek.Tuesday ) != 0;
-				checkBoxWe.Checked = ( schedule.DayOfWeek & PoINT.Common.DayOfWeek.Wednesday ) != 0;
-				checkBoxTh.Checked = ( schedule.DayOfWeek & PoINT.Common.DayOfWeek.Thursday ) != 0;
-				checkBoxFr.Checked = ( schedule.DayOfWeek & PoINT.Common.DayOfWeek.Friday ) != 0;
-				checkBoxSa.Checked = ( schedule.DayOfWeek & PoINT.Common.DayOfWeek.Saturday ) != 0;
+				checkBoxSu.Checked = ( schedule.DayOfWeek & DayOfWeek.Sunday ) != 0;
+				checkBoxMo.Checked = ( schedule.DayOfWeek & DayOfWeek.Monday ) != 0;
+				checkBoxTu.Checked = ( schedule.DayOfWeek & DayOfWeek.Tuesday ) != 0;
+				checkBoxWe.Checked = ( schedule.DayOfWeek & DayOfWeek.Wednesday ) != 0;
+				checkBoxTh.Checked = ( schedule.DayOfWeek & DayOfWeek.Thursday ) != 0;
+				checkBoxFr.Checked = ( schedule.DayOfWeek & DayOfWeek.Friday ) != 0;
+				checkBoxSa.Checked = ( schedule.DayOfWeek & DayOfWeek.Saturday ) != 0;
 
 				ScheduleWeekly.SelectStartTime( timeComboBoxStartTime, schedule );
 				ScheduleWeekly.SelectEndTime( timeComboBoxEndTime, schedule );
@@ -72,34 +72,34 @@ namespace ElvaRel.Ctrls.CustomControls {
 			schedule.ScheduleType = ScheduleType.Daily;
 			// Starts from no days so only checked boxes set flags; with none checked the result
 			// has no day set.
-			schedule.DayOfWeek = (PoINT.Common.DayOfWeek)0;
+			schedule.DayOfWeek = (DayOfWeek)0;
 
 			if ( checkBoxSu.Checked ) {
-				schedule.DayOfWeek |= PoINT.Common.DayOfWeek.Sunday;
+				schedule.DayOfWeek |= DayOfWeek.Sunday;
 			}
 
 			if ( checkBoxMo.Checked ) {
-				schedule.DayOfWeek |= PoINT.Common.DayOfWeek.Monday;
+				schedule.DayOfWeek |= DayOfWeek.Monday;
 			}
 
 			if ( checkBoxTu.Checked ) {
-				schedule.DayOfWeek |= PoINT.Common.DayOfWeek.Tuesday;
+				schedule.DayOfWeek |= DayOfWeek.Tuesday;
 			}
 
 			if ( checkBoxWe.Checked ) {
-				schedule.DayOfWeek |= PoINT.Common.DayOfWeek.Wednesday;
+				schedule.DayOfWeek |= DayOfWeek.Wednesday;
 			}
 
 			if ( checkBoxTh.Checked ) {
-				schedule.DayOfWeek |= PoINT.Common.DayOfWeek.Thursday;
+				schedule.DayOfWeek |= DayOfWeek.Thursday;
 			}
 
 			if ( checkBoxFr.Checked ) {
-				schedule.DayOfWeek |= PoINT.Common.DayOfWeek.Friday;
+				schedule.DayOfWeek |= DayOfWeek.Friday;
 			}
 
 			if ( checkBoxSa.Checked ) {
-				schedule.DayOfWeek |= PoINT.Common.DayOfWeek.Saturday;
+				schedule.DayOfWeek |= DayOfWeek.Saturday;
 			}
 
 			ScheduleWeekly.GetStartTime( schedule, timeComboBoxStartTime );

@@ -8,7 +8,7 @@ namespace ElvaRel.Ctrls.Rows
 	/// <summary>
 	/// Summary description for RetentionPeriodRow.
 	/// </summary>
-	internal class RetentionPeriodRow : ElvaRel.Ctrls.Rows.ListControlRow
+	internal class RetentionPeriodRow : ElvaRel.Ctrls.ListControlRow
 	{
         /// <summary>
         /// 86400 seconds in a day. It is Int64 to match RetentionTimeSeconds.

@@ -2,16 +2,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using PoINT.Common.CtrlLib;
-using PoINT.Common.CtrlLib.Collections;
-using PoINT.Common.CtrlLib.Rows;
 
 namespace ElvaRel.Ctrls.Rows
 {
 	/// <summary>
 	/// Summary description for SeparatorRow.
 	/// </summary>
-	internal class SeparatorRow : ElvaRel.Ctrls.Rows.ListControlRow
+	internal class SeparatorRow : ElvaRel.Ctrls.ListControlRow
 	{
 		/// <summary> 
 		/// Required designer variable.
