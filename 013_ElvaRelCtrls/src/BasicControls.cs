@@ -9,8 +9,8 @@ namespace ElvaRel.Ctrls
     /// </summary>
     internal class TitelLabel : UserControl
     {
-        private PictureBox pictureBox;
-        private Label label;
+        protected PictureBox pictureBox;
+        protected Label label;
 
         public TitelLabel()
         {
@@ -50,13 +50,11 @@ namespace ElvaRel.Ctrls
     }
 
     /// <summary>
-    /// Flat button of an icon and a text. Clicked is raised only while the button is enabled; a
-    /// disabled button shows DisabledIcon when one is set.
+    /// Flat button of an icon and a text, drawn as a title is. Clicked is raised only while the
+    /// button is enabled; a disabled button shows DisabledIcon when one is set.
     /// </summary>
-    internal class IconButton : UserControl
+    internal class IconButton : TitelLabel
     {
-        private PictureBox pictureBox;
-        private Label label;
         private Image icon;
         private Image disabledIcon;
 
@@ -64,22 +62,18 @@ namespace ElvaRel.Ctrls
 
         public IconButton()
         {
-            pictureBox = new PictureBox();
-            pictureBox.Dock = DockStyle.Left;
+            label.Font = Font;
             pictureBox.Width = 20;
-            pictureBox.SizeMode = PictureBoxSizeMode.CenterImage;
-            pictureBox.Click += Part_Click;
-            label = new Label();
-            label.Dock = DockStyle.Fill;
-            label.TextAlign = ContentAlignment.MiddleLeft;
-            label.ForeColor = Color.FromArgb(0, 51, 153);
-            label.Click += Part_Click;
-            Controls.Add(label);
-            Controls.Add(pictureBox);
-            Click += Part_Click;
+            Click += (sender, e) =>
+            {
+                if (Enabled && Clicked != null)
+                {
+                    Clicked(this, EventArgs.Empty);
+                }
+            };
         }
 
-        public Image Icon
+        public new Image Icon
         {
             get { return icon; }
             set
@@ -99,12 +93,6 @@ namespace ElvaRel.Ctrls
             }
         }
 
-        public string Label
-        {
-            get { return label.Text; }
-            set { label.Text = value; }
-        }
-
         protected override void OnEnabledChanged(EventArgs e)
         {
             base.OnEnabledChanged(e);
@@ -113,15 +101,7 @@ namespace ElvaRel.Ctrls
 
         private void UpdateIcon()
         {
-            pictureBox.Image = (!Enabled && disabledIcon != null) ? disabledIcon : icon;
-        }
-
-        private void Part_Click(object sender, EventArgs e)
-        {
-            if (Enabled && Clicked != null)
-            {
-                Clicked(this, EventArgs.Empty);
-            }
+            base.Icon = (!Enabled && disabledIcon != null) ? disabledIcon : icon;
         }
     }
 

@@ -23,8 +23,12 @@ namespace ElvaRel.Ctrls.CustomControls
             changeButton.Visible = false;
             changeButton.Clicked += (sender, e) => OnChangeClicked();
             panelHeadContent.Controls.Add(changeButton);
+            // The text and "Change" end where the add/delete, sort and disclosure part begins.
+            panelHeadContent.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            panelHeadContent.Width = panelHead.Controls[1].Left;
             DefaultContent = "Not selected";
             ButtonLabel = "Add";
+            ShowValue(null, false);
         }
 
         protected void ShowValue(string text, bool hasValue)
@@ -113,6 +117,8 @@ namespace ElvaRel.Ctrls.CustomControls
             panelContent.Controls.Add(removeFilterButton);
             Size = new Size(Width, 110);
             Expanded = false;
+            // A chosen data source is offered for removal, an empty row for adding.
+            ContentChanged += (sender, e) => IsDeleteButtonVisible = !string.IsNullOrEmpty(Content);
         }
 
         [Browsable(false)]

@@ -101,43 +101,64 @@ namespace ElvaRel.Ctrls.CustomControls
     }
 
     /// <summary>
-    /// The account the storage system is managed with. "Change" asks the host for it through
-    /// UserAccountAndPwRequired, handing over the current account.
+    /// A row that shows a text and offers "Change" for it.
     /// </summary>
-    internal class OntapiLoginRow : LabeledRow
+    internal class ChangeableTextRow : LabeledRow
     {
-        private Label labelAccount;
+        private Label labelText;
 
-        public event CommonValueEventHandler UserAccountAndPwRequired;
-
-        public OntapiLoginRow()
-            : this(new FlowLayoutPanel())
+        public ChangeableTextRow(string text)
+            : this(text, new FlowLayoutPanel())
         {
         }
 
-        private OntapiLoginRow(FlowLayoutPanel panel)
-            : base("Login", panel)
+        private ChangeableTextRow(string text, FlowLayoutPanel panel)
+            : base(text, panel)
         {
-            labelAccount = new Label();
-            labelAccount.AutoSize = true;
-            labelAccount.Margin = new Padding(3, 8, 3, 0);
-            labelAccount.UseMnemonic = false;
+            labelText = new Label();
+            labelText.AutoSize = true;
+            labelText.Margin = new Padding(3, 8, 3, 0);
+            labelText.UseMnemonic = false;
             IconButton changeButton = new IconButton();
             changeButton.Label = "Change";
             changeButton.Icon = Properties.Resources.edit16x16;
             changeButton.Size = new Size(74, 24);
-            changeButton.Clicked += changeButton_Clicked;
-            panel.Controls.Add(labelAccount);
+            changeButton.Clicked += (sender, e) => OnChangeClicked();
+            panel.Controls.Add(labelText);
             panel.Controls.Add(changeButton);
+        }
+
+        protected string ShownText
+        {
+            get { return labelText.Text; }
+            set { labelText.Text = value; }
+        }
+
+        protected virtual void OnChangeClicked()
+        {
+        }
+    }
+
+    /// <summary>
+    /// The account the storage system is managed with. "Change" asks the host for it through
+    /// UserAccountAndPwRequired, handing over the current account.
+    /// </summary>
+    internal class OntapiLoginRow : ChangeableTextRow
+    {
+        public event CommonValueEventHandler UserAccountAndPwRequired;
+
+        public OntapiLoginRow()
+            : base("Login")
+        {
         }
 
         public string OntapiLogin
         {
-            get { return labelAccount.Text; }
-            set { labelAccount.Text = value; }
+            get { return ShownText; }
+            set { ShownText = value; }
         }
 
-        private void changeButton_Clicked(object sender, EventArgs e)
+        protected override void OnChangeClicked()
         {
             if (UserAccountAndPwRequired != null)
             {
@@ -152,43 +173,27 @@ namespace ElvaRel.Ctrls.CustomControls
     /// <summary>
     /// The path symbolic links are created under; "Change" raises ChangeSymbolicLinkPathClicked.
     /// </summary>
-    internal class SymbolicLinkPathRow : LabeledRow
+    internal class SymbolicLinkPathRow : ChangeableTextRow
     {
-        private Label labelPath;
-
         public event EventHandler ChangeSymbolicLinkPathClicked;
 
         public SymbolicLinkPathRow()
-            : this(new FlowLayoutPanel())
+            : base("Symbolic Link Path")
         {
-        }
-
-        private SymbolicLinkPathRow(FlowLayoutPanel panel)
-            : base("Symbolic Link Path", panel)
-        {
-            labelPath = new Label();
-            labelPath.AutoSize = true;
-            labelPath.Margin = new Padding(3, 8, 3, 0);
-            labelPath.UseMnemonic = false;
-            IconButton changeButton = new IconButton();
-            changeButton.Label = "Change";
-            changeButton.Icon = Properties.Resources.edit16x16;
-            changeButton.Size = new Size(74, 24);
-            changeButton.Clicked += (sender, e) =>
-            {
-                if (ChangeSymbolicLinkPathClicked != null)
-                {
-                    ChangeSymbolicLinkPathClicked(this, EventArgs.Empty);
-                }
-            };
-            panel.Controls.Add(labelPath);
-            panel.Controls.Add(changeButton);
         }
 
         public string SymbolicLinkPath
         {
-            get { return labelPath.Text; }
-            set { labelPath.Text = value; }
+            get { return ShownText; }
+            set { ShownText = value; }
+        }
+
+        protected override void OnChangeClicked()
+        {
+            if (ChangeSymbolicLinkPathClicked != null)
+            {
+                ChangeSymbolicLinkPathClicked(this, EventArgs.Empty);
+            }
         }
     }
 
