@@ -145,6 +145,10 @@ public class ArchivePropertiesTests : IDisposable
         Vault.ArchiveSchedule = new Schedule { ScheduleType = ScheduleType.Weekly, DayOfWeek = ElvaRel.Ctrls.DayOfWeek.Friday, Multiplier = 2, StartHour = 22, StartMinute = 30 };
         var schedule = Vault.ArchiveSchedule;
         Assert.Equal((ScheduleType.Weekly, ElvaRel.Ctrls.DayOfWeek.Friday, 2, 22, 30), (schedule.ScheduleType, schedule.DayOfWeek, schedule.Multiplier, schedule.StartHour, schedule.StartMinute));
+        Vault.ArchiveTierThreshold = 5L << 30;
+        Vault.PerformanceTierThreshold = 85;
+        Assert.Equal((5L << 30, 85), (Vault.ArchiveTierThreshold, Vault.PerformanceTierThreshold));
+        Assert.Equal("5 GByte", Find("panel_ArchivePolicies", "SizeControl").Single().Text);
         Vault.StorageDevices = new[] { new Device(3, "Jukebox 3", DeviceType.Jukebox, false) };
         Assert.Equal("Jukebox 3", Shown(Find("panel_Tier31", "StorageDeviceRow")[0]));
         Vault.LogLevel = LogLevel.Detailed;
