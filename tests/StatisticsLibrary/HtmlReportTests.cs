@@ -8,8 +8,10 @@ using Xunit;
 
 /// <summary>
 /// The HTML statistics report (021) from a vault report CSV in the per-server layout 014 writes
-/// and a history CSV of one vault, both written here.
+/// and a history CSV of one vault, both written here. It draws with GDI+ and shows a message box
+/// on a failure, so it runs apart from the other tests, with the chart control's.
 /// </summary>
+[Collection("StatisticsSummary")]
 public class HtmlReportTests : IDisposable
 {
     readonly string dir = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N"));

@@ -54,6 +54,8 @@ public class StatisticsSummaryTests : IDisposable
     public void Dispose()
     {
         foreach (Form details in Application.OpenForms.OfType<FileSummaryModal>().ToList()) details.Dispose();
+        // The live update's timer is the control's own, not among its components: stopped here.
+        ((System.Windows.Forms.Timer)typeof(StatisticsSummary).GetProperty("Timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(summary)).Dispose();
         form.Dispose();
     }
 
@@ -146,7 +148,6 @@ public class StatisticsSummaryTests : IDisposable
         Assert.Equal((1UL, live.StartTimeStamp + (ulong)TimeSpan.FromSeconds(10).Ticks), (fileRequests.Last().IntervalCounts, fileRequests.Last().StartTimeStamp));
         values = Chart.Series[1].Values.Cast<ChartEntry>().ToList();
         Assert.Equal((31, counts(11, 0) / 10.0), (values.Count, values.Last()._count));
-        Days.SelectedItem = "One Week";   // stops the timer
     }
 
     [Fact]
