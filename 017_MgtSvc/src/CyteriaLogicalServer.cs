@@ -50,7 +50,7 @@ namespace MgtSvc
         INTERNAL_ERROR,             /**< Internal error (bad_alloc, program error)                  */
     }
 
-    public enum CyteriaVaultLogicalStatus { Error, Active, Inactive, NotPresent, Pending }
+    public enum CyteriaVaultLogicalStatus { Error, Active, Inactive, NotPresent, Pending, Undefined }
 
     /// <summary>
     /// NotMonitored is the default value, so new vaults are unmonitored until switched.

@@ -1427,12 +1427,13 @@ namespace MgtSvc
                 logicalVault.Error = MapCyteriaVaultErrorToCyteriaLogicalVaultError(listVaults[0].Error, logicalVault);
 
                 logicalVault.Vault.AccessTestResult = listVaults[0].AccessTestResult;
-                // A vault of this type whose access test ran and returned Success, Error or
-                // AccessDenied is shown as Error / not ready.
+                // A vault of this type whose access test ran and returned Error or AccessDenied is
+                // shown as Error / not ready.
                 if (listVaults[0].Type == "NetApp_FAS")
                 {
                     if (_appSettings.AccessMonitoringEnabled == true.ToString() &&
                         vault.MonitoringStatus == CyteriaVaultMonitoringStatus.Monitored &&
+                        listVaults[0].AccessTestResult != AccessTestResult.Success &&
                         listVaults[0].AccessTestResult != AccessTestResult.NotExecuted && listVaults[0].AccessTestResult != AccessTestResult.DirectoryNotPresent)
                     {
                         logicalVault.Error = CyteriaVaultLogicalError.VAULT_NOT_READY;
@@ -1549,8 +1550,9 @@ namespace MgtSvc
             {
                 // Create SMTP client
                 SmtpClient smtpClient = new SmtpClient(_appSettings.SmtpServer);
-                // Authenticates to the SMTP server with the service account's credentials.
-                smtpClient.UseDefaultCredentials = true;
+                // Authenticates to the SMTP server with the service account's credentials (what
+                // UseDefaultCredentials = true sets, which Mono's SmtpClient refuses).
+                smtpClient.Credentials = System.Net.CredentialCache.DefaultNetworkCredentials;
                 // Create from e-mail address object
                 MailAddress fromEmailAddress = new MailAddress(_appSettings.SenderEMail);
                 // Create to e-mail address list

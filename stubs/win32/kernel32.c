@@ -18,14 +18,17 @@ static const struct { int code; const char *text; } messages[] = {
     { 1326, "The user name or password is incorrect." },
 };
 
-/* FORMAT_MESSAGE_FROM_SYSTEM into a caller's buffer; 0 (nothing written) for an unknown code. */
+/* FORMAT_MESSAGE_FROM_SYSTEM into a caller's buffer; 0 (nothing written) for an unknown code. A
+   process's exit code keeps only its low byte here, so a code that the table lacks is also looked up
+   as the low byte of one it holds (1053 arrives as 29); the table's low bytes are all different. */
 int FormatMessage(int flags, void *source, int messageId, int languageId, char *buffer, int size, void *arguments)
 {
-    for (unsigned i = 0; i < sizeof messages / sizeof *messages; i++)
-        if (messages[i].code == messageId && buffer && size > 0)
-        {
-            snprintf(buffer, size, "%s\r\n", messages[i].text);
-            return strlen(buffer);
-        }
+    for (int lowByte = 0; lowByte < 2; lowByte++)
+        for (unsigned i = 0; i < sizeof messages / sizeof *messages; i++)
+            if ((lowByte ? messages[i].code & 0xFF : messages[i].code) == messageId && buffer && size > 0)
+            {
+                snprintf(buffer, size, "%s\r\n", messages[i].text);
+                return strlen(buffer);
+            }
     return 0;
 }
