@@ -123,10 +123,12 @@ namespace MgtSvc
         public Process StartNetAppReadTest(string arguments)
         {
             // Launch NetAppReadTest process to test access to file system
+            // Mono on Unix splits the arguments as a shell does, where a backslash escapes the next
+            // character: doubled there, each backslash of the test path reaches the program.
             return Process.Start(new ProcessStartInfo
             {
                 FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, _netAppReadTestExecutable),
-                Arguments = arguments
+                Arguments = Path.DirectorySeparatorChar == '/' ? arguments.Replace(@"\", @"\\") : arguments
             });
         }
 
@@ -1050,6 +1052,8 @@ namespace MgtSvc
                         {
                             while (xmlReader.Read())
                             {
+                                // An empty element (an empty setting) has no text to read: reading
+                                // on would step onto the next element, which the loop then passes.
                                 if (xmlReader.IsStartElement())
                                 {
                                     switch (xmlReader.Name)
@@ -1058,42 +1062,42 @@ namespace MgtSvc
                                             break;
 
                                         case "smtpClient":
-                                            if (xmlReader.Read())
+                                            if (!xmlReader.IsEmptyElement && xmlReader.Read())
                                             {
                                                 _appSettings.SmtpServer = xmlReader.Value.Trim();
                                             }
                                             break;
 
                                         case "senderEMail":
-                                            if (xmlReader.Read())
+                                            if (!xmlReader.IsEmptyElement && xmlReader.Read())
                                             {
                                                 _appSettings.SenderEMail = xmlReader.Value.Trim();
                                             }
                                             break;
 
                                         case "recipientEMail":
-                                            if (xmlReader.Read())
+                                            if (!xmlReader.IsEmptyElement && xmlReader.Read())
                                             {
                                                 _appSettings.RecipientEMail = xmlReader.Value.Trim();
                                             }
                                             break;
 
                                         case "eMailNotificationEnabled":
-                                            if (xmlReader.Read())
+                                            if (!xmlReader.IsEmptyElement && xmlReader.Read())
                                             {
                                                 _appSettings.EMailNotificationEnabled = xmlReader.Value.Trim();
                                             }
                                             break;
 
                                         case "accessMonitoringEnabled":
-                                            if (xmlReader.Read())
+                                            if (!xmlReader.IsEmptyElement && xmlReader.Read())
                                             {
                                                 _appSettings.AccessMonitoringEnabled = xmlReader.Value.Trim();
                                             }
                                             break;
 
                                         case "accessTestPath":
-                                            if (xmlReader.Read())
+                                            if (!xmlReader.IsEmptyElement && xmlReader.Read())
                                             {
                                                 _appSettings.AccessTestPath = xmlReader.Value.Trim();
                                             }
