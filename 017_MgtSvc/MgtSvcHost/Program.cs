@@ -43,6 +43,9 @@ namespace MgtSvcHost
                 }
             }
             _serviceHost.Open();
+            // Tells the control manager that the service runs, as Windows' ServiceBase does after
+            // OnStart (Mono's has no control manager to tell).
+            ServiceControlManager.SetServiceStatus(ServiceName, ServiceControllerStatus.Running);
         }
 
         protected override void OnStop()

@@ -2,11 +2,14 @@
 // whose GetServices Mono leaves unimplemented. The installed services are files in the folder named
 // by SCM_STUB_STATE (unset: ServiceControl in the temp folder):
 //   NAME.service  the service's program, then the account it was installed for (may be empty);
-//   NAME.lock     the lock file of the service's process, holding its pid.
+//   NAME.lock     the lock file of the service's process, holding its pid;
+//   NAME.status   the status the service's process last reported (SetServiceStatus): pid, status.
 // Start runs the program with Mono's service host, mono-service (which calls the program's
 // ServiceBase.OnStart, and OnStop on SIGTERM), in the program's folder and with the caller's
-// environment; Stop sends that process SIGTERM. A service is Running while that process lives, else
-// Stopped. It runs as the user who starts it: the account is recorded, no one is logged on.
+// environment; Stop sends that process SIGTERM. While that process lives the service is StartPending
+// until the process reports Running (Windows' ServiceBase reports it after OnStart; Mono's has no
+// control manager to tell, so the service calls SetServiceStatus); without the process it is Stopped.
+// It runs as the user who starts it: the account is recorded, no one is logged on.
 // Failures carry the Win32 error codes of the control manager: CreateService and DeleteService throw
 // Win32Exception, ServiceController throws InvalidOperationException around it, as .NET's does.
 using System.Collections.Generic;
@@ -17,7 +20,7 @@ using System.Threading;
 
 namespace System.ServiceProcess
 {
-    public enum ServiceControllerStatus { Stopped = 1, Running = 4 }
+    public enum ServiceControllerStatus { Stopped = 1, StartPending = 2, Running = 4 }
 
     public class TimeoutException : SystemException
     {
@@ -48,6 +51,12 @@ namespace System.ServiceProcess
             if (File.Exists(StateFile(serviceName, ".service")))
                 throw new Win32Exception(ERROR_SERVICE_EXISTS);
             File.WriteAllLines(StateFile(serviceName, ".service"), new[] { binaryPath, account ?? string.Empty });
+        }
+
+        // Called by the service's own process: the status it is in.
+        public static void SetServiceStatus(string serviceName, ServiceControllerStatus status)
+        {
+            File.WriteAllText(StateFile(serviceName, ".status"), Process.GetCurrentProcess().Id + "\t" + status);
         }
 
         // Removes an installed service; a process that runs it goes on until it is stopped.
@@ -81,7 +90,12 @@ namespace System.ServiceProcess
             get
             {
                 Program();
-                return ProcessId() > 0 ? ServiceControllerStatus.Running : ServiceControllerStatus.Stopped;
+                int pid = ProcessId();
+                if (pid == 0)
+                    return ServiceControllerStatus.Stopped;
+                string[] reported = File.ReadAllText(ServiceControlManager.StateFile(ServiceName, ".status")).Split('\t');
+                return reported[0] == pid.ToString() ? (ServiceControllerStatus)Enum.Parse(typeof(ServiceControllerStatus), reported[1])
+                    : ServiceControllerStatus.StartPending;
             }
         }
 
@@ -93,6 +107,7 @@ namespace System.ServiceProcess
             // A lock file whose process is gone would keep mono-service from starting.
             string lockFile = ServiceControlManager.StateFile(ServiceName, ".lock");
             File.Delete(lockFile);
+            File.WriteAllText(ServiceControlManager.StateFile(ServiceName, ".status"), "");
             string monoService = Path.Combine(Path.GetDirectoryName(typeof(object).Assembly.Location), "mono-service.exe");
             Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" \"-l:{1}\" \"-d:{2}\" \"-n:{3}\" \"{4}\"",
                 monoService, lockFile, Path.GetDirectoryName(program), ServiceName, Path.GetFileName(program)))

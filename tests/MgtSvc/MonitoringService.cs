@@ -54,12 +54,7 @@ public class MonitoringService : IDisposable
     {
         Assert(Host("-install") == 0, "-install failed");
         factory = new ChannelFactory<IMgtCore>(new NetTcpBinding(SecurityMode.None), new EndpointAddress("net.tcp://127.0.0.1:" + port + "/MgtSvc"));
-        // Mono's channel connects when it is made.
-        Until(() =>
-        {
-            try { Core = factory.CreateChannel(); return Core.GetConfigFilesPath(); }
-            catch (Exception ex) when (ex is SocketException || ex is CommunicationException) { return null; }
-        }, path => path != null);
+        Core = factory.CreateChannel();
     }
 
     // Stops and removes the service.
