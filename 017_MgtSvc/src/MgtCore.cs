@@ -226,6 +226,8 @@ namespace MgtSvc
         {
             try
             {
+                // The saved configuration this cycle starts from (each save puts a new list there)
+                List<CyteriaServerNode> cycleLastSavedConfiguration = LastSavedConfiguration;
                 // Temporary variable containing logical nodes
                 List<CyteriaLogicalServerNode> logicalCurrentConfig = new List<CyteriaLogicalServerNode>();
                 // Get CyteriaServerNode array from current configuration
@@ -318,9 +320,10 @@ namespace MgtSvc
                     // Compare the lastSaved and current configurations to identify changes
                     if (!UpdatedAndLastSavedConfigAreEqual(logicalCurrentConfig, faultTolerantLastSaved))
                     {
-                        // If the last saved configuration, as currently set, still matches the lastSaved configuration 
-                        // used for the comparison we can update the configuration
-                        if (LastSavedConfiguration.Count == logicalCurrentConfig.Count)
+                        // If the last saved configuration, as currently set, is still the one this cycle
+                        // started from (no client changed it meanwhile) and every saved server is in the
+                        // result, we can update the configuration
+                        if (LastSavedConfiguration == cycleLastSavedConfiguration && LastSavedConfiguration.Count == logicalCurrentConfig.Count)
                         {
                             // Sort logical list based on logicalServerNode.ServerName, logicalVault.Vault.Type and logicalVault.Vault.Name
                             logicalCurrentConfig.Sort();

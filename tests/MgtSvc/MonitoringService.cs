@@ -96,15 +96,6 @@ public class MonitoringService : IDisposable
     public CyteriaLogicalServerNode Server(string name, Func<CyteriaLogicalServerNode, bool> done) =>
         Until(() => Core.GetDisplayConfiguration().FirstOrDefault(node => node.ServerName == name), node => node != null && done(node));
 
-    // Waits until no update cycle has started for a second, so that no cycle that began before a
-    // change made next ends after it.
-    public void Settle() => Until(() =>
-    {
-        DateTime started = Core.GetStartUpdateTimestamp();
-        Thread.Sleep(1000);
-        return Core.GetStartUpdateTimestamp() == started;
-    }, steady => steady);
-
     public static CyteriaLogicalServerNode NewServer(string name) =>
         // MgtGUI's node arrives without a vault list.
         new CyteriaLogicalServerNode { ServerName = name, Status = CyteriaServerStatus.Pending, Vaults = null };

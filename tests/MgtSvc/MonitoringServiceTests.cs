@@ -73,18 +73,15 @@ public class MonitoringServiceTests
             CyteriaLogicalServerNode store = service.Server("STORE1", node => node.Vaults.Any(vault => vault.Status == CyteriaVaultLogicalStatus.NotPresent));
             CyteriaLogicalVault missing = store.Vaults.Single(vault => vault.Status == CyteriaVaultLogicalStatus.NotPresent);
             Assert.Equal(new object[] { "V2", CyteriaVaultLogicalError.VAULT_NOT_FOUND }, new object[] { missing.Vault.ID, missing.Error });
-            service.Settle();
             service.Core.RemoveVault(store, missing);
             store = service.Server("STORE1", node => node.Vaults.Count == 1 && node.Status == CyteriaServerStatus.NoError);
             Assert.Equal("V1", store.Vaults.Single().Vault.ID);
 
-            service.Settle();
             service.Core.SwitchVaultMonitoringStatus(store, store.Vaults[0], CyteriaVaultMonitoringStatus.NotMonitored);
             Assert.Equal(CyteriaVaultMonitoringStatus.NotMonitored, service.Server("STORE1", node => true).Vaults[0].MonitoringStatus);
             XElement saved = XElement.Load(service.Core.GetServersConfigFilePath());
             Assert.Equal(new[] { "STORE1" }, saved.Elements("Server").Select(server => (string)server.Element("SrvName")));
             Assert.Equal(new[] { "V1:NotMonitored" }, saved.Descendants("Vault").Select(vault => vault.Element("vID").Value + ":" + vault.Element("vMonitoringStatus").Value));
-            service.Settle();
             service.Core.SwitchVaultMonitoringStatus(store, store.Vaults[0], CyteriaVaultMonitoringStatus.Monitored);
             Assert.Equal(CyteriaVaultMonitoringStatus.Monitored, service.Server("STORE1", node => true).Vaults[0].MonitoringStatus);
         }
