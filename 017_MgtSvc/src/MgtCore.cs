@@ -123,10 +123,12 @@ namespace MgtSvc
         public Process StartNetAppReadTest(string arguments)
         {
             // Launch NetAppReadTest process to test access to file system
+            // Mono on Unix splits the arguments as a shell does, where a backslash escapes the next
+            // character: doubled there, each backslash of the test path reaches the program.
             return Process.Start(new ProcessStartInfo
             {
                 FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, _netAppReadTestExecutable),
-                Arguments = arguments
+                Arguments = Path.DirectorySeparatorChar == '/' ? arguments.Replace(@"\", @"\\") : arguments
             });
         }
 
@@ -224,6 +226,8 @@ namespace MgtSvc
         {
             try
             {
+                // The saved configuration this cycle starts from (each save puts a new list there)
+                List<CyteriaServerNode> cycleLastSavedConfiguration = LastSavedConfiguration;
                 // Temporary variable containing logical nodes
                 List<CyteriaLogicalServerNode> logicalCurrentConfig = new List<CyteriaLogicalServerNode>();
                 // Get CyteriaServerNode array from current configuration
@@ -316,9 +320,10 @@ namespace MgtSvc
                     // Compare the lastSaved and current configurations to identify changes
                     if (!UpdatedAndLastSavedConfigAreEqual(logicalCurrentConfig, faultTolerantLastSaved))
                     {
-                        // If the last saved configuration, as currently set, still matches the lastSaved configuration 
-                        // used for the comparison we can update the configuration
-                        if (LastSavedConfiguration.Count == logicalCurrentConfig.Count)
+                        // If the last saved configuration, as currently set, is still the one this cycle
+                        // started from (no client changed it meanwhile) and every saved server is in the
+                        // result, we can update the configuration
+                        if (LastSavedConfiguration == cycleLastSavedConfiguration && LastSavedConfiguration.Count == logicalCurrentConfig.Count)
                         {
                             // Sort logical list based on logicalServerNode.ServerName, logicalVault.Vault.Type and logicalVault.Vault.Name
                             logicalCurrentConfig.Sort();
@@ -1050,6 +1055,8 @@ namespace MgtSvc
                         {
                             while (xmlReader.Read())
                             {
+                                // An empty element (an empty setting) has no text to read: reading
+                                // on would step onto the next element, which the loop then passes.
                                 if (xmlReader.IsStartElement())
                                 {
                                     switch (xmlReader.Name)
@@ -1058,42 +1065,42 @@ namespace MgtSvc
                                             break;
 
                                         case "smtpClient":
-                                            if (xmlReader.Read())
+                                            if (!xmlReader.IsEmptyElement && xmlReader.Read())
                                             {
                                                 _appSettings.SmtpServer = xmlReader.Value.Trim();
                                             }
                                             break;
 
                                         case "senderEMail":
-                                            if (xmlReader.Read())
+                                            if (!xmlReader.IsEmptyElement && xmlReader.Read())
                                             {
                                                 _appSettings.SenderEMail = xmlReader.Value.Trim();
                                             }
                                             break;
 
                                         case "recipientEMail":
-                                            if (xmlReader.Read())
+                                            if (!xmlReader.IsEmptyElement && xmlReader.Read())
                                             {
                                                 _appSettings.RecipientEMail = xmlReader.Value.Trim();
                                             }
                                             break;
 
                                         case "eMailNotificationEnabled":
-                                            if (xmlReader.Read())
+                                            if (!xmlReader.IsEmptyElement && xmlReader.Read())
                                             {
                                                 _appSettings.EMailNotificationEnabled = xmlReader.Value.Trim();
                                             }
                                             break;
 
                                         case "accessMonitoringEnabled":
-                                            if (xmlReader.Read())
+                                            if (!xmlReader.IsEmptyElement && xmlReader.Read())
                                             {
                                                 _appSettings.AccessMonitoringEnabled = xmlReader.Value.Trim();
                                             }
                                             break;
 
                                         case "accessTestPath":
-                                            if (xmlReader.Read())
+                                            if (!xmlReader.IsEmptyElement && xmlReader.Read())
                                             {
                                                 _appSettings.AccessTestPath = xmlReader.Value.Trim();
                                             }
@@ -1427,12 +1434,13 @@ namespace MgtSvc
                 logicalVault.Error = MapCyteriaVaultErrorToCyteriaLogicalVaultError(listVaults[0].Error, logicalVault);
 
                 logicalVault.Vault.AccessTestResult = listVaults[0].AccessTestResult;
-                // A vault of this type whose access test ran and returned Success, Error or
-                // AccessDenied is shown as Error / not ready.
+                // A vault of this type whose access test ran and returned Error or AccessDenied is
+                // shown as Error / not ready.
                 if (listVaults[0].Type == "NetApp_FAS")
                 {
                     if (_appSettings.AccessMonitoringEnabled == true.ToString() &&
                         vault.MonitoringStatus == CyteriaVaultMonitoringStatus.Monitored &&
+                        listVaults[0].AccessTestResult != AccessTestResult.Success &&
                         listVaults[0].AccessTestResult != AccessTestResult.NotExecuted && listVaults[0].AccessTestResult != AccessTestResult.DirectoryNotPresent)
                     {
                         logicalVault.Error = CyteriaVaultLogicalError.VAULT_NOT_READY;
@@ -1549,8 +1557,9 @@ namespace MgtSvc
             {
                 // Create SMTP client
                 SmtpClient smtpClient = new SmtpClient(_appSettings.SmtpServer);
-                // Authenticates to the SMTP server with the service account's credentials.
-                smtpClient.UseDefaultCredentials = true;
+                // Authenticates to the SMTP server with the service account's credentials (what
+                // UseDefaultCredentials = true sets, which Mono's SmtpClient refuses).
+                smtpClient.Credentials = System.Net.CredentialCache.DefaultNetworkCredentials;
                 // Create from e-mail address object
                 MailAddress fromEmailAddress = new MailAddress(_appSettings.SenderEMail);
                 // Create to e-mail address list
