@@ -653,7 +653,7 @@ using System.Net;
         /// </summary>
         /// <param name="gatewayInfo">Source object</param>
         /// <param name="modelInfo">Destination object</param>
-        private void CopyGatewayUserInfoToModelInfo(CYTERIAWeb.RESTGateway.ResUserInfoList gatewayInfo, ref ResultUserInformationList modelInfo)
+        internal static void CopyGatewayUserInfoToModelInfo(CYTERIAWeb.RESTGateway.ResUserInfoList gatewayInfo, ref ResultUserInformationList modelInfo)
         {
             modelInfo.HasError = gatewayInfo.HasError;
             modelInfo.Message = gatewayInfo.Msg;
@@ -685,7 +685,7 @@ using System.Net;
         /// 2 - UT_ADGroup
         /// </param>
         /// <returns>string</returns>
-        private string MapGatewayUserTypeToModelUserTypeString(int gatewayUserType)
+        internal static string MapGatewayUserTypeToModelUserTypeString(int gatewayUserType)
         {
             string result = string.Empty;
             switch (gatewayUserType)

@@ -148,9 +148,11 @@ public static partial class Program
         };
     }
 
+    // A vault as the vault lists give it.
+    static object VaultInfo(Vault v) => new { v.Id, v.Name, DataSource = v.Folder, Status = v.Active };
+
     [Endpoint("/getstoragevaultlist", Reply.Array)]
-    static object VaultList(Call call) =>
-        Vaults().Where(v => MayUse(call.User, v.Id)).Select(v => new { v.Id, v.Name, DataSource = v.Folder, Status = v.Active }).ToList();
+    static object VaultList(Call call) => Vaults().Where(v => MayUse(call.User, v.Id)).Select(VaultInfo).ToList();
 
     // versions/VAULT/PATH/TIME: the file's older versions, TIME its version time (a Windows file time)
     static string VersionFolder(Vault vault, string path) => Path.Combine(State, "versions", vault.Id, path);
@@ -195,8 +197,7 @@ public static partial class Program
     {
         Vault vault = VaultOf(call, call.Query["VaultID"]);
         HashSet<string> sids = new HashSet<string>(Lines("permissions").Where(p => p[1] == vault.Id).Select(p => p[0]));
-        return Lines("users").Where(u => sids.Contains(u[0]))
-            .Select(u => new { SID = u[0], UserName = u[1], UserPermission = u[2], UserType = int.Parse(u[3]) }).ToList();
+        return Lines("users").Where(u => sids.Contains(u[0])).Select(UserOf).ToList();
     }
 
     [Endpoint("/activate", Reply.Array)]

@@ -1,6 +1,8 @@
 /* Stand-in for kernel32.dll: the functions the tree P/Invokes. FormatMessage knows the system
-   messages of the Win32 error codes the service host and its control stand-in return. */
+   messages of the Win32 error codes the service host and its control stand-in return; CloseHandle
+   closes advapi32's logon handles. */
 #include <stdio.h>
+#include <errno.h>
 #include <string.h>
 #include "win32.h"
 
@@ -27,5 +29,13 @@ int FormatMessage(int flags, void *source, int messageId, int languageId, char *
             snprintf(buffer, size, "%s\r\n", messages[i].text);
             return strlen(buffer);
         }
+    return 0;
+}
+
+/* The handles here are advapi32's logons. */
+int CloseHandle(intptr_t handle)
+{
+    if (close_logon(handle)) return 1;
+    errno = 6; /* ERROR_INVALID_HANDLE */
     return 0;
 }

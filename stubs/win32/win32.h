@@ -6,4 +6,9 @@
 /* Messages that shell32's browse dialog stand-in answers, sent to it through user32's SendMessage. */
 intptr_t browse_dialog_message(void *hwnd, unsigned msg, int wparam, intptr_t lparam);
 
+/* advapi32's logons: the calling thread's impersonated account ("DOMAIN\NAME", NULL for the
+   process's own) and the closing of a logon handle (kernel32's CloseHandle). */
+extern __thread const char *thread_account;
+int close_logon(intptr_t token);
+
 #endif

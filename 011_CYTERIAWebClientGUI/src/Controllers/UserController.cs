@@ -487,7 +487,7 @@ namespace CYTERIAWebClientGUI.Controllers
                         catch (Win32Exception e)
                         {
                             // E.g. Invalid username or password => 1326
-                            if (e.NativeErrorCode != 1326)
+                            if (e.NativeErrorCode == 1326)
                             {
                                 ModelState.AddModelError("", e.Message);
                                 ViewData["domainName"] = adPrincipal.DomainName;

@@ -1,5 +1,6 @@
-// The site's script: links that open in the dialog (About, Logout, Share), the copy of the ticked
-// entries, the copy jobs' status poll with their Remove and Restart links, and Clear cache.
+// The site's script: links that open in the dialog (About, Logout, Share, the users' dialogs) and
+// forms that answer there (a domain search), the copy of the ticked entries, the copy jobs' status
+// poll with their Remove and Restart links, and Clear cache.
 (function () {
     var root = document.body.getAttribute('data-root');
 
@@ -51,6 +52,15 @@
                 poll();
             });
         }
+    });
+
+    document.addEventListener('submit', function (e) {
+        var form = e.target, fields = [];
+        if (!form.getAttribute('data-dialog')) return;
+        e.preventDefault();
+        for (var i = 0; i < form.elements.length; i++)
+            if (form.elements[i].name) fields.push(form.elements[i].name + '=' + encodeURIComponent(form.elements[i].value));
+        send('POST', form.action, fields.join('&'), show);
     });
 
     poll();
