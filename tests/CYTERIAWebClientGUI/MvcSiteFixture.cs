@@ -15,7 +15,8 @@ public class MvcSiteFixture : SiteHost
     // Vault V1 over State/vault (docs/a.txt with an older version, docs/b.txt, many/ with 120 files,
     // the versions of a deleted docs/gone.txt) and V2; users: admin (a, w), web (w, assigned to V1),
     // the group staff (w, assigned to V1) whose member signs in as member, and stranger, unknown
-    // to the server.
+    // to the server. The directory: lab.example (newbie, the group Archivists) and the trusted
+    // partner.example (dave, password secret).
     public MvcSiteFixture()
     {
         Rest = Path.Combine(State, "rest");
@@ -34,8 +35,10 @@ public class MvcSiteFixture : SiteHost
         File.WriteAllText(Path.Combine(Rest, "users"), "S-1-5-21-9-500\tadmin\taw\t1\nS-1-5-21-9-1000\tweb\tw\t1\nS-1-5-21-9-3000\tstaff\tw\t2\n");
         File.WriteAllText(Path.Combine(Rest, "permissions"), "S-1-5-21-9-1000\tV1\t\nS-1-5-21-9-3000\tV1\t\n");
         File.WriteAllText(Path.Combine(State, "logins"), "admin:pw:S-1-5-21-9-500\nweb:pw:S-1-5-21-9-1000:S-1-5-32-545\n" +
-            "member:pw:S-1-5-21-9-2000:S-1-5-32-545,S-1-5-21-9-3000\nstranger:pw:S-1-5-21-9-4000\n");
-        var environment = new Dictionary<string, string> { ["MONO_REGISTRY_PATH"] = Path.Combine(State, "registry") };
+            "member:pw:S-1-5-21-9-2000:S-1-5-32-545,S-1-5-21-9-3000\nstranger:pw:S-1-5-21-9-4000\nnewbie:pw:S-1-5-21-9-5000\n");
+        File.WriteAllText(Path.Combine(State, "directory"), "domain\tlab.example\t0\ndomain\tpartner.example\t1\n" +
+            "user\tlab.example\tnewbie\tpw\tS-1-5-21-9-5000\ngroup\tlab.example\tArchivists\tS-1-5-21-9-6000\nuser\tpartner.example\tdave\tsecret\tS-1-5-21-8-1001\n");
+        var environment = new Dictionary<string, string> { ["MONO_REGISTRY_PATH"] = Path.Combine(State, "registry"), ["DIRECTORY_STUB_FILE"] = Path.Combine(State, "directory") };
         int port = FreePort();
         Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CyteriaRest.exe"), Rest + " " + port, environment);
         for (int i = 0; i < 100; i++)

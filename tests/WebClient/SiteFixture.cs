@@ -33,10 +33,14 @@ public abstract class SiteHost : IDisposable
         return port;
     }
 
-    // Starts a program with Mono, killed at the end.
-    protected void Start(string program, string arguments, Dictionary<string, string> environment)
+    // Starts a program with Mono, killed at the end. The web server runs as a site's account does: as
+    // root, without the capabilities that pass over a folder's permissions.
+    protected void Start(string program, string arguments, Dictionary<string, string> environment, bool webAccount = false)
     {
-        var start = new ProcessStartInfo("mono", program + " " + arguments) { UseShellExecute = false };
+        var start = webAccount && Environment.UserName == "root"
+            ? new ProcessStartInfo("setpriv", "--inh-caps=-dac_override,-dac_read_search --bounding-set=-dac_override,-dac_read_search mono " + program + " " + arguments)
+            : new ProcessStartInfo("mono", program + " " + arguments);
+        start.UseShellExecute = false;
         foreach (var variable in environment) start.EnvironmentVariables[variable.Key] = variable.Value;
         servers.Add(Process.Start(start));
     }
@@ -54,7 +58,7 @@ public abstract class SiteHost : IDisposable
         }
         int port = FreePort();
         BaseUrl = "http://127.0.0.1:" + port + "/";
-        Start(typeof(Host).Assembly.Location, string.Join(" ", copy, port, users), environment);
+        Start(typeof(Host).Assembly.Location, string.Join(" ", copy, port, users), environment, webAccount: true);
         for (int i = 0; i < 100; i++)
         {
             try { new Browser(this, "nobody:wrong").Get(probe); return; }
