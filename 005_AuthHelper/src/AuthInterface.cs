@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace AuthHelper
 {
@@ -27,6 +29,36 @@ namespace AuthHelper
                 NativeModule.delete((void*)authClass, 216);
                 throw;
             }
+        }
+
+        /// <summary>
+        /// Starts the sign-in to the server named by spn: token receives the first message for the
+        /// server, done tells whether the context is already complete.
+        /// </summary>
+        public void CreateAuthRequest(string spn, List<byte> token, ref bool done)
+        {
+            done = NextStep(spn, null, token);
+        }
+
+        /// <summary>
+        /// Feeds the server's answer into the context: token receives the next message (none when
+        /// there is nothing more to send), done tells whether the context is complete.
+        /// </summary>
+        public void HandshakeRequest(byte[] input, List<byte> token, ref bool done)
+        {
+            done = NextStep(null, input, token);
+        }
+
+        private unsafe bool NextStep(string spn, byte[] input, List<byte> token)
+        {
+            byte[] output;
+            int status = NativeModule.InitializeSecurityContext(authClass, spn, input, out output);
+            if (status < 0)
+            {
+                throw new Win32Exception(status, "The sign-in failed (0x" + status.ToString("X8") + ").");
+            }
+            token.AddRange(output);
+            return status == NativeModule.SEC_E_OK;
         }
 
         unsafe private void Free()

@@ -12,6 +12,8 @@ namespace ClientAppGUI
         /// every later value.
         /// </summary>
         NO_ERROR = 0,
+        // The REST layer's name for NO_ERROR: the same value, so UNKNOWN stays 1.
+        SUCCESS = NO_ERROR,
         UNKNOWN,
         GENERAL_ERROR,
         ACCESS_DENIED,
