@@ -12,9 +12,9 @@ namespace ClientAppGUI
         private const string MessageBoxTitle = "User Controlled Archiving";
         private readonly IWin32Window m_owner;
 
-        internal Label label_Heading;
-        internal Label label_Detail;
-        internal Label label_Additional;
+        private Label label_Heading;
+        private Label label_Detail;
+        private Label label_Additional;
         private PictureBox pictureBox_Icon;
         private FlowLayoutPanel panel_Buttons;
 

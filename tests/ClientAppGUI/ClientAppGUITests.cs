@@ -261,14 +261,16 @@ public class ClientAppGUITests : IDisposable
     public void RemovingJobsCancelsTheUnfinishedOnesOnTheServer()
     {
         StartWithServer();
-        string first = WriteJob("Keep 10 years", "\\\\files\\share\\docs\\a.txt");
-        string second = WriteJob("Keep 10 years", "\\\\files\\share\\docs\\a.txt");
-        Until(() => Cells("dataGridViewJobs", 1).SequenceEqual(new[] { "Queued", "Queued" }));
-        answers.Enqueue(d => Press(d, "Yes"));
-        GridEvent("dataGridViewJobs", "OnCellClick", 4, Cells("dataGridViewJobs", 0).IndexOf(first));
-        Assert.Equal(new[] { second }, Cells("dataGridViewJobs", 0));
-        answers.Enqueue(d => Press(d, "Yes"));
         Control("tabControl1").SelectedIndex = 0;
+        // Each job is removed while it is queued (a worker pass takes it; the next, 5 s on, moves it).
+        string first = WriteJob("Keep 10 years", "\\\\files\\share\\docs\\a.txt");
+        Until(() => Cells("dataGridViewJobs", 1).SequenceEqual(new[] { "Queued" }));
+        answers.Enqueue(d => Press(d, "Yes"));
+        GridEvent("dataGridViewJobs", "OnCellClick", 4, 0);
+        Assert.Empty(Cells("dataGridViewJobs", 0));
+        string second = WriteJob("Keep 10 years", "\\\\files\\share\\docs\\a.txt");
+        Until(() => Cells("dataGridViewJobs", 1).SequenceEqual(new[] { "Queued" }));
+        answers.Enqueue(d => Press(d, "Yes"));
         Control("button_removeAllJobs").PerformClick();
         Assert.Equal(new[] { "Do you want to remove the selected job?", "Do you want to remove all jobs?" }, shown);
         Assert.Empty(Cells("dataGridViewJobs", 0));

@@ -61,6 +61,9 @@ public class LogCollectorTests : IDisposable
     {
         answerer?.Stop();
         foreach (var f in forms) f.Close();
+        // Form1's date timer is static: a change left pending would rescan the removed folder (and
+        // end the process) when a later test pumps messages.
+        ((dynamic)formType.GetField("datePickerTimer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Stop();
         mono_runtime_set_main_args(hostArgs.Length, hostArgs);
         Directory.Delete(dir, true);
         if (Directory.Exists(config)) Directory.Delete(config, true);
