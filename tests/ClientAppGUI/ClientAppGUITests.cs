@@ -150,6 +150,13 @@ public class ClientAppGUITests : IDisposable
         }
     }
 
+    // Lets the worker end its pass, whose grid redraws show what it read before, then goes on.
+    void Settle()
+    {
+        var end = DateTime.Now.AddSeconds(1);
+        Until(() => DateTime.Now > end);
+    }
+
     // The values of a grid's column, row by row.
     List<string> Cells(string grid, int column)
     {
@@ -262,14 +269,16 @@ public class ClientAppGUITests : IDisposable
     {
         StartWithServer();
         Control("tabControl1").SelectedIndex = 0;
-        // Each job is removed while it is queued (a worker pass takes it; the next, 5 s on, moves it).
+        // Each job is removed while it is queued: a worker pass takes it, the next (5 s on) moves it.
         string first = WriteJob("Keep 10 years", "\\\\files\\share\\docs\\a.txt");
         Until(() => Cells("dataGridViewJobs", 1).SequenceEqual(new[] { "Queued" }));
+        Settle();
         answers.Enqueue(d => Press(d, "Yes"));
         GridEvent("dataGridViewJobs", "OnCellClick", 4, 0);
         Assert.Empty(Cells("dataGridViewJobs", 0));
         string second = WriteJob("Keep 10 years", "\\\\files\\share\\docs\\a.txt");
         Until(() => Cells("dataGridViewJobs", 1).SequenceEqual(new[] { "Queued" }));
+        Settle();
         answers.Enqueue(d => Press(d, "Yes"));
         Control("button_removeAllJobs").PerformClick();
         Assert.Equal(new[] { "Do you want to remove the selected job?", "Do you want to remove all jobs?" }, shown);
