@@ -110,15 +110,20 @@ public class ClientAppGUITests : IDisposable
         Until(() => Cells("dataGridView_ShareTable", 1).Count == 1);
     }
 
-    // Answers the open modal dialog with the next answer, noting a message box's text.
+    // Answers the open modal dialogs with the next answers, noting a message box's text.
     void Answer(object sender, EventArgs e)
     {
         var open = (IEnumerable)swf.GetType("System.Windows.Forms.Application").GetProperty("OpenForms").GetValue(null);
         foreach (dynamic f in open.Cast<object>().Where(f => ((dynamic)f).Modal).ToList())
         {
             if (f.GetType().Name == "CustomMessageBox") shown.Add(Find(f, "label_Detail").Text);
-            if (answers.Count > 0) answers.Dequeue()(f);
-            else f.Close();
+            try { answers.Dequeue()(f); }
+            catch (Exception ex)
+            {
+                // No answer, or not the dialog the test expected: noted and closed.
+                shown.Add(f.Text + ": " + ex.Message);
+                f.Close();
+            }
         }
     }
 
