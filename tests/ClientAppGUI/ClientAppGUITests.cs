@@ -64,8 +64,9 @@ public class ClientAppGUITests : IDisposable
 
     public void Dispose()
     {
-        if (form != null)
+        try
         {
+            if (form == null) return;
             // Ends the worker as Exit does, without ending the process.
             formType.GetField("bStartAppClosingRoutine", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
             var worker = (Thread)Field(form, "updationThread");
@@ -76,11 +77,14 @@ public class ClientAppGUITests : IDisposable
             form.Dispose();
             formType.GetField("_overviewFormInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
-        if (!server.HasExited) server.Kill();
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
-        using (var key = Registry.CurrentUser.OpenSubKey(RunOnce, true)) key.DeleteValue("ClientAppGUI", false);
-        if (createdKey != null) Registry.CurrentUser.DeleteSubKeyTree(createdKey);
-        Directory.Delete(root, true);
+        finally
+        {
+            if (!server.HasExited) server.Kill();
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
+            using (var key = Registry.CurrentUser.OpenSubKey(RunOnce, true)) key.DeleteValue("ClientAppGUI", false);
+            if (createdKey != null) Registry.CurrentUser.DeleteSubKeyTree(createdKey);
+            Directory.Delete(root, true);
+        }
     }
 
     void StartServer()
