@@ -58,17 +58,15 @@ namespace CertSelector
 
         /// <summary>
         /// Binding is supported on a server with one site, the one the dialog binds. Asked for the
-        /// installation, a binding is required when that site has only its one binding, and it
-        /// isn't HTTPS: the first installation.
+        /// installation, a binding is required on the first installation (Program.bIsQuickInstallAllow).
         /// </summary>
         public BindingStatus IsBindingSupported(bool isInstallation)
         {
-            SiteCollection sites = new ServerManager().Sites;
-            if (sites.Count != 1)
+            if (new ServerManager().Sites.Count != 1)
             {
                 return BindingStatus.NotSupported;
             }
-            if (isInstallation && sites[0].Bindings.Count == 1 && sites[0].Bindings[0].Protocol.ToLower() != "https")
+            if (isInstallation && Program.bIsQuickInstallAllow())
             {
                 return BindingStatus.IsRequired;
             }

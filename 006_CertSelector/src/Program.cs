@@ -54,7 +54,7 @@ namespace CertSelector
             }
         }
 
-        private static bool bIsQuickInstallAllow()
+        internal static bool bIsQuickInstallAllow()
         {
 
             bool bRet = false;
