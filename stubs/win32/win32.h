@@ -11,4 +11,14 @@ intptr_t browse_dialog_message(void *hwnd, unsigned msg, int wparam, intptr_t lp
 extern __thread const char *thread_account;
 int close_logon(intptr_t token);
 
+/* crypt32's certificate context, which cryptui's view shows. */
+typedef struct
+{
+    uint32_t dwCertEncodingType;
+    uint8_t *pbCertEncoded;
+    uint32_t cbCertEncoded;
+    void *pCertInfo;
+    void *hCertStore;
+} CERT_CONTEXT;
+
 #endif
