@@ -4,6 +4,45 @@ using System.Runtime.InteropServices;
 using System.IO;
 using System.Windows.Forms;
 using PClientTool = System.IntPtr;
+using ClientTool;
+
+namespace ClientTool
+{
+    // The internal error that is used all over our code
+    public enum HctErr
+    {
+        /// <summary>
+        /// The codes are grouped by hundreds: 0 to 5 are general API errors, the 400s are file
+        /// metadata, 600s volume, 700s drive, 800s connection, and 2000 is a stopped retrieval.
+        /// New codes should keep to the matching group.
+        /// </summary>
+        HCTE_NO_ERROR                =  0,   // No error
+        hctErrOk                     =  HCTE_NO_ERROR, // No error, as the ClientTool namespace names it
+        HCTE_BUSY                    =  1,   // The API was called in a wrong state. For example, get_progress() with no outstanding I/O operation. A function requiring a connection to the server (like open_file) might return this error if the ClientTool engine is currently busy connecting to the server. In that case, the application should retry the function call after a small delay
+        HCTE_BAD_PARM                =  2,   // Incorrect API call. One of the input parameters is wrong
+        HCTE_BAD_REQUEST             =  3,   // Not currently used
+        HCTE_OUT_OF_MEMORY           =  4,   // API failed to allocate memory
+        HCTE_INTERNAL                =  5,   // Any other internal error
+        HCTE_FD_NOT_FOUND            =  400, // File metadata not found
+        HCTE_FD_NO_ACCESS            =  401, // Invalid metadata access ticket
+        HCTE_FD_IO_ERROR             =  402, // Low level I/O error when accessing file metadata
+        HCTE_FD_OFFLINE              =  403, // Not currently used
+        HCTE_FD_DIRTY                =  404, // The file we are updating is locked (currently in use)
+        HCTE_FD_VERSION_MISMATCH     =  405, // An unrecognized or out-of-date version of metadata was detected
+        HCTE_FD_TOO_MANY_LINKS       =  406, // Invalid cartridge ID specified. Changed from FD_OFFLINE in development to match Sun DMF version handling
+        HCTE_FD_NOT_OURS             =  407, // Not currently used
+        HCTE_FD_NO_SPACE             =  408, // Not currently used
+        HCTE_FD_TAG_MISMATCH         =  409, // Not currently used
+        HCTE_VOL_NOT_FOUND           =  600, // RML volume metadata not found
+        HCTE_VOL_NOT_ATTACHED        =  601, // Not currently used
+        HCTE_DRV_PORT_NOT_FOUND      =  700, // RML drive metadata not found
+        HCTE_DRV_NOT_CONNECTED       =  701, // Server error, drive not connected. Not currently used
+        HCTE_CONNECTION              =  800, // No connection to the ClientTool Server
+        HCTE_TIMEOUT                 =  801, // Not currently used
+        HCTE_CONNECTION_ACCESS       =  802, // Not currently used
+        HCTE_RETRIEVAL_STOPPED       =  2000 // Retrieval operation stopped before completetion
+    }
+}
 
 namespace HsmApplication
 {
@@ -12,41 +51,6 @@ namespace HsmApplication
     /// </summary>
     public class ClientTool : IDisposable
     {
-        // The internal error that is used all over our code
-        public enum HctErr
-        {
-            /// <summary>
-            /// The codes are grouped by hundreds: 0 to 5 are general API errors, the 400s are file
-            /// metadata, 600s volume, 700s drive, 800s connection, and 2000 is a stopped retrieval.
-            /// New codes should keep to the matching group.
-            /// </summary>
-            HCTE_NO_ERROR                =  0,   // No error
-            HCTE_BUSY                    =  1,   // The API was called in a wrong state. For example, get_progress() with no outstanding I/O operation. A function requiring a connection to the server (like open_file) might return this error if the ClientTool engine is currently busy connecting to the server. In that case, the application should retry the function call after a small delay
-            HCTE_BAD_PARM                =  2,   // Incorrect API call. One of the input parameters is wrong
-            HCTE_BAD_REQUEST             =  3,   // Not currently used
-            HCTE_OUT_OF_MEMORY           =  4,   // API failed to allocate memory
-            HCTE_INTERNAL                =  5,   // Any other internal error
-            HCTE_FD_NOT_FOUND            =  400, // File metadata not found
-            HCTE_FD_NO_ACCESS            =  401, // Invalid metadata access ticket
-            HCTE_FD_IO_ERROR             =  402, // Low level I/O error when accessing file metadata
-            HCTE_FD_OFFLINE              =  403, // Not currently used
-            HCTE_FD_DIRTY                =  404, // The file we are updating is locked (currently in use)
-            HCTE_FD_VERSION_MISMATCH     =  405, // An unrecognized or out-of-date version of metadata was detected
-            HCTE_FD_TOO_MANY_LINKS       =  406, // Invalid cartridge ID specified. Changed from FD_OFFLINE in development to match Sun DMF version handling
-            HCTE_FD_NOT_OURS             =  407, // Not currently used
-            HCTE_FD_NO_SPACE             =  408, // Not currently used
-            HCTE_FD_TAG_MISMATCH         =  409, // Not currently used
-            HCTE_VOL_NOT_FOUND           =  600, // RML volume metadata not found
-            HCTE_VOL_NOT_ATTACHED        =  601, // Not currently used
-            HCTE_DRV_PORT_NOT_FOUND      =  700, // RML drive metadata not found
-            HCTE_DRV_NOT_CONNECTED       =  701, // Server error, drive not connected. Not currently used
-            HCTE_CONNECTION              =  800, // No connection to the ClientTool Server
-            HCTE_TIMEOUT                 =  801, // Not currently used
-            HCTE_CONNECTION_ACCESS       =  802, // Not currently used
-            HCTE_RETRIEVAL_STOPPED       =  2000 // Retrieval operation stopped before completetion
-        }
-
-        
         // pointer to the ClientTool object
         protected unsafe HsmClientTool.IHsmClientTool* m_pClientTool = null;
 
@@ -244,7 +248,7 @@ namespace HsmApplication
     internal class ThreadFinishedEventArgs : System.EventArgs, IDisposable
     {
         // The ClientTool error code
-        private ClientTool.HctErr m_errorCode;
+        private HctErr m_errorCode;
 
         // Whether the archive or restore was aborted because of a critical error
         private bool m_bAborted;
@@ -253,7 +257,7 @@ namespace HsmApplication
         /// Creates the thread finished event args
         /// </summary>
         /// <param name="errorCode">Internal error code from the ClientTool</param>
-        public ThreadFinishedEventArgs(ClientTool.HctErr errorCode, bool bAborted)
+        public ThreadFinishedEventArgs(HctErr errorCode, bool bAborted)
         {
             // The error code and the aborted flag are stored independently. Nothing here ties a
             // particular code to IsAborted being true.
@@ -264,7 +268,7 @@ namespace HsmApplication
         /// <summary>
         /// Gets the ClientTool initialization error code
         /// </summary>
-        public ClientTool.HctErr InitializationErrorCode
+        public HctErr InitializationErrorCode
         {
             get { return m_errorCode; }
         }
@@ -296,14 +300,14 @@ namespace HsmApplication
         private string m_fileName;
 
         // The ClientTool error code specifying the type of error
-        private ClientTool.HctErr m_errorCode;
+        private HctErr m_errorCode;
 
         /// <summary>
         /// Creates the error notification event args
         /// </summary>
         /// <param name="fileName">Name of the file for which the error occurred</param>
         /// <param name="errorCode">Internal ClientTool error</param>
-        public ErrorNotificationEventArgs(string fileName, ClientTool.HctErr errorCode)
+        public ErrorNotificationEventArgs(string fileName, HctErr errorCode)
         {
             // Initialization goes through the public setters. Because those setters are public,
             // any handler receiving these args can change FileName and ErrorCode, and later
@@ -324,7 +328,7 @@ namespace HsmApplication
         /// <summary>
         /// Gets and sets the ClientTool error code
         /// </summary>
-        public ClientTool.HctErr ErrorCode
+        public HctErr ErrorCode
         {
             get { return m_errorCode; }
             set { m_errorCode = value; }

@@ -1,7 +1,12 @@
 /* Stand-in for kernel32.dll: the functions the tree P/Invokes. FormatMessage knows the system
-   messages of the Win32 error codes the service host and its control stand-in return. */
+   messages of the Win32 error codes the service host and its control stand-in return.
+   GetProfileIntW and WriteProfileStringW keep the user's profile, win.ini, in $WINDIR, else in
+   ~/.config. */
 #include <stdio.h>
+#include <stdlib.h>
 #include <string.h>
+#include <strings.h>
+#include <sys/stat.h>
 #include "win32.h"
 
 static const struct { int code; const char *text; } messages[] = {
@@ -28,4 +33,111 @@ int FormatMessage(int flags, void *source, int messageId, int languageId, char *
             return strlen(buffer);
         }
     return 0;
+}
+
+static void profile_path(char *path, size_t size)
+{
+    const char *windir = getenv("WINDIR");
+    if (windir)
+        snprintf(path, size, "%s/win.ini", windir);
+    else
+    {
+        snprintf(path, size, "%s/.config", getenv("HOME"));
+        mkdir(path, 0700);
+        strncat(path, "/win.ini", size - strlen(path) - 1);
+    }
+}
+
+/* A UTF-16 string as UTF-8. */
+static void narrow(const uint16_t *s, char *out, size_t size)
+{
+    size_t n = 0;
+    for (; *s && n + 4 < size; s++)
+        if (*s < 0x80) out[n++] = *s;
+        else if (*s < 0x800) { out[n++] = 0xC0 | *s >> 6; out[n++] = 0x80 | (*s & 0x3F); }
+        else { out[n++] = 0xE0 | *s >> 12; out[n++] = 0x80 | (*s >> 6 & 0x3F); out[n++] = 0x80 | (*s & 0x3F); }
+    out[n] = 0;
+}
+
+/* The profile's text (to be freed), "" when there is none. */
+static char *read_profile(void)
+{
+    char path[4096];
+    profile_path(path, sizeof path);
+    FILE *f = fopen(path, "rb");
+    long size = 0;
+    if (f && fseek(f, 0, SEEK_END) == 0) { size = ftell(f); rewind(f); }
+    char *text = calloc(1, size + 1);
+    if (f) { size = fread(text, 1, size, f); text[size] = 0; fclose(f); }
+    return text;
+}
+
+/* Finds key in [section] of text, case ignored. Returns where its line starts, or NULL with *insert
+   where a new line of the section would go (NULL: no such section); *value: what follows '='. */
+static char *find_key(char *text, const char *section, const char *key, char **insert, char **value)
+{
+    int in_section = 0;
+    *insert = NULL;
+    for (char *line = text; *line; )
+    {
+        char *end = line + strcspn(line, "\n");
+        char *next = *end ? end + 1 : end;
+        size_t key_length = strlen(key);
+        if (*line == '[')
+        {
+            in_section = strncasecmp(line + 1, section, strlen(section)) == 0 && line[1 + strlen(section)] == ']';
+            if (in_section) *insert = next;
+        }
+        else if (in_section && strncasecmp(line, key, key_length) == 0 && line[key_length] == '=')
+        {
+            *value = line + key_length + 1;
+            return line;
+        }
+        else if (in_section && end > line && *line != '\r')
+            *insert = next;
+        line = next;
+    }
+    return NULL;
+}
+
+/* The key's number (what its digits say), or the default when the key is missing. */
+unsigned GetProfileIntW(const uint16_t *app_name, const uint16_t *key_name, int default_value)
+{
+    char section[256], key[256], *insert, *value;
+    narrow(app_name, section, sizeof section);
+    narrow(key_name, key, sizeof key);
+    char *text = read_profile();
+    unsigned result = find_key(text, section, key, &insert, &value) ? (unsigned)strtol(value, NULL, 10) : (unsigned)default_value;
+    free(text);
+    return result;
+}
+
+/* Sets the key of the section to the value, adding the key and the section where they are missing. */
+int WriteProfileStringW(const uint16_t *app_name, const uint16_t *key_name, const uint16_t *string)
+{
+    char section[256], key[256], value[1024], path[4096], *insert, *old_value;
+    narrow(app_name, section, sizeof section);
+    narrow(key_name, key, sizeof key);
+    narrow(string, value, sizeof value);
+    char *text = read_profile();
+    char *line = find_key(text, section, key, &insert, &old_value);
+    char *before_end = line ? line : insert ? insert : text + strlen(text);
+    char *after = line ? line + strcspn(line, "\n") + (line[strcspn(line, "\n")] ? 1 : 0) : before_end;
+    profile_path(path, sizeof path);
+    FILE *f = fopen(path, "wb");
+    int written = f != NULL;
+    if (f)
+    {
+        fwrite(text, 1, before_end - text, f);
+        const char *newline = before_end > text && before_end[-1] != '\n' ? "\n" : "";
+        if (!line && !insert)
+        {
+            fprintf(f, "%s[%s]\n", newline, section);
+            newline = "";
+        }
+        fprintf(f, "%s%s=%s\n%s", newline, key, value, after);
+        fclose(f);
+    }
+    free(text);
+    return written;
 }
