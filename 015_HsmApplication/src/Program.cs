@@ -16,18 +16,12 @@ namespace HsmApplication
             Application.EnableVisualStyles();
             string[] quoted = Array.ConvertAll(args, arg => arg.IndexOf(' ') < 0 ? arg : "\"" + arg + "\"");
             HsmContext context = new HsmContext(string.Join(" ", quoted));
-            // Mono ends the message loop only on an ExitThread made on the loop's own thread; the
-            // context's exit timer makes it on another, so it is passed on to this one.
-            Control loopThread = new Control();
-            loopThread.CreateControl();
-            context.ThreadExit += delegate
+            // Where the context shows no form it has shown its message, and a timer ends the loop
+            // from another thread, which Mono does not do: then there is no loop to run.
+            if (Application.OpenForms.Count > 0)
             {
-                if (loopThread.InvokeRequired)
-                {
-                    loopThread.BeginInvoke(new MethodInvoker(Application.ExitThread));
-                }
-            };
-            Application.Run(context);
+                Application.Run(context);
+            }
         }
     }
 }

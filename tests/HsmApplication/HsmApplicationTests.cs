@@ -7,10 +7,11 @@ using System.Reflection;
 using Xunit;
 
 /// <summary>
-/// Runs HsmApplication (015) in-process through its Main, on files made in a temp folder; a timer on
-/// the same thread acts on each window the program opens. The engine stand-in's store and the
-/// profile (win.ini) are kept in that folder through HSM_STUB_STORE and WINDIR, which are the
-/// process's own, so these tests run apart from the others.
+/// Runs HsmApplication (015) through its Main, on files made in a temp folder, each run in an
+/// application domain of its own: Mono's Windows Forms serve only the first thread that uses them in
+/// a domain, and other tests use them too. A timer on Main's thread acts on the windows it opens.
+/// The engine stand-in's store and the profile (win.ini) are kept in the temp folder through
+/// HSM_STUB_STORE and WINDIR, which are the process's own, so these tests run apart from the others.
 /// </summary>
 [CollectionDefinition("HsmApplication", DisableParallelization = true)]
 public class HsmApplicationCollection { }
@@ -18,8 +19,6 @@ public class HsmApplicationCollection { }
 [Collection("HsmApplication")]
 public class HsmApplicationTests : IDisposable
 {
-    static readonly Type formType = Type.GetType("HsmApplication.ProgressForm, HsmApplication");
-    static readonly Assembly swf = formType.BaseType.Assembly;
     readonly string dir = Path.Combine(Path.GetTempPath(), "hsm-" + Guid.NewGuid().ToString("N"));
     readonly string oldStore = Environment.GetEnvironmentVariable("HSM_STUB_STORE");
     readonly string oldWindir = Environment.GetEnvironmentVariable("WINDIR");
@@ -44,77 +43,35 @@ public class HsmApplicationTests : IDisposable
         Directory.Delete(dir, true);
     }
 
-    // Runs Main with the arguments; a timer looks at the open windows. Message boxes are noted as
-    // "caption: text" and closed. The progress form, once its run has finished, is noted as
-    // "title | file label | progress label | summary", handed to act and closed, unless it closed
-    // itself. Any other window is handed to act.
-    void Run(Action<dynamic> act, params string[] args)
+    // Runs the program with the arguments; answer tells HsmRunner how to answer its windows.
+    void Run(string answer, params string[] args)
     {
-        dynamic timer = Activator.CreateInstance(swf.GetType("System.Windows.Forms.Timer"));
-        timer.Interval = 100;
-        timer.Tick += new EventHandler((s, e) =>
-        {
-            var open = (IEnumerable)swf.GetType("System.Windows.Forms.Application").GetProperty("OpenForms").GetValue(null);
-            foreach (dynamic f in open.Cast<object>().ToList())
-            {
-                if (f.GetType().Name == "MessageBoxForm")
-                {
-                    shown.Add(f.Text + ": " + Field(f, "msgbox_text"));
-                    f.Close();
-                }
-                else if (f.GetType() == formType && Get(f, "buttonCancel").Text == "Close")
-                {
-                    shown.Add(f.Text + " | " + Get(f, "labelFileName").Text + " | " + Get(f, "labelProgressInfo").Text + " | " + Get(f, "labelFileProgressInfo").Text);
-                    act(f);
-                    Get(f, "buttonCancel").PerformClick();
-                }
-                else if (f.GetType() != formType)
-                {
-                    act(f);
-                }
-            }
-        });
-        timer.Start();
+        var setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(HsmRunner).Assembly.Location) };
+        var domain = AppDomain.CreateDomain("HsmApplication", null, setup);
         try
         {
-            formType.Assembly.GetType("HsmApplication.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
+            var runner = (HsmRunner)domain.CreateInstanceAndUnwrap(typeof(HsmRunner).Assembly.FullName, typeof(HsmRunner).FullName);
+            shown.AddRange(runner.Run(answer, args));
         }
         finally
         {
-            timer.Stop();
-            timer.Dispose();
+            AppDomain.Unload(domain);
         }
     }
-
-    static void Nothing(dynamic form) { }
-
-    static object Field(object o, string name)
-    {
-        for (var t = o.GetType(); ; t = t.BaseType)
-        {
-            var field = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-            if (field != null) return field.GetValue(o);
-        }
-    }
-
-    static dynamic Get(dynamic form, string name) => form.Controls.Find(name, false)[0];
-
-    static void Click(dynamic control) =>
-        control.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
 
     [Fact]
     public void PurgeRetrieveAndRemoveLinksActOnTheFilesAndSumUp()
     {
         var data = File.ReadAllBytes(b);
-        Run(Nothing, "/s", "/p", "/files:", a, b);
+        Run("", "/s", "/p", "/files:", a, b);
         Assert.Equal(0, new FileInfo(a).Length);
         Assert.Equal(0, new FileInfo(b).Length);
 
-        Run(Nothing, "/s", "/r", "/files:", a, b);
+        Run("", "/s", "/r", "/files:", a, b);
         Assert.Equal("first file", File.ReadAllText(a));
         Assert.Equal(data, File.ReadAllBytes(b));
 
-        Run(Nothing, "/s", "/d", "/files:", files);
+        Run("", "/s", "/d", "/files:", files);
         Assert.Empty(Directory.GetFiles(Path.Combine(dir, "store", "archive")));
         Assert.Equal(data, File.ReadAllBytes(b));
         Assert.Equal(new[]
@@ -125,21 +82,12 @@ public class HsmApplicationTests : IDisposable
         }, shown);
     }
 
-    // Answers the error dialog: notes "error | file", ticks "ignore" if asked, and continues or cancels.
-    Action<dynamic> Answer(bool ignore, bool goOn) => f =>
-    {
-        if (f.GetType().Name != "UserNotification") return;
-        shown.Add(Get(f, "labelError").Text + " | " + Get(f, "labelFileName").Text);
-        Get(f, "checkBoxIgnore").Checked = ignore;
-        Get(f, goOn ? "buttonContinue" : "buttonCancel").PerformClick();
-    };
-
     [Fact]
     public void FailedFilesAskTheUserAndIgnoredErrorsGoOnUnasked()
     {
         string missing = Path.Combine(files, "missing.txt"), missing2 = Path.Combine(files, "missing2.txt");
         using (new FileStream(b, FileMode.Open, FileAccess.Read, FileShare.None))
-            Run(Answer(true, true), "/s", "/p", "/files:", missing, a, b, missing2);
+            Run("ignore", "/s", "/p", "/files:", missing, a, b, missing2);
         Assert.Equal(0, new FileInfo(a).Length);
         Assert.Equal(200000, new FileInfo(b).Length);
         Assert.Equal(new[]
@@ -153,7 +101,7 @@ public class HsmApplicationTests : IDisposable
     [Fact]
     public void CancelInTheErrorDialogStopsTheRun()
     {
-        Run(Answer(false, false), "/s", "/r", "/files:", a, b);
+        Run("cancel", "/s", "/r", "/files:", a, b);
         Assert.Equal(new[]
         {
             "The file or its HSM metadata was not found. | " + a,
@@ -164,10 +112,10 @@ public class HsmApplicationTests : IDisposable
     [Fact]
     public void AutoCloseIsKeptForTheNextRun()
     {
-        Run(f => Click(Get(f, "checkBoxAutoClose")), "/s", "/p", "/files:", a);
+        Run("autoclose", "/s", "/p", "/files:", a);
         Assert.Contains("AutoClose=1", File.ReadAllText(Path.Combine(dir, "win.ini")));
         int noted = shown.Count;
-        Run(Nothing, "/s", "/p", "/files:", b);
+        Run("", "/s", "/p", "/files:", b);
         Assert.Equal(0, new FileInfo(b).Length);
         Assert.Equal(noted, shown.Count);
     }
@@ -179,8 +127,68 @@ public class HsmApplicationTests : IDisposable
     [InlineData("/s /r a.txt", "No files given: the command line lacks /files:.")]
     public void WrongCommandLineShowsItsMessageAndEnds(string commandLine, params string[] messages)
     {
-        Run(Nothing, commandLine.Replace("A", a).Split(' '));
+        Run("", commandLine.Replace("A", a).Split(' '));
         Assert.Equal(messages.Select(m => "HSM Application: " + m), shown);
         Assert.Equal("first file", File.ReadAllText(a));
     }
+}
+
+/// <summary>
+/// Runs HsmApplication's Main in its own application domain. A timer on Main's thread notes message
+/// boxes as "caption: text" and closes them; notes the error dialog as "error | file" and answers it
+/// ("ignore": ticks its box and goes on, else "cancel" stops, any other answer goes on); notes the
+/// progress form, once its run has finished, as "title | file label | progress label | summary",
+/// clicks its auto-close box for "autoclose" and closes it, unless it closed itself.
+/// </summary>
+public class HsmRunner : MarshalByRefObject
+{
+    public string[] Run(string answer, string[] args)
+    {
+        var shown = new List<string>();
+        var formType = Type.GetType("HsmApplication.ProgressForm, HsmApplication");
+        var swf = formType.BaseType.Assembly;
+        dynamic timer = Activator.CreateInstance(swf.GetType("System.Windows.Forms.Timer"));
+        timer.Interval = 100;
+        timer.Tick += new EventHandler((s, e) =>
+        {
+            var open = (IEnumerable)swf.GetType("System.Windows.Forms.Application").GetProperty("OpenForms").GetValue(null);
+            foreach (dynamic f in open.Cast<object>().ToList())
+            {
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    shown.Add(f.Text + ": " + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                    f.Close();
+                }
+                else if (f.GetType().Name == "UserNotification")
+                {
+                    shown.Add(Get(f, "labelError").Text + " | " + Get(f, "labelFileName").Text);
+                    Get(f, "checkBoxIgnore").Checked = answer == "ignore";
+                    Get(f, answer == "cancel" ? "buttonCancel" : "buttonContinue").PerformClick();
+                }
+                else if (f.GetType() == formType && Get(f, "buttonCancel").Text == "Close")
+                {
+                    shown.Add(f.Text + " | " + Get(f, "labelFileName").Text + " | " + Get(f, "labelProgressInfo").Text + " | " + Get(f, "labelFileProgressInfo").Text);
+                    if (answer == "autoclose")
+                    {
+                        dynamic box = Get(f, "checkBoxAutoClose");
+                        box.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+                    }
+                    Get(f, "buttonCancel").PerformClick();
+                }
+            }
+        });
+        timer.Start();
+        try
+        {
+            AppDomain.CurrentDomain.ExecuteAssembly(formType.Assembly.Location, args);
+        }
+        finally
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+        return shown.ToArray();
+    }
+
+    static dynamic Get(dynamic form, string name) => form.Controls.Find(name, false)[0];
 }
