@@ -41,11 +41,13 @@ namespace MgtUI
 
         public MgtUI()
         {
+            // Created first: the layout's scaling in InitializeComponent can already raise Resize
+            // and Move, whose handlers record the bounds in it.
+            _guiAppSettings = new GUIAppSettings();
             InitializeComponent();
             // The string is the endpoint configuration name, which must match a client endpoint
             // defined in the application configuration.
             _mgtCore = new MgtCoreClient("NetNamedPipeBinding_IMgtCore");
-           _guiAppSettings = new GUIAppSettings();
         }
 
         private void LoadGUIAppSetings()

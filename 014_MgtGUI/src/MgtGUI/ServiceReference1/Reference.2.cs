@@ -194,6 +194,37 @@ namespace MgtGUI.ServiceReference1 {
         INTERNAL_ERROR = 4,
     }
     
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="CyteriaVaultMonitoringStatus", Namespace="http://schemas.datacontract.org/2004/07/MgtSvc")]
+    public enum CyteriaVaultMonitoringStatus : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotMonitored = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Monitored = 1,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="AccessTestResult", Namespace="http://schemas.datacontract.org/2004/07/MgtSvc.Adapter")]
+    public enum AccessTestResult : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Success = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Error = 1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DirectoryNotPresent = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AccessDenied = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotExecuted = 4,
+    }
+    
     /// <summary>
     /// Manager Core Service.
     /// </summary>
@@ -299,6 +330,91 @@ namespace MgtGUI.ServiceReference1 {
         /// </summary>
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IMgtCore/SwitchVaultMonitoringStatus", ReplyAction="http://tempuri.org/IMgtCore/SwitchVaultMonitoringStatusResponse")]
         void SwitchVaultMonitoringStatus(MgtGUI.ServiceReference1.CyteriaLogicalServerNode serverNode, MgtGUI.ServiceReference1.CyteriaLogicalVault vault, MgtGUI.ServiceReference1.CyteriaVaultMonitoringStatus monitoringStatus);
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public interface IMgtCoreChannel : MgtGUI.ServiceReference1.IMgtCore, System.ServiceModel.IClientChannel {
+    }
+    
+    /// <summary>
+    /// The client of the monitoring service, its endpoint (address and binding) read from the
+    /// application configuration's client endpoint of the given name.
+    /// </summary>
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class MgtCoreClient : System.ServiceModel.ClientBase<MgtGUI.ServiceReference1.IMgtCore>, MgtGUI.ServiceReference1.IMgtCore {
+        
+        public MgtCoreClient(string endpointConfigurationName) : 
+                base(endpointConfigurationName) {
+        }
+        
+        public string GetLocalHostFullyQualifiedDomainName() {
+            return base.Channel.GetLocalHostFullyQualifiedDomainName();
+        }
+        
+        public System.DateTime GetStartUpdateTimestamp() {
+            return base.Channel.GetStartUpdateTimestamp();
+        }
+        
+        public MgtGUI.ServiceReference1.AppSettings GetAppSettings() {
+            return base.Channel.GetAppSettings();
+        }
+        
+        public void LoadAppSettings(string path) {
+            base.Channel.LoadAppSettings(path);
+        }
+        
+        public void SaveAppSettings(string path, MgtGUI.ServiceReference1.AppSettings appSettings, bool bSaveAppSettings) {
+            base.Channel.SaveAppSettings(path, appSettings, bSaveAppSettings);
+        }
+        
+        public void SaveConfiguration(string path, bool bSaveConfiguration) {
+            base.Channel.SaveConfiguration(path, bSaveConfiguration);
+        }
+        
+        public void SendEMail(string subject, string content) {
+            base.Channel.SendEMail(subject, content);
+        }
+        
+        public string GetLastServerAsked() {
+            return base.Channel.GetLastServerAsked();
+        }
+        
+        public string GetConfigFilesPath() {
+            return base.Channel.GetConfigFilesPath();
+        }
+        
+        public string GetServersConfigFilePath() {
+            return base.Channel.GetServersConfigFilePath();
+        }
+        
+        public string GetSettingsConfigFilePath() {
+            return base.Channel.GetSettingsConfigFilePath();
+        }
+        
+        public void SetConfigFilesPath(string configFilesPath, bool bOverwrite) {
+            base.Channel.SetConfigFilesPath(configFilesPath, bOverwrite);
+        }
+        
+        public MgtGUI.ServiceReference1.CyteriaLogicalServerNode[] GetDisplayConfiguration() {
+            return base.Channel.GetDisplayConfiguration();
+        }
+        
+        public void AddServer(MgtGUI.ServiceReference1.CyteriaLogicalServerNode serverNode) {
+            base.Channel.AddServer(serverNode);
+        }
+        
+        public void RemoveServer(MgtGUI.ServiceReference1.CyteriaLogicalServerNode serverNode) {
+            base.Channel.RemoveServer(serverNode);
+        }
+        
+        public void RemoveVault(MgtGUI.ServiceReference1.CyteriaLogicalServerNode serverNode, MgtGUI.ServiceReference1.CyteriaLogicalVault vault) {
+            base.Channel.RemoveVault(serverNode, vault);
+        }
+        
+        public void SwitchVaultMonitoringStatus(MgtGUI.ServiceReference1.CyteriaLogicalServerNode serverNode, MgtGUI.ServiceReference1.CyteriaLogicalVault vault, MgtGUI.ServiceReference1.CyteriaVaultMonitoringStatus monitoringStatus) {
+            base.Channel.SwitchVaultMonitoringStatus(serverNode, vault, monitoringStatus);
+        }
     }
 }
 
