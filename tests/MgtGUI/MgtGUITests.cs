@@ -194,11 +194,18 @@ public class MgtGUITests : IDisposable
             var windows = new List<string>();
             Action<Form> closeWindow = f => { windows.Add(f.GetType().Name + ": " + f.Text); f.Close(); };
             answers.Enqueue(Press("Yes"));
-            answers.Enqueue(f => ((Button)Find(f, "installButton")).PerformClick());
+            answers.Enqueue(f =>
+            {
+                Find(f, "userNameTextBox").Text = "monitor";
+                Find(f, "passwordTextBox").Text = "se\"cret";
+                ((Button)Find(f, "installButton")).PerformClick();
+            });
             answers.Enqueue(closeWindow);
             answers.Enqueue(Press("No"));
             RunMain();
             Assert.Equal(ServiceControllerStatus.Running, monitor.Status);
+            // Installed for the account given (the stand-in records it).
+            Assert.Equal("monitor", File.ReadAllLines(Path.Combine(service.Root, "scm", "LorralinStatusMonitor.service"))[1]);
 
             // Stopped, it is started on request; closing the window with no server removes it.
             monitor.Stop();
