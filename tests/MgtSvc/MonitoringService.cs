@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 using System.Threading;
+using System.Transactions;
 using MgtSvc;
 
 /// <summary>
@@ -62,6 +63,9 @@ public class MonitoringService : IDisposable
     {
         factory.Abort();
         factory = null;
+        // Mono's channel factory leaves an open ambient transaction on this thread when it is
+        // aborted or closed; a later test on this pooled thread (an SQLite connection) would enlist in it.
+        Transaction.Current = null;
         Assert(Host("-uninstall") == 0, "-uninstall failed");
     }
 
