@@ -8,7 +8,6 @@ using System.Net;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using System.ServiceModel;
 using System.ServiceModel.Configuration;
 using System.ServiceProcess;
 using System.Threading;
