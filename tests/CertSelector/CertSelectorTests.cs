@@ -29,7 +29,7 @@ public class CertSelectorTests : IDisposable
     readonly string tag = "certsel-" + Guid.NewGuid().ToString("N").Substring(0, 12);
     readonly List<string> shown = new List<string>();
     readonly List<dynamic> forms = new List<dynamic>();
-    readonly dynamic answerer;
+    readonly Answerer answerer;
     string importFile, importPassword;
 
     public CertSelectorTests()
@@ -37,15 +37,12 @@ public class CertSelectorTests : IDisposable
         Directory.CreateDirectory(dir);
         Sites("<binding protocol=\"http\" bindingInformation=\"*:80:\" />");
         Environment.SetEnvironmentVariable("IIS_STUB_CONFIG", Path.Combine(dir, "applicationHost.config"));
-        answerer = Activator.CreateInstance(swf.GetType("System.Windows.Forms.Timer"));
-        answerer.Interval = 200;
-        answerer.Tick += new EventHandler(Answer);
-        answerer.Start();
+        answerer = new Answerer(Answer);
     }
 
     public void Dispose()
     {
-        answerer.Stop();
+        answerer.Dispose();
         foreach (var f in forms) f.Close();
         Environment.SetEnvironmentVariable("IIS_STUB_CONFIG", null);
         foreach (var name in new[] { "My", "WebHosting" })
@@ -72,7 +69,7 @@ public class CertSelectorTests : IDisposable
 
     // Answers message boxes with OK, noting "caption: text"; answers the file, password and new-certificate dialogs;
     // takes the quick path's create-and-bind.
-    void Answer(object sender, EventArgs e)
+    void Answer()
     {
         var open = (IEnumerable)swf.GetType("System.Windows.Forms.Application").GetProperty("OpenForms").GetValue(null);
         foreach (dynamic f in open.Cast<object>().ToList())
@@ -101,10 +98,8 @@ public class CertSelectorTests : IDisposable
             }
             else if (type == "DashboardDialog" && !shown.Contains("DashboardDialog"))
             {
-                // Clicked from the message loop: a dialog opened inside this handler would stop the timer.
                 shown.Add("DashboardDialog");
-                object dashboard = f;
-                f.BeginInvoke((Action)(() => Get(dashboard, "button_CreateAndBind").PerformClick()));
+                Get(f, "button_CreateAndBind").PerformClick();
             }
         }
     }
@@ -159,7 +154,7 @@ public class CertSelectorTests : IDisposable
 
     static string Pem(X509Certificate2 c) => Convert.ToBase64String(c.RawData).Substring(0, 64);
 
-    [Fact]
+    [GuiFact]
     public void ListsServerCertificatesOfMyAndWebHostingMatchingTheFilter_RefreshAddsNewOnes()
     {
         NewCertificate(tag + "-a");
@@ -173,7 +168,7 @@ public class CertSelectorTests : IDisposable
         Assert.Empty(shown);
     }
 
-    [Fact]
+    [GuiFact]
     public void CreateMakesASelfSignedServerCertificateAndListsIt()
     {
         var f = Open(tag);
@@ -184,7 +179,7 @@ public class CertSelectorTests : IDisposable
         Assert.InRange(row.ExpirationDate, DateTime.Now.AddYears(1).AddDays(-1), DateTime.Now.AddYears(1).AddDays(1));
     }
 
-    [Fact]
+    [GuiFact]
     public void ImportAddsThePfxWithItsPasswordToTheMachinesPersonalStore()
     {
         var c = NewCertificate(tag + "-pfx");
@@ -202,7 +197,7 @@ public class CertSelectorTests : IDisposable
         Assert.Equal(c.Thumbprint, Assert.Single(Rows(f)).Thumbprint);
     }
 
-    [Fact]
+    [GuiFact]
     public void ViewShowsTheSelectedCertificate()
     {
         NewCertificate(tag + "-a");
@@ -214,7 +209,7 @@ public class CertSelectorTests : IDisposable
         Assert.Empty(shown);
     }
 
-    [Fact]
+    [GuiFact]
     public void BindSetsTheSitesHttpsCertificate_ThenTheBindingIsShownAndViewable()
     {
         var c = NewCertificate(tag + "-a");
@@ -233,7 +228,7 @@ public class CertSelectorTests : IDisposable
         Assert.Empty(shown);
     }
 
-    [Fact]
+    [GuiFact]
     public void InstallOpensTheQuickPathOnlyWhileTheSiteHasNoHttpsBinding()
     {
         var main = dialogType.Assembly.GetType("CertSelector.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);

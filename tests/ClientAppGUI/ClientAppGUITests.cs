@@ -36,7 +36,8 @@ public class ClientAppGUITests : IDisposable
     readonly int port;
     readonly string createdKey;
     Process server;
-    dynamic form, answerer;
+    dynamic form;
+    Answerer answerer;
 
     string State => Path.Combine(root, "state");
     string Database => Path.Combine(root, "config", "Fabrikam", "Fabrikam Storage Manager", "UCA_Config.db");
@@ -71,7 +72,7 @@ public class ClientAppGUITests : IDisposable
             formType.GetField("bStartAppClosingRoutine", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
             var worker = (Thread)Field(form, "updationThread");
             Until(() => !worker.IsAlive, hurry: true);
-            answerer.Stop();
+            answerer.Dispose();
             ((dynamic)Field(form, "notificationDisplayTimer")).Stop();
             ((dynamic)Field(form, "notifyIcon1")).Visible = false;
             form.Dispose();
@@ -98,10 +99,7 @@ public class ClientAppGUITests : IDisposable
     void Start(bool hidden, bool configure)
     {
         form = formType.GetMethod("GetInstance").Invoke(null, new object[] { hidden, configure });
-        answerer = Activator.CreateInstance(swf.GetType("System.Windows.Forms.Timer"));
-        answerer.Interval = 200;
-        answerer.Tick += new EventHandler(Answer);
-        answerer.Start();
+        answerer = new Answerer(Answer);
         form.Show();
     }
 
@@ -115,7 +113,7 @@ public class ClientAppGUITests : IDisposable
     }
 
     // Answers the open modal dialogs with the next answers, noting a message box's text.
-    void Answer(object sender, EventArgs e)
+    void Answer()
     {
         var open = (IEnumerable)swf.GetType("System.Windows.Forms.Application").GetProperty("OpenForms").GetValue(null);
         foreach (dynamic f in open.Cast<object>().Where(f => ((dynamic)f).Modal).ToList())
@@ -205,7 +203,7 @@ public class ClientAppGUITests : IDisposable
         return output.ToString().Trim();
     }
 
-    [Fact]
+    [GuiFact]
     public void FirstStartAddsAServerWhichIsThenChangedAndRemoved()
     {
         StartWithServer();
@@ -226,7 +224,7 @@ public class ClientAppGUITests : IDisposable
         Assert.Equal(0, Control("comboBox_Servers").Items.Count);
     }
 
-    [Fact]
+    [GuiFact]
     public void SyncFetchesTheServersSharesAndPoliciesAndFollowsItsChanges()
     {
         StartWithServer();
@@ -244,7 +242,7 @@ public class ClientAppGUITests : IDisposable
         Assert.Equal(new[] { "p-3|Keep forever" }, Query("SELECT PolicyID, Policy FROM Policies"));
     }
 
-    [Fact]
+    [GuiFact]
     public void AFailedSignInIsNotifiedUntilTheServerAnswers()
     {
         server.Kill();
@@ -258,7 +256,7 @@ public class ClientAppGUITests : IDisposable
         Until(() => Cells("dataGridView_ShareTable", 1).Count == 1, hurry: true);
     }
 
-    [Fact]
+    [GuiFact]
     public void AWrittenJobIsQueuedAndFollowedToCompletionAndAFailedOneNotified()
     {
         StartWithServer();
@@ -273,7 +271,7 @@ public class ClientAppGUITests : IDisposable
             (Cells("dataGridView_Notifications", 2)[0], Cells("dataGridView_Notifications", 3)[0], Cells("dataGridView_Notifications", 1)[0]));
     }
 
-    [Fact]
+    [GuiFact]
     public void RemovingJobsCancelsTheUnfinishedOnesOnTheServer()
     {
         StartWithServer();
@@ -297,7 +295,7 @@ public class ClientAppGUITests : IDisposable
         Until(() => ServerJob(first)[0].StartsWith("CANCELLED") && ServerJob(second)[0].StartsWith("CANCELLED"), hurry: true);
     }
 
-    [Fact]
+    [GuiFact]
     public void JobDetailsShowTheStatisticsTheServerReturned()
     {
         StartWithServer();
@@ -324,7 +322,7 @@ public class ClientAppGUITests : IDisposable
         AppDomain.CurrentDomain.SetData("about", new string[] { Find(f, "text_version").Text, Find(f, "text_DatabasePath").Text });
     }
 
-    [Fact]
+    [GuiFact]
     public void AboutTabTrayShowAndExitWarningWhileCreatedJobsWait()
     {
         var domain = AppDomain.CreateDomain("About", null, AppDomain.CurrentDomain.SetupInformation);
@@ -349,6 +347,8 @@ public class ClientAppGUITests : IDisposable
         server.Kill();
         server.WaitForExit();
         WriteJob("Keep 10 years", "\\\\files\\share\\docs\\a.txt");
+        // The worker's pass fails to queue it and shows it.
+        Until(() => Cells("dataGridViewJobs", 1).Take(1).SequenceEqual(new[] { "Queue Pending" }));
         answers.Enqueue(d => Press(d, "Cancel"));
         ((dynamic)Field(form, "exitToolStripMenuItem")).PerformClick();
         Assert.Equal(new[] { "Newly created jobs will not be queued if the GUI is not running." }, shown);
@@ -356,7 +356,7 @@ public class ClientAppGUITests : IDisposable
         Assert.Equal(new[] { "Queue Pending" }, Cells("dataGridViewJobs", 1).Take(1).ToArray());
     }
 
-    [Fact]
+    [GuiFact]
     public void HiddenStartOfTheProgramSyncsItsServerInTheBackground()
     {
         var gateway = typeof(ServerInfo).Assembly.GetType("ClientAppGUI.DatabaseGateway");

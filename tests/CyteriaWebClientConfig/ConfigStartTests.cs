@@ -5,8 +5,10 @@ using Xunit;
 // The configuration tool's start (020 Program.Outcome, the text its Main shows) against the
 // storage server's stand-in; Config connects to the server named like this machine.
 [Collection("TSM stand-in")]
-public class ConfigStartTests
+public class ConfigStartTests : IDisposable
 {
+    public void Dispose() => TsmState.Remove();
+
     [Fact]
     public void ListsVaultsAndMappingsAndCreatesAMissingMapFile()
     {

@@ -92,7 +92,7 @@ public class ArchivePropertiesTests : IDisposable
 
     static string Shown(Control row) => ((Label)Field(row, "labelHeadContent")).Text;
 
-    [Theory]
+    [GuiTheory]
     [InlineData(StorageVaultType.Standard, true)]
     [InlineData(StorageVaultType.TAFS, true)]
     [InlineData(StorageVaultType.VFS, true)]
@@ -167,7 +167,7 @@ public class ArchivePropertiesTests : IDisposable
         Assert.Equal(LogLevel.Standard, Vault.LogLevel);
     }
 
-    [Fact]
+    [GuiFact]
     public void Job2_RequestsReachTheHostAndItsAnswersShow()
     {
         Vault.StorageVaultType = StorageVaultType.NetApp_cDotMode;
@@ -190,25 +190,22 @@ public class ArchivePropertiesTests : IDisposable
         Assert.Equal(@"\\nas\capacity", Shown(Find("panel_Tier21", "CapacityTierDeviceRow")[0]));
     }
 
-    [Fact]
+    [GuiFact]
     public void Job3_ATier3DeviceIsPickedInTheDeviceSelectionDialog()
     {
         form.Properties.SetProductName("Vault Manager");
         string dialogTitle = null;
         int changes = 0;
         form.Properties.StorageDeviceChanged += (s, e) => changes++;
-        var answerer = new Timer { Interval = 100 };
-        answerer.Tick += (s, e) =>
+        using (new Answerer(() =>
         {
             var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DeviceSelectionDialog");
-            if (dialog == null) return;
-            answerer.Stop();
+            if (dialog == null || dialogTitle != null) return;
             dialogTitle = dialog.Text;
             Click(All(dialog).First(c => c.GetType().Name == "DeviceSelectionItem" && ((Device)Property(c, "Device")).Name == "Tape Library"));
             All(dialog).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
-        };
-        answerer.Start();
-        ClickAdd(Find("panel_Tier31", "StorageDeviceRow")[0]);
+        }, 100))
+            ClickAdd(Find("panel_Tier31", "StorageDeviceRow")[0]);
 
         Assert.Equal("Vault Manager", dialogTitle);
         Assert.Equal("Tape Library", Vault.StorageDevices.Single().Name);
@@ -216,7 +213,7 @@ public class ArchivePropertiesTests : IDisposable
         Assert.True(changes > 0);
     }
 
-    [Fact]
+    [GuiFact]
     public void Job4_RetentionPoliciesAndLabelEditorFilesAreRead()
     {
         string dir = Path.Combine(Path.GetTempPath(), "erc-" + Guid.NewGuid().ToString("N"));
@@ -261,7 +258,7 @@ public class ArchivePropertiesTests : IDisposable
         return bmp;
     }
 
-    [Fact]
+    [GuiFact]
     public void Job5_PoINTCommonControlsLayOutAndPaint()
     {
         // Accordion: the first item is open, the second shows its title strip below it; a click

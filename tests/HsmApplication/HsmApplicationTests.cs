@@ -8,8 +8,8 @@ using Xunit;
 
 /// <summary>
 /// Runs HsmApplication (015) through its Main, on files made in a temp folder, each run in an
-/// application domain of its own: Mono's Windows Forms serve only the first thread that uses them in
-/// a domain, and other tests use them too. A timer on Main's thread acts on the windows it opens.
+/// application domain of its own, as a start of the program: the statics of Main and of its Windows
+/// Forms are that run's. A timer on Main's thread acts on the windows it opens.
 /// The engine stand-in's store and the profile (win.ini) are kept in the temp folder through
 /// HSM_STUB_STORE and WINDIR, which are the process's own, so these tests run apart from the others.
 /// </summary>
@@ -59,7 +59,7 @@ public class HsmApplicationTests : IDisposable
         }
     }
 
-    [Fact]
+    [GuiFact]
     public void PurgeRetrieveAndRemoveLinksActOnTheFilesAndSumUp()
     {
         var data = File.ReadAllBytes(b);
@@ -82,7 +82,7 @@ public class HsmApplicationTests : IDisposable
         }, shown);
     }
 
-    [Fact]
+    [GuiFact]
     public void FailedFilesAskTheUserAndIgnoredErrorsGoOnUnasked()
     {
         string missing = Path.Combine(files, "missing.txt"), missing2 = Path.Combine(files, "missing2.txt");
@@ -98,7 +98,7 @@ public class HsmApplicationTests : IDisposable
         }, shown);
     }
 
-    [Fact]
+    [GuiFact]
     public void CancelInTheErrorDialogStopsTheRun()
     {
         Run("cancel", "/s", "/r", "/files:", a, b);
@@ -109,7 +109,7 @@ public class HsmApplicationTests : IDisposable
         }, shown);
     }
 
-    [Fact]
+    [GuiFact]
     public void AutoCloseIsKeptForTheNextRun()
     {
         Run("autoclose", "/s", "/p", "/files:", a);
@@ -120,7 +120,7 @@ public class HsmApplicationTests : IDisposable
         Assert.Equal(noted, shown.Count);
     }
 
-    [Theory]
+    [GuiTheory]
     [InlineData("/x /files: A", "Wrong command line. Use: HsmApplication /s /r|/p|/d /files: \"file\" ...")]
     [InlineData("/s /files: A", "Choose an operation after /s: /r retrieve, /p purge or /d remove links.", "Wrong command line. Use: HsmApplication /s /r|/p|/d /files: \"file\" ...")]
     [InlineData("/r /files: A", "Only the silent mode (/s) is implemented.")]
@@ -147,9 +147,7 @@ public class HsmRunner : MarshalByRefObject
         var shown = new List<string>();
         var formType = Type.GetType("HsmApplication.ProgressForm, HsmApplication");
         var swf = formType.BaseType.Assembly;
-        dynamic timer = Activator.CreateInstance(swf.GetType("System.Windows.Forms.Timer"));
-        timer.Interval = 100;
-        timer.Tick += new EventHandler((s, e) =>
+        using (new Answerer(() =>
         {
             var open = (IEnumerable)swf.GetType("System.Windows.Forms.Application").GetProperty("OpenForms").GetValue(null);
             foreach (dynamic f in open.Cast<object>().ToList())
@@ -176,17 +174,8 @@ public class HsmRunner : MarshalByRefObject
                     Get(f, "buttonCancel").PerformClick();
                 }
             }
-        });
-        timer.Start();
-        try
-        {
+        }, 100))
             AppDomain.CurrentDomain.ExecuteAssembly(formType.Assembly.Location, args);
-        }
-        finally
-        {
-            timer.Stop();
-            timer.Dispose();
-        }
         return shown.ToArray();
     }
 

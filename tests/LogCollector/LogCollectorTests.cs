@@ -31,7 +31,7 @@ public class LogCollectorTests : IDisposable
     readonly string dir = Path.Combine(Path.GetTempPath(), "lc-" + Guid.NewGuid().ToString("N"));
     readonly List<string> shown = new List<string>();
     readonly List<dynamic> forms = new List<dynamic>();
-    dynamic answerer;
+    Answerer answerer;
     string saveAs;
 
     static LogCollectorTests()
@@ -59,7 +59,7 @@ public class LogCollectorTests : IDisposable
 
     public void Dispose()
     {
-        answerer?.Stop();
+        answerer?.Dispose();
         foreach (var f in forms) f.Close();
         // Form1's date timer is static: a change left pending would rescan the removed folder (and
         // end the process) when a later test pumps messages.
@@ -73,13 +73,7 @@ public class LogCollectorTests : IDisposable
 
     dynamic Open()
     {
-        if (answerer == null)
-        {
-            answerer = Activator.CreateInstance(swf.GetType("System.Windows.Forms.Timer"));
-            answerer.Interval = 200;
-            answerer.Tick += new EventHandler(Answer);
-            answerer.Start();
-        }
+        if (answerer == null) answerer = new Answerer(Answer);
         dynamic f = Activator.CreateInstance(formType);
         forms.Add(f);
         f.Show();
@@ -87,7 +81,7 @@ public class LogCollectorTests : IDisposable
     }
 
     // Closes message boxes, noting "caption: text", and answers the save dialog with saveAs.
-    void Answer(object sender, EventArgs e)
+    void Answer()
     {
         var open = (IEnumerable)swf.GetType("System.Windows.Forms.Application").GetProperty("OpenForms").GetValue(null);
         foreach (dynamic f in open.Cast<object>().ToList())
@@ -123,7 +117,7 @@ public class LogCollectorTests : IDisposable
     static List<string> Rows(dynamic form) =>
         ((DataTable)Get(form, "logFileInfoDisplayTable").DataSource).Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]).ToList();
 
-    [Fact]
+    [GuiFact]
     public void ListsLogsChangedSinceTheDateWithIndexDescriptions()
     {
         var f = Open();
@@ -131,7 +125,7 @@ public class LogCollectorTests : IDisposable
         Assert.Equal("2 of 2 items selected", Get(f, "label2").Text);
     }
 
-    [Fact]
+    [GuiFact]
     public void DateChangeRefreshesTheListAndIsKeptForTheNextStart()
     {
         var f = Open();
@@ -143,7 +137,7 @@ public class LogCollectorTests : IDisposable
         Assert.Equal(DateTime.Today.AddDays(-40), Get(Open(), "dateTimePicker1").Value.Date);
     }
 
-    [Fact]
+    [GuiFact]
     public void SelectedRowsGiveTheTotalAndTheEstimate()
     {
         var f = Open();
@@ -155,7 +149,7 @@ public class LogCollectorTests : IDisposable
         Assert.Equal("1 of 2 items selected", Get(f, "label2").Text);
     }
 
-    [Fact]
+    [GuiFact]
     public void PackageHoldsTheSelectedFilesWithTheLargeOneTrimmedToThePeriod()
     {
         saveAs = Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "out")).FullName, "pkg.zip");
@@ -170,7 +164,7 @@ public class LogCollectorTests : IDisposable
         }
     }
 
-    [Fact]
+    [GuiFact]
     public void DoubleClickOpensTheLogInTheViewerBesideTheProgram()
     {
         var viewer = Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "bin")).FullName, "PelrobexLogView.exe");
@@ -203,7 +197,7 @@ public class LogCollectorTests : IDisposable
         return IntPtr.Zero;
     }
 
-    [Fact]
+    [GuiFact]
     public void MissingFolderShowsTheErrorAndEndsWithCode1()
     {
         var p = Process.Start(new ProcessStartInfo("mono", "\"" + new Uri(formType.Assembly.CodeBase).LocalPath + "\" \"" + Path.Combine(dir, "missing") + "\"") { UseShellExecute = false });

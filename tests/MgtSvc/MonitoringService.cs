@@ -46,7 +46,12 @@ public class MonitoringService : IDisposable
         string config = Path.Combine(app, "MgtSvcHost.exe.config");
         File.WriteAllText(config, File.ReadAllText(config).Replace("127.0.0.1:8808", "127.0.0.1:" + port).Replace("port=\"2525\"", "port=\"" + SmtpPort + "\""));
         Shell("chmod 777 " + Home + " " + Path.Combine(Root, "scm"));
-        Install();
+        try { Install(); }
+        catch
+        {
+            Dispose();
+            throw;
+        }
     }
 
     // Installs and starts the service, and connects to it.
@@ -55,6 +60,10 @@ public class MonitoringService : IDisposable
         Assert(Host("-install") == 0, "-install failed");
         factory = new ChannelFactory<IMgtCore>(new NetTcpBinding(SecurityMode.None), new EndpointAddress("net.tcp://127.0.0.1:" + port + "/MgtSvc"));
         Core = factory.CreateChannel();
+        // Mono's net.tcp channel factory opens a transaction scope on this thread and never ends it:
+        // its transaction would stay the ambient one of this pool thread, in which the SQLite
+        // connections of a later test run here would enlist and keep the database locked.
+        System.Transactions.Transaction.Current = null;
     }
 
     // Stops and removes the service.
@@ -128,10 +137,26 @@ public class MonitoringService : IDisposable
         return free;
     }
 
+    // Removes the service and everything this started, also when its start or stop failed.
     public void Dispose()
     {
-        if (factory != null) Uninstall();
-        if (smtpSink != null) smtpSink.Kill();
-        Directory.Delete(Root, true);
+        try
+        {
+            if (factory != null) Uninstall();
+        }
+        finally
+        {
+            // mono-service's lock file names the service's process: one that did not stop is ended.
+            string lockFile = Path.Combine(Root, "scm", "LorralinStatusMonitor.lock");
+            if (File.Exists(lockFile) && int.TryParse(File.ReadAllText(lockFile).Trim(), out int pid)
+                && File.Exists("/proc/" + pid + "/cmdline") && File.ReadAllText("/proc/" + pid + "/cmdline").Contains(Root))
+                Process.GetProcessById(pid).Kill();
+            if (smtpSink != null)
+            {
+                smtpSink.Kill();
+                smtpSink.WaitForExit();
+            }
+            Directory.Delete(Root, true);
+        }
     }
 }

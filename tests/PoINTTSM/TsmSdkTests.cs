@@ -8,8 +8,10 @@ using PoINT.TSM.Base;
 using Xunit;
 
 [Collection("TSM stand-in")]
-public class TsmSdkTests
+public class TsmSdkTests : IDisposable
 {
+    public void Dispose() => TsmState.Remove();
+
     [Fact]
     public void ListsTheServersVaultsWithTypeAndDataSourcePaths()
     {
@@ -39,6 +41,8 @@ public class TsmSdkTests
         new Policy().GenerateXmlFileForArchivePolicy(policyFile);
         File.WriteAllText(fileList, listedFile, Encoding.Unicode);
         Job job = vault.TriggerPolicy(policyFile, fileList);
+        File.Delete(policyFile);
+        File.Delete(fileList);
         Assert.Equal(tsmJobType.tsmJT_Archive, job.Type);
         tsmJobStatus[] seen = new tsmJobStatus[4];
         last = null;

@@ -18,7 +18,7 @@ public class HtmlReportTests : IDisposable
 
     public void Dispose() => Directory.Delete(dir, true);
 
-    [Fact]
+    [GuiFact]
     public void WritesSummaryDetailPagesAndChartsFromTheCsvs()
     {
         Directory.CreateDirectory(Path.Combine(dir, "out"));

@@ -98,7 +98,7 @@ public class StatisticsSummaryTests : IDisposable
             .Invoke(Chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
     }
 
-    [Fact]
+    [GuiFact]
     public void AsksTheHostForEachChoiceAndDrawsWhatComesBack()
     {
         // First load: one week up to the next midnight, 28 six-hour points per action type, drawn
@@ -150,7 +150,7 @@ public class StatisticsSummaryTests : IDisposable
         Assert.Equal((31, counts(11, 0) / 10.0), (values.Count, values.Last()._count));
     }
 
-    [Fact]
+    [GuiFact]
     public void ClickingAPointZoomsInAndThenOpensItsDetails()
     {
         // One busy slot of T1 Read: the second newest.

@@ -34,13 +34,15 @@ public abstract class SiteHost : IDisposable
     }
 
     // Starts a program with Mono, killed at the end. The web server runs as a site's account does: as
-    // root, without the capabilities that pass over a folder's permissions.
+    // root, without the capabilities that pass over a folder's permissions. Its temp folder (the
+    // site's files and ASP.NET's compiled pages) is State/tmp, removed with State.
     protected void Start(string program, string arguments, Dictionary<string, string> environment, bool webAccount = false)
     {
         var start = webAccount && Environment.UserName == "root"
             ? new ProcessStartInfo("setpriv", "--inh-caps=-dac_override,-dac_read_search --bounding-set=-dac_override,-dac_read_search mono " + program + " " + arguments)
             : new ProcessStartInfo("mono", program + " " + arguments);
         start.UseShellExecute = false;
+        start.EnvironmentVariables["TMPDIR"] = Directory.CreateDirectory(Path.Combine(State, "tmp")).FullName;
         foreach (var variable in environment) start.EnvironmentVariables[variable.Key] = variable.Value;
         servers.Add(Process.Start(start));
     }
@@ -68,7 +70,11 @@ public abstract class SiteHost : IDisposable
 
     public virtual void Dispose()
     {
-        foreach (Process server in servers) server.Kill();
+        foreach (Process server in servers)
+        {
+            server.Kill();
+            server.WaitForExit();
+        }
         Directory.Delete(State, true);
     }
 }
