@@ -38,7 +38,7 @@ public class MgtGUITests : IDisposable
     readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
     readonly HashSet<Form> answered = new HashSet<Form>();
     readonly List<string> shown = new List<string>();
-    readonly System.Windows.Forms.Timer answerer = new System.Windows.Forms.Timer { Interval = 200 };
+    readonly Answerer answerer;
     Form ui;
 
     static MgtGUITests()
@@ -67,8 +67,7 @@ public class MgtGUITests : IDisposable
         // The test's own client has opened its session; the host (Mono's) takes the next session
         // only once this one has sent its first message.
         service.Core.GetConfigFilesPath();
-        answerer.Tick += Answer;
-        answerer.Start();
+        answerer = new Answerer(Answer);
     }
 
     public void Dispose()
@@ -82,7 +81,7 @@ public class MgtGUITests : IDisposable
                 answers.Enqueue(Press("No"));
                 ui.Close();
             }
-            answerer.Stop();
+            answerer.Dispose();
             mono_runtime_set_main_args(hostArgs.Length, hostArgs);
         }
         finally
@@ -103,14 +102,14 @@ public class MgtGUITests : IDisposable
 
     // Answers the open dialogs (and the main window Main opens) with the next answers, noting a
     // message box's "caption: text"; a dialog without an answer is noted and closed.
-    void Answer(object sender, EventArgs e)
+    void Answer()
     {
         foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => (f.Modal || f.GetType() == uiType) && f.Visible && f != ui).ToList())
         {
             if (!answered.Add(f)) continue;
             if (f.GetType().Name == "MessageBoxForm") shown.Add(f.Text + ": " + Field(f, "msgbox_text"));
             Action<Form> answer = answers.Count > 0 ? answers.Dequeue() : d => { shown.Add("unanswered " + d.GetType().Name); d.Close(); };
-            // Run from the message loop: a dialog opened inside this handler would stop the timer.
+            // Posted on its own: an answer that opens a dialog must not hold up the answers to come.
             f.BeginInvoke((Action)(() => answer(f)));
         }
     }
@@ -178,7 +177,7 @@ public class MgtGUITests : IDisposable
         AppDomain.CurrentDomain.UnhandledException -= (UnhandledExceptionEventHandler)Delegate.CreateDelegate(typeof(UnhandledExceptionEventHandler), program, "CurrentDomain_UnhandledException");
     }
 
-    [Fact]
+    [GuiFact]
     public void StartInstallsTheMissingServiceAndStartsAStoppedOne()
     {
         // The program's folder holds the service's host; the host runs with this process's environment.
@@ -228,7 +227,7 @@ public class MgtGUITests : IDisposable
         }
     }
 
-    [Fact]
+    [GuiFact]
     public void TheGridsShowTheServersAndVaultsTheServiceReports()
     {
         Open();
@@ -243,7 +242,7 @@ public class MgtGUITests : IDisposable
         Assert.Equal(new[] { "1|Data|Standard File System|Active|V1" }, Rows("dataGridViewVaults", 1, 2, 3, 4, 6));
     }
 
-    [Fact]
+    [GuiFact]
     public void AddsServersByNameFromTheBrowserAndFromAList()
     {
         Open();
@@ -270,7 +269,7 @@ public class MgtGUITests : IDisposable
         ((Button)Field(fileDialog, "openSaveButton")).PerformClick();
     }
 
-    [Fact]
+    [GuiFact]
     public void RemovesAServerAndAMissingVaultAndSwitchesMonitoring()
     {
         Vaults("V1\tData\t1\t" + Data + "\nV2\tMore\t1\t" + Data);
@@ -297,7 +296,7 @@ public class MgtGUITests : IDisposable
         Assert.Equal(new[] { "1" }, Rows("dataGridViewVaults", 1));
     }
 
-    [Fact]
+    [GuiFact]
     public void WritesOneReportForAllServersAndOneForEachServer()
     {
         OpenWith("STORE1", "NOSUCH");
@@ -321,7 +320,7 @@ public class MgtGUITests : IDisposable
         Assert.Equal(new[] { warning, warning }, shown);
     }
 
-    [Fact]
+    [GuiFact]
     public void SettingsAndAboutAndClosingSaveTheirValues()
     {
         Open();
@@ -373,7 +372,7 @@ public class MgtGUITests : IDisposable
         Assert.Equal(new[] { "Contoso Status Monitor: The list of servers to be monitored is empty. Do you want to remove the background service?" }, shown);
     }
 
-    [Fact]
+    [GuiFact]
     public void TheLogColumnOpensTheLogCollectorOnTheServersLogShare()
     {
         // The program's folder is the build's, beside LogCollector.exe.

@@ -64,7 +64,7 @@ public class MonitoringService : IDisposable
         // Mono's net.tcp channel factory opens a transaction scope on this thread and never ends it:
         // its transaction would stay the ambient one of this pool thread, in which the SQLite
         // connections of a later test run here would enlist and keep the database locked.
-        System.Transactions.Transaction.Current = null;
+        Transaction.Current = null;
     }
 
     // Stops and removes the service.
@@ -72,8 +72,7 @@ public class MonitoringService : IDisposable
     {
         factory.Abort();
         factory = null;
-        // Mono's channel factory leaves an open ambient transaction on this thread when it is
-        // aborted or closed; a later test on this pooled thread (an SQLite connection) would enlist in it.
+        // Aborting or closing the factory leaves such a transaction too (see Install).
         Transaction.Current = null;
         Assert(Host("-uninstall") == 0, "-uninstall failed");
     }
