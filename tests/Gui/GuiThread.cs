@@ -27,6 +27,9 @@ static class GuiThread
 
     static GuiThread()
     {
+        // Mono's file dialogs open in the last folder used or else the desktop folder, and refuse
+        // every file name while that folder is missing, as on a machine with no desktop session.
+        Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", AppDomain.CurrentDomain.BaseDirectory);
         new Thread(Loop) { IsBackground = true, Name = "GUI tests" }.Start();
     }
 
