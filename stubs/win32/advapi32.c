@@ -20,8 +20,8 @@ static char *logons[MAX_LOGONS]; /* "DOMAIN\NAME" of each open logon handle */
 static pthread_mutex_t logons_lock = PTHREAD_MUTEX_INITIALIZER;
 __thread const char *thread_account; /* the impersonated account, NULL for the process's own */
 
-/* A UTF-16 string as UTF-8 (a new string; NULL stays NULL). */
-static char *utf8_of(const uint16_t *s)
+/* A UTF-16 string as UTF-8 (declared in win32.h): at most 3 bytes a UTF-16 unit. */
+char *utf8_of(const uint16_t *s)
 {
     if (!s) return NULL;
     size_t n = 0;
@@ -29,10 +29,13 @@ static char *utf8_of(const uint16_t *s)
     char *out = malloc(n * 3 + 1), *p = out;
     for (size_t i = 0; i < n; i++)
     {
-        unsigned c = s[i];
+        uint32_t c = s[i];
+        if (c >= 0xD800 && c < 0xDC00 && s[i + 1] >= 0xDC00 && s[i + 1] < 0xE000)
+            c = 0x10000 + ((c - 0xD800) << 10) + (s[++i] - 0xDC00);
         if (c < 0x80) *p++ = c;
         else if (c < 0x800) { *p++ = 0xC0 | c >> 6; *p++ = 0x80 | (c & 0x3F); }
-        else { *p++ = 0xE0 | c >> 12; *p++ = 0x80 | (c >> 6 & 0x3F); *p++ = 0x80 | (c & 0x3F); }
+        else if (c < 0x10000) { *p++ = 0xE0 | c >> 12; *p++ = 0x80 | (c >> 6 & 0x3F); *p++ = 0x80 | (c & 0x3F); }
+        else { *p++ = 0xF0 | c >> 18; *p++ = 0x80 | (c >> 12 & 0x3F); *p++ = 0x80 | (c >> 6 & 0x3F); *p++ = 0x80 | (c & 0x3F); }
     }
     *p = 0;
     return out;

@@ -4,6 +4,7 @@
    the dialog does when its user closes it, with no property changed. */
 #include <errno.h>
 #include <stdio.h>
+#include <stdlib.h>
 #include "win32.h"
 
 #define ERROR_INVALID_PARAMETER 87
@@ -28,21 +29,6 @@ typedef struct
     uint32_t nStartPage;
 } CRYPTUI_VIEWCERTIFICATE_STRUCTW;
 
-/* Writes a UTF-16 string as UTF-8. */
-static void put_wide(const uint16_t *s, FILE *out)
-{
-    for (; *s; s++)
-    {
-        uint32_t c = *s;
-        if (c >= 0xD800 && c < 0xDC00 && s[1] >= 0xDC00 && s[1] < 0xE000)
-            c = 0x10000 + ((c - 0xD800) << 10) + (*++s - 0xDC00);
-        if (c < 0x80) fputc(c, out);
-        else if (c < 0x800) fprintf(out, "%c%c", 0xC0 | c >> 6, 0x80 | (c & 0x3F));
-        else if (c < 0x10000) fprintf(out, "%c%c%c", 0xE0 | c >> 12, 0x80 | (c >> 6 & 0x3F), 0x80 | (c & 0x3F));
-        else fprintf(out, "%c%c%c%c", 0xF0 | c >> 18, 0x80 | (c >> 12 & 0x3F), 0x80 | (c >> 6 & 0x3F), 0x80 | (c & 0x3F));
-    }
-}
-
 int CryptUIDlgViewCertificateW(const CRYPTUI_VIEWCERTIFICATE_STRUCTW *info, int *propertiesChanged)
 {
     static const char digits[] = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789+/";
@@ -53,8 +39,9 @@ int CryptUIDlgViewCertificateW(const CRYPTUI_VIEWCERTIFICATE_STRUCTW *info, int 
     }
     const uint8_t *p = info->pCertContext->pbCertEncoded;
     uint32_t n = info->pCertContext->cbCertEncoded;
-    if (info->szTitle) put_wide(info->szTitle, stdout);
-    else fputs("Certificate", stdout);
+    char *title = utf8_of(info->szTitle);
+    fputs(title ? title : "Certificate", stdout);
+    free(title);
     fputs("\n-----BEGIN CERTIFICATE-----\n", stdout);
     for (uint32_t i = 0; i < n; i += 3)
     {

@@ -60,17 +60,6 @@ static void profile_path(char *path, size_t size)
     }
 }
 
-/* A UTF-16 string as UTF-8. */
-static void narrow(const uint16_t *s, char *out, size_t size)
-{
-    size_t n = 0;
-    for (; *s && n + 4 < size; s++)
-        if (*s < 0x80) out[n++] = *s;
-        else if (*s < 0x800) { out[n++] = 0xC0 | *s >> 6; out[n++] = 0x80 | (*s & 0x3F); }
-        else { out[n++] = 0xE0 | *s >> 12; out[n++] = 0x80 | (*s >> 6 & 0x3F); out[n++] = 0x80 | (*s & 0x3F); }
-    out[n] = 0;
-}
-
 /* The profile's text (to be freed), "" when there is none. */
 static char *read_profile(void)
 {
@@ -115,22 +104,20 @@ static char *find_key(char *text, const char *section, const char *key, char **i
 /* The key's number (what its digits say), or the default when the key is missing. */
 unsigned GetProfileIntW(const uint16_t *app_name, const uint16_t *key_name, int default_value)
 {
-    char section[256], key[256], *insert, *value;
-    narrow(app_name, section, sizeof section);
-    narrow(key_name, key, sizeof key);
+    char *section = utf8_of(app_name), *key = utf8_of(key_name), *insert, *value;
     char *text = read_profile();
     unsigned result = find_key(text, section, key, &insert, &value) ? (unsigned)strtol(value, NULL, 10) : (unsigned)default_value;
     free(text);
+    free(section);
+    free(key);
     return result;
 }
 
 /* Sets the key of the section to the value, adding the key and the section where they are missing. */
 int WriteProfileStringW(const uint16_t *app_name, const uint16_t *key_name, const uint16_t *string)
 {
-    char section[256], key[256], value[1024], path[4096], *insert, *old_value;
-    narrow(app_name, section, sizeof section);
-    narrow(key_name, key, sizeof key);
-    narrow(string, value, sizeof value);
+    char *section = utf8_of(app_name), *key = utf8_of(key_name), *value = utf8_of(string);
+    char path[4096], *insert, *old_value;
     char *text = read_profile();
     char *line = find_key(text, section, key, &insert, &old_value);
     char *before_end = line ? line : insert ? insert : text + strlen(text);
@@ -151,5 +138,8 @@ int WriteProfileStringW(const uint16_t *app_name, const uint16_t *key_name, cons
         fclose(f);
     }
     free(text);
+    free(section);
+    free(key);
+    free(value);
     return written;
 }

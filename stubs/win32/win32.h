@@ -3,6 +3,9 @@
 #define WIN32_STANDIN_H
 #include <stdint.h>
 
+/* A UTF-16 string as UTF-8 (a new string, to be freed; NULL stays NULL). Defined in advapi32.c. */
+char *utf8_of(const uint16_t *s);
+
 /* Messages that shell32's browse dialog stand-in answers, sent to it through user32's SendMessage. */
 intptr_t browse_dialog_message(void *hwnd, unsigned msg, int wparam, intptr_t lparam);
 
