@@ -10,6 +10,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Xml.Linq;
 using CertSelector;
 using Xunit;
+using static Members;
 
 /// <summary>
 /// Drives the HTTPS certificate tool (006) in-process: its dialogs are shown on this thread, and a
@@ -101,15 +102,6 @@ public class CertSelectorTests : IDisposable
                 shown.Add("DashboardDialog");
                 Get(f, "button_CreateAndBind").PerformClick();
             }
-        }
-    }
-
-    static object Field(object o, string name)
-    {
-        for (var t = o.GetType(); ; t = t.BaseType)
-        {
-            var field = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-            if (field != null) return field.GetValue(o);
         }
     }
 

@@ -12,6 +12,7 @@ using System.Threading;
 using ClientAppGUI;
 using Microsoft.Win32;
 using Xunit;
+using static Members;
 
 /// <summary>
 /// Drives the archiving tray client (018) in-process through its own forms, against the REST
@@ -141,8 +142,6 @@ public class ClientAppGUITests : IDisposable
     static dynamic Find(dynamic parent, string name) => parent.Controls.Find(name, true)[0];
 
     dynamic Control(string name) => Find(form, name);
-
-    static object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
     // Pumps the window's messages until done; hurry wakes the worker for a pass each time.
     void Until(Func<bool> done, int seconds = 40, bool hurry = false)

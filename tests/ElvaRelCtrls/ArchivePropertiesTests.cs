@@ -10,6 +10,7 @@ using ElvaRel.Ctrls;
 using ElvaRel.Ctrls.Definitions;
 using PoINT.Common;
 using Xunit;
+using static Members;
 
 
 /// <summary>
@@ -73,15 +74,6 @@ public class ArchivePropertiesTests : IDisposable
 
     /// <summary>The controls of an internal type (by name) under a page of ArchiveProperties.</summary>
     List<Control> Find(string page, string type) => All((Control)Field(form.Properties, page)).Where(c => c.GetType().Name == type).ToList();
-
-    static object Field(object o, string name)
-    {
-        for (var t = o.GetType(); ; t = t.BaseType)
-        {
-            var field = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-            if (field != null) return field.GetValue(o);
-        }
-    }
 
     static object Property(object o, string name) => o.GetType().GetProperty(name).GetValue(o);
 

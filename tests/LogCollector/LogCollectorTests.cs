@@ -10,6 +10,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Xunit;
+using static Members;
 
 /// <summary>
 /// Drives the log collector (016) in-process: Form1 reads its folder from the program's arguments,
@@ -97,15 +98,6 @@ public class LogCollectorTests : IDisposable
                 ((dynamic)Field(dialog, "fileNameComboBox")).Text = saveAs;
                 ((dynamic)Field(dialog, "openSaveButton")).PerformClick();
             }
-        }
-    }
-
-    static object Field(object o, string name)
-    {
-        for (var t = o.GetType(); ; t = t.BaseType)
-        {
-            var field = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-            if (field != null) return field.GetValue(o);
         }
     }
 

@@ -14,6 +14,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
+using static Members;
 
 /// <summary>
 /// Drives the status monitor console (014) in-process through its own forms, against the monitoring
@@ -116,15 +117,6 @@ public class MgtGUITests : IDisposable
 
     static Action<Form> Press(string button) =>
         f => ((Button[])Field(f, "buttons")).Single(b => b != null && b.Text == button).PerformClick();
-
-    static object Field(object o, string name)
-    {
-        for (var t = o.GetType(); ; t = t.BaseType)
-        {
-            var field = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-            if (field != null) return field.GetValue(o);
-        }
-    }
 
     static Control Find(Control parent, string name) => parent.Controls.Find(name, true)[0];
 
