@@ -231,17 +231,23 @@ public class MgtGUITests : IDisposable
         Until(() => Rows("dataGridViewServers", 1, 3).Contains("NOSUCH|Server not running"));
         Assert.Equal(new[] { "NOSUCH", "STORE1" }, Rows("dataGridViewServers", 1));
         Click("dataGridViewServers", 1, 1, "STORE1");
-        Assert.Equal(new[] { "1|Data|Standard File System|Active|V1" }, Rows("dataGridViewVaults", 1, 2, 3, 4, 6));
+        Assert.Equal(new[] { "True|Data|Standard File System|Active|V1" }, Rows("dataGridViewVaults", 1, 2, 3, 4, 6));
     }
 
     [GuiFact]
     public void AddsServersByNameFromTheBrowserAndFromAList()
     {
         Open();
-        Item<ToolStripTextBox>("toolStripTextBox1").Text = "store1";
-        Item<ToolStripButton>("toolStripButton1").PerformClick();
-        // With the box empty (the watermark), the browser picks this machine.
-        Assert.Equal("Enter server name", Item<ToolStripTextBox>("toolStripTextBox1").Text);
+        // The box has the designer's width; entering it clears the watermark, and a name typed is
+        // added with Enter.
+        var box = Item<ToolStripTextBox>("toolStripTextBox1");
+        Assert.Equal((300, "Enter server name"), (box.Width, box.Text));
+        box.TextBox.Focus();
+        box.TextBox.AppendText("store1");
+        Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Return));
+        Assert.Equal(new[] { "STORE1" }, service.Core.GetDisplayConfiguration().Select(n => n.ServerName));
+        // With the box empty, the browser picks this machine.
+        Assert.Equal("", box.Text);
         Item<ToolStripButton>("toolStripButton1").PerformClick();
         string list = Path.Combine(service.Root, "servers.txt");
         File.WriteAllText(list, "other1\nSTORE1\nother2\n");
@@ -278,14 +284,21 @@ public class MgtGUITests : IDisposable
         Assert.Equal(new[] { "V1" }, service.Server("STORE1", n => true).Vaults.Select(v => v.Vault.ID));
         Assert.Equal(new[] { "V1" }, Rows("dataGridViewVaults", 6));
 
-        // The monitoring check box switches one vault, the column's menu all of them.
+        // The monitoring check box (ticked while monitored) switches one vault. A right-click on
+        // the column switches the vault too, as a click, and opens the menu that switches all.
         Click("dataGridViewVaults", 1, 6, "V1");
         Assert.Equal(MgtSvc.CyteriaVaultMonitoringStatus.NotMonitored, service.Server("STORE1", n => true).Vaults[0].MonitoringStatus);
-        Assert.Equal(new[] { "0" }, Rows("dataGridViewVaults", 1));
-        Raise(Grid("dataGridViewVaults"), "OnCellMouseEnter", new DataGridViewCellEventArgs(1, 0));
-        Grid("dataGridViewVaults").Columns[1].ContextMenuStrip.Items[0].PerformClick();
-        Assert.Equal(MgtSvc.CyteriaVaultMonitoringStatus.Monitored, service.Server("STORE1", n => true).Vaults[0].MonitoringStatus);
-        Assert.Equal(new[] { "1" }, Rows("dataGridViewVaults", 1));
+        Assert.Equal(new[] { "False" }, Rows("dataGridViewVaults", 1));
+        DataGridView vaults = Grid("dataGridViewVaults");
+        System.Drawing.Rectangle cell = vaults.GetCellDisplayRectangle(1, 0, false);
+        var at = (IntPtr)((cell.Y + cell.Height / 2) << 16 | (cell.X + cell.Width / 2));
+        // Mouse move, right button down and up (MK_RBUTTON), as the window system sends them.
+        foreach (int message in new[] { 0x200, 0x204, 0x205 })
+            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(vaults, new object[] { Message.Create(vaults.Handle, message, (IntPtr)2, at) });
+        Assert.True(vaults.ContextMenuStrip.Visible);
+        vaults.ContextMenuStrip.Items[1].PerformClick();
+        Assert.Equal(MgtSvc.CyteriaVaultMonitoringStatus.NotMonitored, service.Server("STORE1", n => true).Vaults[0].MonitoringStatus);
+        Assert.Equal(new[] { "False" }, Rows("dataGridViewVaults", 1));
     }
 
     [GuiFact]
@@ -381,5 +394,6 @@ public class MgtGUITests : IDisposable
             return started.Any(a => a.Contains("STORE1")) && int.TryParse(Path.GetFileName(p), out pid);
         }));
         Process.GetProcessById(pid).Kill();
+        Assert.Contains(@"\\STORE1\PoINT_logs", started);
     }
 }

@@ -45,6 +45,17 @@ namespace MgtUI
             // and Move, whose handlers record the bounds in it.
             _guiAppSettings = new GUIAppSettings();
             InitializeComponent();
+            // Mono sizes the server box by its text (it would be 1 px wide), raises no Click for it
+            // and shows no column's menu in a DataGridView: the box keeps the designer's width,
+            // entering it clears the watermark as a click does, and a right-click shows the
+            // column's menu.
+            toolStripTextBox1.TextBox.MinimumSize = new Size(300, 0);
+            toolStripTextBox1.Enter += toolStripTextBox1_Click;
+            dataGridViewVaults.CellMouseDown += (sender, e) =>
+            {
+                if (e.Button == MouseButtons.Right)
+                    dataGridViewVaults.ContextMenuStrip = e.ColumnIndex >= 0 ? dataGridViewVaults.Columns[e.ColumnIndex].ContextMenuStrip : null;
+            };
             // The string is the endpoint configuration name, which must match a client endpoint
             // defined in the application configuration.
             _mgtCore = new MgtCoreClient("NetNamedPipeBinding_IMgtCore");
@@ -495,7 +506,9 @@ namespace MgtUI
 
                                 // Configure the process using the StartInfo properties.
                                 logCollector.StartInfo.FileName = Path.Combine(Application.StartupPath, "LogCollector.exe");
-                                logCollector.StartInfo.Arguments = path;
+                                // Mono on Unix splits the arguments as a shell does: doubled there,
+                                // each backslash of the share reaches the log collector.
+                                logCollector.StartInfo.Arguments = Path.DirectorySeparatorChar == '/' ? path.Replace(@"\", @"\\") : path;
                                 logCollector.Start();
                             }
                             else
@@ -1413,7 +1426,7 @@ namespace MgtUI
                         status = MapVaultLogicalErrorToDisplayString(vault.Error);
                     }
                     
-                    int monitoringStatus = (int)vault.MonitoringStatus;
+                    bool monitoringStatus = vault.MonitoringStatus == CyteriaVaultMonitoringStatus.Monitored;
                     String vaultID = vault.Vault.ID;
                     String type = MapCyteriaVaultTypeToDisplayString(vault.Vault.Type);
 
