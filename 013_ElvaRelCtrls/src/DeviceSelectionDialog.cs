@@ -27,7 +27,7 @@ namespace ElvaRel.Ctrls
             buttonCancel.Location = new Point(255, 8);
             Panel panelButtons = new Panel();
             panelButtons.Dock = DockStyle.Bottom;
-            panelButtons.Height = 40;
+            panelButtons.Size = new Size(340, 40);
             panelButtons.Controls.Add(buttonOK);
             panelButtons.Controls.Add(buttonCancel);
             Controls.Add(deviceSelectionControl1);

@@ -187,6 +187,8 @@ public class ArchivePropertiesTests : IDisposable
     {
         form.Properties.SetProductName("Vault Manager");
         string dialogTitle = null;
+        var buttonsShown = new List<bool>();
+        Color[] nameColors = null;
         int changes = 0;
         form.Properties.StorageDeviceChanged += (s, e) => changes++;
         using (new Answerer(() =>
@@ -194,12 +196,19 @@ public class ArchivePropertiesTests : IDisposable
             var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DeviceSelectionDialog");
             if (dialog == null || dialogTitle != null) return;
             dialogTitle = dialog.Text;
-            Click(All(dialog).First(c => c.GetType().Name == "DeviceSelectionItem" && ((Device)Property(c, "Device")).Name == "Tape Library"));
+            // Both buttons lie whole in the dialog, and an unselected device's name is dark on white.
+            foreach (Button b in All(dialog).OfType<Button>())
+                buttonsShown.Add(dialog.ClientRectangle.Contains(new Rectangle(dialog.PointToClient(b.PointToScreen(Point.Empty)), b.Size)));
+            var item = All(dialog).First(c => c.GetType().Name == "DeviceSelectionItem" && ((Device)Property(c, "Device")).Name == "Tape Library");
+            nameColors = new[] { item.ForeColor, item.BackColor };
+            Click(item);
             All(dialog).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
         }, 100))
             ClickAdd(Find("panel_Tier31", "StorageDeviceRow")[0]);
 
         Assert.Equal("Vault Manager", dialogTitle);
+        Assert.Equal(new[] { true, true }, buttonsShown);
+        Assert.True(nameColors[0].GetBrightness() < 0.5 && nameColors[1].GetBrightness() > 0.5);
         Assert.Equal("Tape Library", Vault.StorageDevices.Single().Name);
         Assert.Equal("Tape Library", Shown(Find("panel_Tier31", "StorageDeviceRow")[0]));
         Assert.True(changes > 0);

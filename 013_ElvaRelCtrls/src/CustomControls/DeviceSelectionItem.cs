@@ -127,7 +127,7 @@ namespace ElvaRel.Ctrls.CustomControls
         private void UpdateSelection()
         {
             BackColor = Selected ? SystemColors.Highlight : Color.White;
-            ForeColor = Selected ? Color.White : SystemColors.ActiveCaptionText;
+            ForeColor = Selected ? Color.White : SystemColors.WindowText;
         }
 
         #endregion
