@@ -4,6 +4,7 @@ using System.Linq;
 using Microsoft.Web.Administration;
 using System.Windows.Forms;
 using System.Security.Cryptography.X509Certificates;
+using ConfigurationStatus = CertSelector.CertConfiguration.BindingStatus;
 
 namespace CertSelector
 {

@@ -1,6 +1,3 @@
-// The dialog names the binding status ConfigurationStatus; Program names it CertConfiguration.BindingStatus.
-global using ConfigurationStatus = CertSelector.CertConfiguration.BindingStatus;
-
 using System;
 using System.ComponentModel;
 using System.IO;

@@ -30,6 +30,8 @@ namespace CertSelector
             button_Advanced.Click += button_Advanced_Click;
             button_Cancel.Text = "Cancel";
             button_Cancel.DialogResult = DialogResult.Cancel;
+            // The dialog is the program's main window, not a modal one, which DialogResult alone closes.
+            button_Cancel.Click += (sender, e) => Close();
             button_Cancel.SetBounds(332, 66, 80, 27);
             CancelButton = button_Cancel;
             Text = "Vaultline Suite - HTTPS Configuration";

@@ -73,7 +73,8 @@ namespace HsmClientTool
 
         private enum Operation { Purge, Retrieve, RemoveLink }
 
-        // Opens the file for itself alone (one held by another is dirty) and runs the operation.
+        // Opens the file for itself alone (one this process holds without sharing is dirty: Mono
+        // checks sharing only within a process) and runs the operation.
         private int Run(string path, Operation operation, FileProgressCallback progress)
         {
             string name = Uri.EscapeDataString(Path.GetFullPath(path));

@@ -32,6 +32,7 @@ public class CertSelectorTests : IDisposable
     readonly List<dynamic> forms = new List<dynamic>();
     readonly Answerer answerer;
     string importFile, importPassword;
+    bool cancelQuickPath;
 
     public CertSelectorTests()
     {
@@ -100,7 +101,13 @@ public class CertSelectorTests : IDisposable
             else if (type == "DashboardDialog" && !shown.Contains("DashboardDialog"))
             {
                 shown.Add("DashboardDialog");
-                Get(f, "button_CreateAndBind").PerformClick();
+                // Cancel is the button Escape presses.
+                (cancelQuickPath ? f.CancelButton : Get(f, "button_CreateAndBind")).PerformClick();
+            }
+            else if (type == "DashboardDialog" && cancelQuickPath)
+            {
+                shown.Add("DashboardDialog still open");
+                f.Close();
             }
         }
     }
@@ -224,6 +231,14 @@ public class CertSelectorTests : IDisposable
     public void InstallOpensTheQuickPathOnlyWhileTheSiteHasNoHttpsBinding()
     {
         var main = dialogType.Assembly.GetType("CertSelector.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+        // Cancel ends the program and leaves the site as it was.
+        string site = File.ReadAllText(Path.Combine(dir, "applicationHost.config"));
+        cancelQuickPath = true;
+        main.Invoke(null, new object[] { new[] { "install" } });
+        Assert.Equal(new[] { "DashboardDialog" }, shown);
+        Assert.Equal(site, File.ReadAllText(Path.Combine(dir, "applicationHost.config")));
+        shown.Clear();
+        cancelQuickPath = false;
         main.Invoke(null, new object[] { new[] { "install" } });
         Assert.Equal(new[] { "DashboardDialog", "Information: The certificate '" + tag + "-new' has been created and bound to the web site." }, shown);
         Assert.Equal("My", (string)Binding("https").Attribute("certificateStoreName"));
