@@ -70,6 +70,10 @@ public partial class _Default : System.Web.UI.Page
 
     private void DisplayErrorMsg(string message)
     {
+        if (Response.IsRequestBeingRedirected)
+        {
+            return;
+        }
         Session["errMsg"] = message;
         Response.Redirect("ErrorPage.aspx", false);
         Response.Flush();
@@ -189,7 +193,9 @@ public partial class _Default : System.Web.UI.Page
             //Check to see if the path map node specifies the same computer name as the paramater, or a wildcard that matches the parameter
             if (String.Compare(computerName, pathMap.clientName, true) == 0 || wc.IsMatch(computerName))
             {
-                if (fileOrDirPath.StartsWith(clientPath, StringComparison.OrdinalIgnoreCase))
+                if (fileOrDirPath.StartsWith(clientPath, StringComparison.OrdinalIgnoreCase)
+                    && (clientPath.Length == 0 || fileOrDirPath.Length == clientPath.Length
+                        || fileOrDirPath[clientPath.Length] == '\\' || fileOrDirPath[clientPath.Length] == '/'))
                 {
                     dataSourcePath = sourcePath + fileOrDirPath.Substring(clientPath.Length);
                     dataSourcePath = dataSourcePath.Replace('/', '\\');

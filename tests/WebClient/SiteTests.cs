@@ -35,10 +35,12 @@ public class SiteTests : IClassFixture<SiteFixture>
         Assert.Equal(1, JobsListing("1", @"\docs"));
     }
 
-    [Fact]
-    public void PathNoVaultHoldsEndsOnErrorPage()
+    [Theory]
+    [InlineData(@"Y:\share\docs")]
+    [InlineData(@"X:\shared\docs")] // beside the mapped X:\share, so not mapped
+    public void PathNoVaultHoldsEndsOnErrorPage(string path)
     {
-        var browser = new Browser(site, "tester:pw").Get("Default.aspx").Post(("__EVENTTARGET", "StartBtn0"), ("TextBox1", @"Y:\share\docs"));
+        var browser = new Browser(site, "tester:pw").Get("Default.aspx").Post(("__EVENTTARGET", "StartBtn0"), ("TextBox1", path));
         Assert.EndsWith("/ErrorPage.aspx", browser.Url);
         Assert.Contains("Data source info not found.", browser.Html);
     }
