@@ -150,7 +150,7 @@ namespace CertSelector
                                 }
                             }
                         }
-                        else
+                        else if (!certificate.Extensions.OfType<X509EnhancedKeyUsageExtension>().Any())
                         {
                             isValid = true;
                             break;
@@ -461,7 +461,7 @@ namespace CertSelector
                         storeObject.Open(OpenFlags.ReadWrite | OpenFlags.OpenExistingOnly);
                         // MachineKeySet keeps the private key with the machine rather than the
                         // current user's profile, matching the LocalMachine store it is added to.
-                        X509Certificate2 certificateObject = new X509Certificate2(certificateFilePath, certificatePassword, X509KeyStorageFlags.MachineKeySet);
+                        X509Certificate2 certificateObject = new X509Certificate2(certificateFilePath, certificatePassword, X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.PersistKeySet);
                         storeObject.Add(certificateObject);
                         storeObject.Close();
                         string messageString = string.Empty;
