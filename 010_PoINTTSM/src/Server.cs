@@ -113,13 +113,14 @@ namespace PoINT.TSM
 	 }
 
 	 /// <summary>
-	 /// Leaves the handle unchanged, so a later Dispose will disconnect it again.
+	 /// Clears the handle, so a later Dispose does not disconnect it again.
 	 /// </summary>
 	 public void Disconnect()
 	 {
 		 tsmErr outResult = tsmErr.TSME_NO_ERROR;
 		 AdapterFactory.GetInstance().TsmSrvDisconnect(IntPtr.Zero, ref outResult, this.handle);
 		 ErrorHandling.EvaluateErrorCode(outResult, "TsmSrvDisconnect");
+		 this.handle = IntPtr.Zero;
 	 }
 
 	 protected virtual void Dispose(bool disposing)
