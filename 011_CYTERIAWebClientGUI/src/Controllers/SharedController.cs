@@ -29,8 +29,8 @@ namespace CYTERIAWebClientGUI.Controllers
         [HttpGet]
         public bool IsCurrentUserAuthorized()
         {
-            // Throws if the session has no IsUserAllow entry, because the null cast to bool fails.
-            return (Boolean)HttpContext.Session["IsUserAllow"];
+            // Returns false if the session has no IsUserAllow entry.
+            return (HttpContext.Session["IsUserAllow"] as Boolean?) ?? false;
         }
 
         [HttpGet]
