@@ -583,6 +583,10 @@ namespace CYTERIAWebClientGUI.Controllers
                 }
                 return View("Error", new CError(new Exception("Download directory is not accessible to the web service."), "Storage", "RestartJob", "Restart Job", new { JobID = JobID }));
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                throw;
+            }
             catch (Exception ex)
             {
                 // If streaming had already begun, the failure is stored in session and the
