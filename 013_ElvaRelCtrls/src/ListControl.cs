@@ -102,6 +102,15 @@ namespace ElvaRel.Ctrls {
         }
 
         private void ListControl_ControlRemoved(object sender, ControlEventArgs e) {
+            ListControlRow lkrow = e.Control as ListControlRow;
+            if (lkrow != null) {
+                lkrow.VisiblityChanged -= new EventHandler(row_VisiblityChanged);
+                lkrow.ExpandedChanged -= new EventHandler(row_ExpandedChanged);
+                lkrow.SortUpClicked -= new EventHandler(row_SortUpClicked);
+                lkrow.SortDownClicked -= new EventHandler(row_SortDownClicked);
+                lkrow.DeleteClicked -= _deleteRowHandler;
+            }
+
             CalculateOffsets();
 
             // This fires for every removal, not only a delete click, including Controls.Remove
@@ -220,10 +229,14 @@ namespace ElvaRel.Ctrls {
             get { return _bDeleteRows; }
             set {
                 _bDeleteRows = value;
-                // Every child must be a ListControlRow here, because the foreach casts each one
-                // and any other control throws InvalidCastException.
-                foreach (ListControlRow ctrl in Controls) {
+                // Children that are not ListControlRows have no delete handler and are skipped.
+                foreach (Control child in Controls) {
+                    ListControlRow ctrl = child as ListControlRow;
+                    if (ctrl == null) {
+                        continue;
+                    }
                     if (_bDeleteRows) {
+                        ctrl.DeleteClicked -= _deleteRowHandler;
                         ctrl.DeleteClicked += _deleteRowHandler;
                     } else {
                         ctrl.DeleteClicked -= _deleteRowHandler;
