@@ -30,11 +30,12 @@ namespace ElvaRel.Ctrls
 		}
 
 		/// <summary>
-		/// Mirrors the row's Enabled state onto each child control.
+		/// Mirrors the row's Enabled state onto each child control; the spinner stays disabled
+		/// while the box is unchecked.
 		/// </summary>
 		private void MinNumJobsFilesOutdatedRow_EnabledChanged(object sender, EventArgs e)
 		{
-			this.numericUpDown1.Enabled = this.Enabled;
+			this.numericUpDown1.Enabled = this.Enabled && this.checkBox1.Checked;
 			this.label1.Enabled = this.Enabled;
 			this.checkBox1.Enabled = this.Enabled;
 		}
@@ -77,8 +78,8 @@ namespace ElvaRel.Ctrls
 				{
 					this.checkBox1.Checked = false;
 					this.numericUpDown1.Enabled = false;
-					_prevValue = nDays;
 					this.numericUpDown1.Value = 3;
+					_prevValue = nDays;
 				}
 				else
 				{

@@ -127,6 +127,10 @@ public class ArchivePropertiesTests : IDisposable
             ((CheckBox)Field(Find("panel_Tier11", "CaseSensitiveCheckBoxRow")[0], "caseSensitiveEnableCheckbox")).Checked = true;
             Assert.Equal(CaseSensitivityOption.CaseEnabled, Vault.CaseSensitivityOption);
             Assert.Equal(@"D:\links", Vault.SymLinkPath);
+            // Removing deleted files after a number of jobs, then switched off.
+            form.Properties.NotFoundMinJobs = 5;
+            form.Properties.NotFoundMinJobs = 0;
+            Assert.Equal(0, form.Properties.NotFoundMinJobs);
         }
 
         // Tiers 2 and 3, policies and schedules.
