@@ -44,11 +44,12 @@ namespace ElvaRel.Ctrls
                 pictureBoxMigrationPolicies.Enabled = false;
                 pictureBoxMigrationPolicies.Cursor = Cursors.No;
 
-                // VFS pins the selection to Tier3 and only redraws; SelectionChanged is not raised
-                // here, so listeners keep their previous selection.
+                // VFS pins the selection to Tier3, redraws and raises SelectionChanged so
+                // listeners follow the new selection.
                 _currentSelection = TierSelection.Tier3;
 
                 UpdateUI();
+                TriggerSelectionChangedEvent();
             }
             else
             {

@@ -98,6 +98,8 @@ public class ArchivePropertiesTests : IDisposable
         Vault.StorageVaultType = type;
         Assert.Equal(threeTier, Vault.IsThreeTier);
         Assert.Equal(threeTier, ((Control)Field(form.Properties, "navigationPanel_3Tier1")).Visible);
+        // A VFS vault has only its archive tier, and that page shows.
+        Assert.Equal(type == StorageVaultType.VFS, ((Control)Field(form.Properties, "panel_Tier31")).Visible);
 
         // Type-specific rows of the tier 1 page.
         if (type == StorageVaultType.TAFS)
