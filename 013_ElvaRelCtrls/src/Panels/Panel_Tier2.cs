@@ -321,6 +321,12 @@ namespace ElvaRel.Ctrls.Panels
             bool emptyRowFound = false;
             while (listControlDataSources.Controls.Count < MAX_PATHS)
             {
+                if (listControlDataSources.Controls.Count == 0)
+                {
+                    CreateCapacityDeviceRow(target: null, bNeedToUpdateSortArrows: false);
+                    continue;
+                }
+
                 foreach (Control control in listControlDataSources.Controls)
                 {
                     if ((control as CapacityTierDeviceRow).Tier2Device == null)
