@@ -200,6 +200,14 @@ namespace ElvaRel.Ctrls.Panels
                 {
                     listControlDevices.Controls.RemoveAt(i);
                 }
+                if (value.Length == 0 && listControlDevices.Controls.Count > 0)
+                {
+                    var firstRow = listControlDevices.Controls[0] as StorageDeviceRow;
+                    if (firstRow != null)
+                    {
+                        firstRow.Device = null;
+                    }
+                }
 
                 // AddRow stops at MAX_NUMBER_OF_ROWS, so devices past the fourth find no row and
                 // SetDevice ignores them.
