@@ -47,7 +47,7 @@ void *SHBrowseForFolder(BROWSEINFO *bi)
     if (bi->lpfn) bi->lpfn(&dialog, BFFM_INITIALIZED, NULL, bi->lParam);
     char *pidl = strdup(host);
     if (bi->lpfn) bi->lpfn(&dialog, BFFM_SELCHANGED, pidl, bi->lParam);
-    bi->pszDisplayName = strdup(host);
+    strcpy(bi->pszDisplayName, host); /* into the caller's MAX_PATH buffer */
     return pidl;
 }
 

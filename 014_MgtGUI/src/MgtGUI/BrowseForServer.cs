@@ -125,7 +125,7 @@ namespace MgtGUI
                     //Assign the given caption
                     lpszTitle = caption,
                     //Return the resulting path (if any)
-                    pszDisplayName = string.Empty,
+                    pszDisplayName = new string(' ', 260),
                     ulFlags = flags,
                     lpfn = OnBrowseEvent,
                     lParam = IntPtr.Zero,
