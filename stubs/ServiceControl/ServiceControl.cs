@@ -128,6 +128,11 @@ namespace System.ServiceProcess
             Process.Start(new ProcessStartInfo("kill", "-TERM " + pid) { UseShellExecute = false }).WaitForExit();
         }
 
+        // Status is read afresh on every get, so there is no cached state to drop.
+        public void Refresh()
+        {
+        }
+
         public void WaitForStatus(ServiceControllerStatus desiredStatus)
         {
             WaitForStatus(desiredStatus, TimeSpan.MaxValue);

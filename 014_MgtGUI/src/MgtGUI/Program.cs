@@ -80,9 +80,14 @@ namespace MgtGUI
                                 // The throwaway form is only hidden for uninstall, so it is never
                                 // shown here.
                                 InstallHelper.ExecuteInstaller("-start", new Form(), null, null);
-                                // WaitForStatus has no timeout and blocks until the service
-                                // reports Running.
-                                lorralinStatusMonitor.WaitForStatus(ServiceControllerStatus.Running);
+                                // Poll while the service is still starting, so a start that fails
+                                // or a service that stops again ends the wait.
+                                lorralinStatusMonitor.Refresh();
+                                while (lorralinStatusMonitor.Status == ServiceControllerStatus.StartPending)
+                                {
+                                    Thread.Sleep(250);
+                                    lorralinStatusMonitor.Refresh();
+                                }
                             }
                             catch (Exception ex)
                             {
