@@ -137,7 +137,7 @@ namespace HsmApplication
 
         /// <summary>
         /// Accepts leading flags such as "/s /r /files: ...". /r, /p and /d select the mode, and
-        /// the last one given wins. Each flag must be followed by a space. Returns false on an
+        /// the last one given wins. Flags are separated by spaces. Returns false on an
         /// unknown flag, or on /s without a mode.
         /// </summary>
         public bool GetOperatingMode(ref string cmdLine)
@@ -152,6 +152,11 @@ namespace HsmApplication
                 do
                 {
                     nCharPos = cmdLine.IndexOf(" ");
+                    if ( nCharPos == -1 )
+                    {
+                        cmdLine = cmdLine + " ";
+                        nCharPos = cmdLine.Length - 1;
+                    }
                     strCurr = cmdLine.Substring(0, nCharPos);
                     strCurr = strCurr.ToLower();
                     

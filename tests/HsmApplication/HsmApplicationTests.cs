@@ -122,6 +122,7 @@ public class HsmApplicationTests : IDisposable
 
     [GuiTheory]
     [InlineData("/x /files: A", "Wrong command line. Use: HsmApplication /s /r|/p|/d /files: \"file\" ...")]
+    [InlineData("/s", "Choose an operation after /s: /r retrieve, /p purge or /d remove links.", "Wrong command line. Use: HsmApplication /s /r|/p|/d /files: \"file\" ...")]
     [InlineData("/s /files: A", "Choose an operation after /s: /r retrieve, /p purge or /d remove links.", "Wrong command line. Use: HsmApplication /s /r|/p|/d /files: \"file\" ...")]
     [InlineData("/r /files: A", "Only the silent mode (/s) is implemented.")]
     [InlineData("/s /r a.txt", "No files given: the command line lacks /files:.")]
