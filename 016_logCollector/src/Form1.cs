@@ -32,6 +32,7 @@ namespace logCollector
         /// </summary>
         static System.Windows.Forms.Timer datePickerTimer = new System.Windows.Forms.Timer();
         private logFileInfoBundle logfileinfo = new logFileInfoBundle();
+        private EventHandler selectionChangedHandler;
         /// <summary>
         /// Only the date part is ever compared.
         /// </summary>
@@ -128,7 +129,7 @@ namespace logCollector
 
         private void extractLogFileInfoFromDirectory()
         {
-            logFileInfoDisplayTable.SelectionChanged -= (sender, e) => { getIndex(logfileinfo, sender, e); };
+            logFileInfoDisplayTable.SelectionChanged -= selectionChangedHandler;
 
             logfileinfo = new logFileInfoBundle();
 
@@ -172,7 +173,7 @@ namespace logCollector
 
                 LogFileDataReader(logfileinfo);
 
-                logFileInfoDisplayTable.SelectionChanged -= (sender, e) => { getIndex(logfileinfo, sender, e); };
+                logFileInfoDisplayTable.SelectionChanged -= selectionChangedHandler;
                 // ToList forces the deferred Select to run. Without it no flag would be cleared.
                 // The flags are set again from the grid rows in fillDataTable.
                 logfileinfo.logFileInfoList.Select(c => { c.isSelected = false; return c; }).ToList();
@@ -370,7 +371,8 @@ namespace logCollector
                     }
                 }
 
-                logFileInfoDisplayTable.SelectionChanged += (sender, e) => { getIndex(logfileinfo, sender, e); };
+                selectionChangedHandler = (sender, e) => { getIndex(logfileinfo, sender, e); };
+                logFileInfoDisplayTable.SelectionChanged += selectionChangedHandler;
 
             }
             else
@@ -772,7 +774,7 @@ namespace logCollector
         #region config file creator and reader
 
         /// <summary>
-        /// Duration is a number of days back. 0 means today. Other values mean now minus that many
+        /// Duration is a number of days back. 0 means today. Other values mean today minus that many
         /// days, and only the date part is compared later. Unparseable text falls back to today.
         /// With no config file, the start is seven days back and that is saved.
         /// </summary>
@@ -811,7 +813,7 @@ namespace logCollector
                                             }
                                             else
                                             {
-                                                startingScanLogDate = DateTime.Now.AddDays(-duration);
+                                                startingScanLogDate = DateTime.Today.AddDays(-duration);
                                             }
                                         }
                                 else
@@ -1336,7 +1338,7 @@ namespace logCollector
 
         /// <summary>
         /// Saves the whole days between today and the picked date. For example, a date three days
-        /// back saves 3, and the next start computes now minus 3 days. Tomorrow, the MaxDate, saves
+        /// back saves 3, and the next start computes today minus 3 days. Tomorrow, the MaxDate, saves
         /// -1. Then it rescans and stops the timer.
         /// </summary>
         private void _delayTimerDatePicker_Elapsed(object sender, EventArgs myEventArgs)

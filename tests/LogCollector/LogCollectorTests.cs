@@ -127,6 +127,11 @@ public class LogCollectorTests : IDisposable
         Call(picker, "OnCloseUp", EventArgs.Empty);
         Assert.Equal(new[] { "big.log|big.log", "a.log|Service log", "old.log|old.log" }, Rows(f));
         Assert.Equal(DateTime.Today.AddDays(-40), Get(Open(), "dateTimePicker1").Value.Date);
+        // Tomorrow, the latest date offered, is kept too.
+        Call(picker, "OnDropDown", EventArgs.Empty);
+        picker.Value = DateTime.Today.AddDays(1);
+        Call(picker, "OnCloseUp", EventArgs.Empty);
+        Assert.Equal(DateTime.Today.AddDays(1), Get(Open(), "dateTimePicker1").Value.Date);
     }
 
     [GuiFact]
