@@ -1023,7 +1023,7 @@ namespace MgtSvc
                                 }
                             }
                         }
-                        catch (XmlException) { }
+                        catch (XmlException) { throw; }
                     }
 
                     // Overwrite last saved configuration
