@@ -501,7 +501,16 @@ namespace ClientAppGUI
             string errMessage = string.Empty;
             using (SQLiteConnection connection = OpenConnection())
             {
-                using (SQLiteTransaction transaction = connection.BeginTransaction())
+                SQLiteTransaction transaction;
+                try
+                {
+                    transaction = connection.BeginTransaction();
+                }
+                catch (Exception ex)
+                {
+                    return ex.Message;
+                }
+                using (transaction)
                 {
                     try
                     {
@@ -591,7 +600,16 @@ namespace ClientAppGUI
             string errMessage = string.Empty;
             using (SQLiteConnection connection = OpenConnection())
             {
-                using (SQLiteTransaction transaction = connection.BeginTransaction())
+                SQLiteTransaction transaction;
+                try
+                {
+                    transaction = connection.BeginTransaction();
+                }
+                catch (Exception ex)
+                {
+                    return ex.Message;
+                }
+                using (transaction)
                 {
                     try
                     {
@@ -637,7 +655,16 @@ namespace ClientAppGUI
             string errMessage = string.Empty;
             using (SQLiteConnection connection = OpenConnection())
             {
-                using (SQLiteTransaction transaction = connection.BeginTransaction())
+                SQLiteTransaction transaction;
+                try
+                {
+                    transaction = connection.BeginTransaction();
+                }
+                catch (Exception ex)
+                {
+                    return ex.Message;
+                }
+                using (transaction)
                 {
                     try
                     {
@@ -808,7 +835,16 @@ namespace ClientAppGUI
             string errMessage = string.Empty;
             using (SQLiteConnection connection = OpenConnection())
             {
-                using (SQLiteTransaction transaction = connection.BeginTransaction())
+                SQLiteTransaction transaction;
+                try
+                {
+                    transaction = connection.BeginTransaction();
+                }
+                catch (Exception ex)
+                {
+                    return ex.Message;
+                }
+                using (transaction)
                 {
                     try
                     {
@@ -849,7 +885,16 @@ namespace ClientAppGUI
             string errMessage = string.Empty;
             using (SQLiteConnection connection = OpenConnection())
             {
-                using (SQLiteTransaction transaction = connection.BeginTransaction())
+                SQLiteTransaction transaction;
+                try
+                {
+                    transaction = connection.BeginTransaction();
+                }
+                catch (Exception ex)
+                {
+                    return ex.Message;
+                }
+                using (transaction)
                 {
                     try
                     {
@@ -1095,7 +1140,16 @@ namespace ClientAppGUI
             string errMessage = string.Empty;
             using (SQLiteConnection connection = OpenConnection())
             {
-                using (SQLiteTransaction transaction = connection.BeginTransaction())
+                SQLiteTransaction transaction;
+                try
+                {
+                    transaction = connection.BeginTransaction();
+                }
+                catch (Exception ex)
+                {
+                    return ex.Message;
+                }
+                using (transaction)
                 {
                     try
                     {
@@ -1184,7 +1238,16 @@ namespace ClientAppGUI
             string errMessage = string.Empty;
             using (SQLiteConnection connection = OpenConnection())
             {
-                using (SQLiteTransaction transaction = connection.BeginTransaction())
+                SQLiteTransaction transaction;
+                try
+                {
+                    transaction = connection.BeginTransaction();
+                }
+                catch (Exception ex)
+                {
+                    return ex.Message;
+                }
+                using (transaction)
                 {
                     try
                     {
