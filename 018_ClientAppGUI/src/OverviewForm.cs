@@ -766,10 +766,11 @@ namespace ClientAppGUI
 
                     BindingList<JobGridViewInfo> sortedAndFilteredList = new BindingList<JobGridViewInfo>(jobList);
 
-                    // The grid is rebound only when the job count changes. An equal count is taken
-                    // to mean the same jobs in the same order, so only changed status cells are
-                    // patched in place. This keeps the selection and scroll position.
-                    if (previousJobInfoList.Count != jobList.Count)
+                    // The grid is rebound when the job count changes or its columns were rebuilt.
+                    // Otherwise an equal count is taken to mean the same jobs in the same order,
+                    // so only changed status cells are patched in place. This keeps the selection
+                    // and scroll position.
+                    if (bNeedCompleteRefresh || previousJobInfoList.Count != jobList.Count)
                     {
                         dataGridViewJobs.DataSource = sortedAndFilteredList;
                     }
@@ -1674,13 +1675,17 @@ namespace ClientAppGUI
         }
 
         /// <summary>
-        /// Closing the window always hides it to the tray and cancels the close; only Exit ends the
-        /// process.
+        /// Closing the window hides it to the tray and cancels the close, unless Windows is ending
+        /// the session; otherwise only Exit ends the process.
         /// </summary>
         private void OverviewForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {
+                if (systemShutdown || e.CloseReason == CloseReason.WindowsShutDown)
+                {
+                    return;
+                }
                 WindowState = FormWindowState.Minimized;
                 Hide();
                 e.Cancel = true;
@@ -1895,15 +1900,14 @@ namespace ClientAppGUI
                     string jobGuid = (string)dataGridViewJobs.Rows[index].Cells[0].Value;
                     JobStatus status = (JobStatus)dataGridViewJobs.Rows[index].Cells[7].Value;
 
-                    // Jobs in CREATED, RUNNING or COMPLETED are only removed locally. Every other
-                    // status is also queued for cancellation on its server.
+                    // Jobs in CREATED or a finished status are only removed locally. Every other
+                    // unfinished status is also queued for cancellation on its server.
                     switch (status)
                     {
                         case JobStatus.CREATED:
-                        case JobStatus.RUNNING:
                             break;
                         default:
-                            if (status != JobStatus.COMPLETED)
+                            if (status < JobStatus.COMPLETED)
                             {
                                 string serverName = string.Empty;
                                 if (string.IsNullOrEmpty(databaseGateway.GetServerNameFromJobGuid(jobGuid, ref serverName)))

@@ -292,6 +292,13 @@ public class ClientAppGUITests : IDisposable
         Assert.Empty(Query("SELECT * FROM Jobs"));
         Assert.Empty(Query("SELECT * FROM Files"));
         Until(() => ServerJob(first)[0].StartsWith("CANCELLED") && ServerJob(second)[0].StartsWith("CANCELLED"), hurry: true);
+        // A running job is cancelled too.
+        string third = WriteJob("Keep 10 years", "\\\\files\\share\\docs\\a.txt");
+        Until(() => Cells("dataGridViewJobs", 1).SequenceEqual(new[] { "Running" }));
+        Settle();
+        answers.Enqueue(d => Press(d, "Yes"));
+        Control("button_removeAllJobs").PerformClick();
+        Until(() => ServerJob(third)[0].StartsWith("CANCELLED"), hurry: true);
     }
 
     [GuiFact]
