@@ -299,6 +299,7 @@ namespace ElvaRel.Statistics
             #endregion
 
             List<ChartEntry> ListChartEntry = new List<ChartEntry>();
+            List<ChartEntry> axisChartEntries = ListChartEntry;
 
             CheckBox box;
             if (actionTypeList.Count > 0)
@@ -399,6 +400,10 @@ namespace ElvaRel.Statistics
                     // Generate chart series.
 
                     ListChartEntry.Reverse();
+                    if (ListChartEntry.Count > 0)
+                    {
+                        axisChartEntries = ListChartEntry;
+                    }
 
                     var values = ListChartEntry.ToArray().AsChartValues();
 
@@ -486,6 +491,7 @@ namespace ElvaRel.Statistics
                     }
                     dynamicIndex++;
                 }
+                ListChartEntry = axisChartEntries;
                 // The legend is hidden because the coloured checkboxes serve as the legend.
                 cartesianChart1.LegendLocation = LegendLocation.None;
             }
@@ -1151,7 +1157,7 @@ namespace ElvaRel.Statistics
                 }
                 else if (selectedDurationType == Durations.OneDay)
                 {
-                    if (p_timeOfMeasurement.Value.AddHours(24) < DateTime.Now)
+                    if (RoundUpDateTime(p_timeOfMeasurement.Value, TimeSpan.FromDays(1)) < DateTime.Now)
                     {
                         // A point stamped at midnight closes the previous day. The picker is moved
                         // back one second so its date names that day. Example: a click on 00:00 on
