@@ -26,9 +26,11 @@ public class HtmlReportTests : IDisposable
             "\"Storage Vault\";\"ID\";\"Managed Files\";\"Managed Data\";\"Managed Data (Byte)\";\"Files in Capacity Tier\";\"Data in Capacity Tier\";\"Data in Capacity Tier (Byte)\";\"Files in Archive Tier\";\"Data in Archive Tier\";\"Data in Archive Tier (Byte)\";\"Archive Volumes\"\n" +
             "\"Vault One\";\"V1\";120;\"3 GByte\";3221225472;100;\"2 GByte\";2147483648;20;\"1 GByte\";1073741824;2\n" +
             "\"Vault Two\";\"V2\";40;\"1 GByte\";1073741824;40;\"1 GByte\";1073741824;0;\"0 Byte\";0;0\n", System.Text.Encoding.UTF8);
-        // History of V1: ticks since 1601, files, bytes; three runs of 1 GByte within ten days.
+        // History of V1: ticks since 1601, files, bytes; 1 GByte on each of three days within ten
+        // days, the middle day's in two runs.
+        var runs = new[] { (1, 10, 10, 1073741824L), (5, 10, 38, 805306368L), (5, 14, 12, 268435456L), (9, 10, 90, 1073741824L) };
         File.WriteAllText(Path.Combine(dir, "V1.csv"), "Ticks,Files,Bytes\n" + string.Join("\n",
-            new[] { 1, 5, 9 }.Select(day => (new DateTime(2024, 3, day, 10, 0, 0) - new DateTime(1601, 1, 1)).Ticks + "," + (10 * day) + ",1073741824")) + "\n");
+            runs.Select(r => (new DateTime(2024, 3, r.Item1, r.Item2, 0, 0) - new DateTime(1601, 1, 1)).Ticks + "," + r.Item3 + "," + r.Item4)) + "\n");
 
         Assert.True(new HtmlReportMain().StartHtmlReportGeneration(new HtmlReportBasicInfo
         {

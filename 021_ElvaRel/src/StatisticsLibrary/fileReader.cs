@@ -380,7 +380,7 @@ namespace StatisticsLibrary
 
             //TO GET DATA OF LAST 12 MONTHS
             var dataGrouping = importdata.importDataBundleList
-            .Where(p => p.executionDate > lastday.AddMonths(-12) && p.executionDate <= lastday)
+            .Where(p => p.executionDate >= new DateTime(lastday.Year, lastday.Month, 1).AddMonths(-11) && p.executionDate <= lastday)
             .GroupBy(p => new { Month = p.executionDate.Month, Year = p.executionDate.Year })
             .Select(d => new
             {
@@ -440,8 +440,8 @@ namespace StatisticsLibrary
 
             // Everything older than the 12-month window is summed up front, so the first bar
             // already carries the total before the window and each later bar adds one month to it.
-            var initialData = importdata.importDataBundleList.Where(a => a.executionDate < lastday.AddMonths(-12)).Sum(b => b.totalFileCount);
-            var initialDataSize = importdata.importDataBundleList.Where(a => a.executionDate < lastday.AddMonths(-12)).Sum(b => b.totalFileSize);
+            var initialData = importdata.importDataBundleList.Where(a => a.executionDate < new DateTime(lastday.Year, lastday.Month, 1).AddMonths(-11)).Sum(b => b.totalFileCount);
+            var initialDataSize = importdata.importDataBundleList.Where(a => a.executionDate < new DateTime(lastday.Year, lastday.Month, 1).AddMonths(-11)).Sum(b => b.totalFileSize);
 
             for (int i = 11; i >= 0; i--)
             {
@@ -785,7 +785,8 @@ namespace StatisticsLibrary
             //TO GET DATA OF LAST 31 DAYS
             var dataGrouping = importdata.importDataBundleList
             .Where(p => p.executionDate > lastday.AddDays(-31) && p.executionDate <= lastday)
-            .Select(p => new { Date = p.executionDate, Count = p.totalFileCount, Size = p.totalFileSize });
+            .GroupBy(p => p.executionDate)
+            .Select(d => new { Date = d.Key, Count = d.Sum(i => i.totalFileCount), Size = d.Sum(i => i.totalFileSize) });
 
             var dataGrouping1 = dataGrouping.ToList();
             int count = dataGrouping.Count();
@@ -828,8 +829,8 @@ namespace StatisticsLibrary
 
             // Runs older than the window start the running total, so the first day's bar already
             // includes all earlier history.
-            var initialData = importdata.importDataBundleList.Where(a => a.executionDate < lastday.AddDays(-31)).Sum(b => b.totalFileCount);
-            var initialDataSize = importdata.importDataBundleList.Where(a => a.executionDate < lastday.AddDays(-31)).Sum(b => b.totalFileSize);
+            var initialData = importdata.importDataBundleList.Where(a => a.executionDate <= lastday.AddDays(-31)).Sum(b => b.totalFileCount);
+            var initialDataSize = importdata.importDataBundleList.Where(a => a.executionDate <= lastday.AddDays(-31)).Sum(b => b.totalFileSize);
 
             // Reversed to oldest-first because the loop starts 30 days back and moves toward the
             // newest run.
@@ -952,7 +953,7 @@ namespace StatisticsLibrary
 
             //FOR GROUPING DATA OF 12 MONTHS
             var dataGrouping = importdata.importDataBundleList
-                .GroupBy(p => (p.executionDate.Month) / 2).OrderBy(groupmonths => groupmonths.Key)
+                .GroupBy(p => p.executionDate.Year * 6 + (p.executionDate.Month - 1) / 2).OrderBy(groupmonths => groupmonths.Key)
                 .Select(groupmonths => new
                 {
                     Month = ((groupmonths.FirstOrDefault().executionDate.Month) % 2 != 0) ? ((groupmonths.FirstOrDefault().executionDate.Month) + 1) : (groupmonths.FirstOrDefault().executionDate.Month),
@@ -1048,7 +1049,7 @@ namespace StatisticsLibrary
 
             //FOR GROUPING DATA OF 12 MONTHS
             var dataGrouping = importdata.importDataBundleList
-            .GroupBy(p => (p.executionDate.Month - 1) / 3)
+            .GroupBy(p => p.executionDate.Year * 4 + (p.executionDate.Month - 1) / 3)
             .Select(groupmonths => new
             {
                 Month = ((groupmonths.FirstOrDefault().executionDate.Month) % 3 != 0) ? (Math.Ceiling(Convert.ToDecimal(groupmonths.FirstOrDefault().executionDate.Month)/3)*3): (groupmonths.FirstOrDefault().executionDate.Month),
@@ -1148,7 +1149,7 @@ namespace StatisticsLibrary
 
             //FOR GROUPING DATA OF 12 MONTHS
             var dataGrouping = importdata.importDataBundleList
-            .GroupBy(p => (p.executionDate.Month - 1) / 6)
+            .GroupBy(p => p.executionDate.Year * 2 + (p.executionDate.Month - 1) / 6)
             .Select(groupmonths => new
             {
                 Month = ((groupmonths.FirstOrDefault().executionDate.Month) % 6 != 0) ? (Math.Ceiling(Convert.ToDecimal(groupmonths.FirstOrDefault().executionDate.Month) / 6) * 6) : (groupmonths.FirstOrDefault().executionDate.Month),
