@@ -876,14 +876,17 @@ namespace CYTERIAWeb.RESTGateway
                     }
                     else
                     {
-                        // Response.End raises ThreadAbortException. The catch below sees it with
-                        // httpHeaderSent true, closes the response, and wraps it in
-                        // DownloadException. In practice the return statement is never reached
-                        // after End.
+                        // Response.End raises ThreadAbortException, which is passed on as it
+                        // is, so a completed download is not reported as failed. In practice the
+                        // return statement is never reached after End.
                         HttpContext.Current.Response.End();
                         error = string.Empty;
                     }
                 }                
+            }
+            catch (System.Threading.ThreadAbortException)
+            {
+                throw;
             }
             catch (Exception ex)
             {

@@ -176,6 +176,8 @@ public class MvcSiteTests : IClassFixture<MvcSiteFixture>
             Assert.Equal(new[] { "docs/a.txt", "docs/b.txt" }, archive.Entries.Select(e => e.FullName).OrderBy(n => n));
             Assert.Equal("bee", new StreamReader(archive.GetEntry("docs/b.txt").Open()).ReadToEnd());
         }
+        // The next poll reports no download error.
+        Assert.False((bool)JObject.Parse(browser.Get("Storage/CheckCopyJobStatus").Html)["hasError"]);
         // Only the download directory's folders are handed out.
         browser.Get("Storage/Download?SourcePath=" + HttpUtility.UrlEncode(site.Vault) + "&JobID=" + job);
         Assert.Equal("Download directory is not accessible to the web service.", Error(browser));
@@ -185,6 +187,7 @@ public class MvcSiteTests : IClassFixture<MvcSiteFixture>
         string b = MvcSiteFixture.Ids(browser.Get(Browse("V1", docs)).Html, "b.txt").Single();
         Assert.Equal("bee", browser.Get("Storage/DirectDownload?vaultId=V1&currentId=" + b).Html);
         Assert.Contains("filename=b.txt", browser.Headers["Content-Disposition"]);
+        Assert.False((bool)JObject.Parse(browser.Get("Storage/CheckCopyJobStatus").Html)["hasError"]);
     }
 
     [Fact]

@@ -687,6 +687,10 @@ namespace CYTERIAWebClientGUI.Controllers
                 System.Web.HttpContext.Current.Session["ErrorText"] = fe.Message;
                 return new EmptyResult();
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                throw;
+            }
             catch (Exception ex)
             {
                 return View("Error", new CError(ex, "Storage", "Index"));
