@@ -99,6 +99,7 @@ namespace ElvaRel.Ctrls
             {
                 _currentSelection = TierSelection.Tier3;
                 UpdateUI();
+                TriggerSelectionChangedEvent();
             }
         }
 
