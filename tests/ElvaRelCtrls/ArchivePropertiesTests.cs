@@ -93,7 +93,7 @@ public class ArchivePropertiesTests : IDisposable
     [InlineData(StorageVaultType.EFM, true)]
     [InlineData(StorageVaultType.Database, false)]
     [InlineData(StorageVaultType.VFS2, false)]
-    public void Job1_SettingsSetThroughTheAccessorShowInThePanelsAndComeBack(StorageVaultType type, bool threeTier)
+    public void SettingsSetThroughTheAccessorShowInThePanelsAndComeBack(StorageVaultType type, bool threeTier)
     {
         Vault.StorageVaultType = type;
         Assert.Equal(threeTier, Vault.IsThreeTier);
@@ -166,7 +166,7 @@ public class ArchivePropertiesTests : IDisposable
     }
 
     [GuiFact]
-    public void Job2_RequestsReachTheHostAndItsAnswersShow()
+    public void RequestsReachTheHostAndItsAnswersShow()
     {
         Vault.StorageVaultType = StorageVaultType.NetApp_cDotMode;
 
@@ -189,7 +189,7 @@ public class ArchivePropertiesTests : IDisposable
     }
 
     [GuiFact]
-    public void Job3_ATier3DeviceIsPickedInTheDeviceSelectionDialog()
+    public void ATier3DeviceIsPickedInTheDeviceSelectionDialog()
     {
         form.Properties.SetProductName("Vault Manager");
         string dialogTitle = null;
@@ -221,7 +221,7 @@ public class ArchivePropertiesTests : IDisposable
     }
 
     [GuiFact]
-    public void Job4_RetentionPoliciesAndLabelEditorFilesAreRead()
+    public void RetentionPoliciesAndLabelEditorFilesAreRead()
     {
         string dir = Path.Combine(Path.GetTempPath(), "erc-" + Guid.NewGuid().ToString("N"));
         try
@@ -266,7 +266,7 @@ public class ArchivePropertiesTests : IDisposable
     }
 
     [GuiFact]
-    public void Job5_PoINTCommonControlsLayOutAndPaint()
+    public void PoINTCommonControlsLayOutAndPaint()
     {
         // Accordion: the first item is open, the second shows its title strip below it; a click
         // on the second's title opens it and closes the first.

@@ -15,7 +15,8 @@ using static Members;
 /// <summary>
 /// Drives the log collector (016) in-process: Form1 reads its folder from the program's arguments,
 /// which are set here through Mono's embedding API, and a timer answers its file and message
-/// dialogs. Job 6 ends the program, so it runs LogCollector.exe as a child and closes its message.
+/// dialogs. A missing folder ends the program, so that test runs LogCollector.exe as a child and
+/// closes its message.
 /// The arguments are the process's own, so these tests run apart from the others.
 /// </summary>
 [CollectionDefinition("LogCollector", DisableParallelization = true)]
