@@ -467,8 +467,7 @@ namespace ElvaRel.Ctrls
       // Update the label with the new text
       if (!String.IsNullOrEmpty(addOnText))
       {
-        // The format string adds nothing, so the label shows exactly the text chosen above.
-        labelStorageVaultType.Text = String.Format("{0}", addOnText);
+        labelStorageVaultType.Text = addOnText;
       }
     }
 

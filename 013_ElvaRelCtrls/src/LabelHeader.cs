@@ -41,7 +41,7 @@ namespace ElvaRel.Ctrls
         {
             // Stays true only while the file opened and a full header was read. When false,
             // nothing is parsed and every field keeps its default.
-            bool noResult = true;
+            bool headerRead = true;
 
             FileHeader1 header = new FileHeader1();
             try
@@ -63,10 +63,10 @@ namespace ElvaRel.Ctrls
                 // returns false.
                 if (readByteCount != buffer.Length)
                 {
-                    noResult = false;
+                    headerRead = false;
                 }
 
-                if (noResult)
+                if (headerRead)
                 {
                     // Pinning keeps the buffer from moving while PtrToStructure reads from its
                     // address.
@@ -84,10 +84,10 @@ namespace ElvaRel.Ctrls
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                noResult = false;
+                headerRead = false;
             }
 
-            if (noResult)
+            if (headerRead)
             {
                 if (header.Format == FORMAT2)
                 {
@@ -104,7 +104,7 @@ namespace ElvaRel.Ctrls
 
         private void ReadHeader2(string labelFile, long offset)
         {
-            bool noResult = true;
+            bool headerRead = true;
 
             FileHeader2 header = new FileHeader2();
             try
@@ -123,10 +123,10 @@ namespace ElvaRel.Ctrls
 
                 if (readByteCount != buffer.Length)
                 {
-                    noResult = false;
+                    headerRead = false;
                 }
 
-                if (noResult)
+                if (headerRead)
                 {
                     GCHandle h = GCHandle.Alloc(buffer, GCHandleType.Pinned);
                     try
@@ -142,10 +142,10 @@ namespace ElvaRel.Ctrls
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                noResult = false;
+                headerRead = false;
             }
 
-            if (noResult)
+            if (headerRead)
             {
                 this.Parse(header, labelFile, offset);
             }

@@ -213,7 +213,7 @@ namespace ElvaRel.Ctrls
         private void labelRow_ContentChanged(object sender, EventArgs e)
         {
             DataSourceRow row = sender as DataSourceRow;
-            IsProgressiveDisclosureEnabled(row);
+            UpdateProgressiveDisclosureEnabled(row);
         }
 
         private void listControlDataSources_HeightChanged(object sender, EventArgs e)
@@ -496,7 +496,7 @@ namespace ElvaRel.Ctrls
                 row.Expanded = false;
                 row.IsAddDeleteEnabled = IsAddDataSourceEnabled();
                 row.IsExpandable = listControlDataSources.Enabled;
-                IsProgressiveDisclosureEnabled(row);
+                UpdateProgressiveDisclosureEnabled(row);
                 row.AddClicked += labelRow_AddClicked;
                 row.DeleteClicked += labelRow_DeleteClicked;
                 row.ContentChanged += labelRow_ContentChanged;
@@ -556,11 +556,9 @@ namespace ElvaRel.Ctrls
         /// Details can only be expanded for a filled row, and only while adding data sources is
         /// allowed.
         /// </summary>
-        private void IsProgressiveDisclosureEnabled(DataSourceRow row)
+        private void UpdateProgressiveDisclosureEnabled(DataSourceRow row)
         {
-            bool progressiveDisclosureEnabled = false;
-            progressiveDisclosureEnabled = (IsAddDataSourceEnabled() && (!String.IsNullOrEmpty(row.Content)));
-            row.IsProgressiveDisclosureEnabled = progressiveDisclosureEnabled;
+            row.IsProgressiveDisclosureEnabled = IsAddDataSourceEnabled() && !String.IsNullOrEmpty(row.Content);
         }
 
         /// <summary>
@@ -606,7 +604,7 @@ namespace ElvaRel.Ctrls
         /// </summary>
         public void UpdateControlsByStorageVaultType(StorageVaultType type)
         {
-            bool empty = false;
+            bool hasOptions = false;
             bool isStorageTypeChanged = (_storageVaultType != type);
             _storageVaultType = type;
             panelServerSelection.Visible = (type == StorageVaultType.TAFS);
@@ -617,7 +615,7 @@ namespace ElvaRel.Ctrls
             {
                 writeProtectionRowWriteProtection.Visibility = true;
                 optionsCheckboxRowDedupCompatibility.Visibility = true;
-                empty = true;
+                hasOptions = true;
             }
             else
             {
@@ -631,13 +629,13 @@ namespace ElvaRel.Ctrls
             {
                 lifOptionsRow.label1.Text = "Management I/F (optional)";
                 lifOptionsRow.Visibility = true;
-                empty = true;
+                hasOptions = true;
             }
 
             if (type == StorageVaultType.EFM || type == StorageVaultType.NetApp_7Mode)
             {
                 nfsOptionsRow.Visibility = true;
-                empty = true;
+                hasOptions = true;
             }
             else
             {
@@ -647,18 +645,18 @@ namespace ElvaRel.Ctrls
             if (type == StorageVaultType.NetApp_cDotMode)
             {
                 ontapiLoginRow.Visibility = true;
-                empty = true;
+                hasOptions = true;
             }
 
             if (type == StorageVaultType.EFM)
             {
                 ontapiLoginRow.Visibility = true;
-                empty = true;
+                hasOptions = true;
             }
 
             if (type == StorageVaultType.Standard)
             {
-                empty = true;
+                hasOptions = true;
                 symbolicLinkPathRow.Visibility = true;
                 symbolicLinkCheckBoxRow.Visibility = false; //always false
                 caseSensitivityCheckBoxRow.Visibility = true;
@@ -671,7 +669,7 @@ namespace ElvaRel.Ctrls
             }
 
             // The options panel stays hidden for any type that none of the branches above handles.
-            panelOptions.Visible = empty;
+            panelOptions.Visible = hasOptions;
 
             // A type change drops all data sources, because stored paths depend on the type (TAFS
             // rows omit the client prefix). With the same type, the rows are only refreshed.
@@ -686,7 +684,7 @@ namespace ElvaRel.Ctrls
                     DataSourceRow row = obj as DataSourceRow;
                     row.IsExpandable = true;
                     row.IsAddDeleteEnabled = IsAddDataSourceEnabled();
-                    IsProgressiveDisclosureEnabled(row);
+                    UpdateProgressiveDisclosureEnabled(row);
                 }
             }
         }

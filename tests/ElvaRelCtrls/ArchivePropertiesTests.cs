@@ -160,7 +160,7 @@ public class ArchivePropertiesTests : IDisposable
 
         // A choice in the logging row comes back through the accessor.
         var logging = Find("panel_Tier31", "LoggingRow")[0];
-        Assert.Equal(2, ((ComboBox)All(logging).OfType<ComboBox>().Last()).SelectedIndex);
+        Assert.Equal(2, All(logging).OfType<ComboBox>().Last().SelectedIndex);
         All(logging).OfType<ComboBox>().Last().SelectedIndex = 1;
         Assert.Equal(LogLevel.Standard, Vault.LogLevel);
     }

@@ -86,9 +86,9 @@ namespace ElvaRel.Ctrls.CustomControls
         }
 
         /// <summary>
-        /// This handler is wired to the Edit icon button, not to a label, and raises EditClicked.
+        /// The Edit icon button's handler; it raises EditClicked.
         /// </summary>
-        private void label2_Click(object sender, EventArgs e)
+        private void iconButton2_Click(object sender, EventArgs e)
         {
             if (EditClicked != null)
             {
@@ -184,7 +184,7 @@ namespace ElvaRel.Ctrls.CustomControls
             this.iconButton2.Name = "iconButton2";
             this.iconButton2.Size = new Size(74, 24);
             this.iconButton2.TabIndex = 2;
-            this.iconButton2.Clicked += new EventHandler(this.label2_Click);
+            this.iconButton2.Clicked += new EventHandler(this.iconButton2_Click);
             // 
             // RetentionPolicyRow
             // 

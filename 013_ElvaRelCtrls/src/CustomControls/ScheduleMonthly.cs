@@ -10,8 +10,8 @@ namespace ElvaRel.Ctrls.CustomControls {
 		private bool isEndTimeSupported = true;
 		public ScheduleMonthly() {
 			InitializeComponent();
-			InitializeMonthCombo();
 			InitializeWeekdays();
+			InitializeMonthCombo();
 			InitializeTime();
 			InitializeWeekOfMonth();
 			// Runs last so the enabled state follows the initially checked weekday radio button.
@@ -38,7 +38,7 @@ namespace ElvaRel.Ctrls.CustomControls {
 		/// <summary>
 		/// Twelve entries, "month" through "12th month", with the first selected.
 		/// </summary>
-		private void InitializeWeekdays() {
+		private void InitializeMonthCombo() {
 			comboBoxMonths.Items.Add( "month" );
 			comboBoxMonths.Items.Add( "2nd month" );
 			comboBoxMonths.Items.Add( "3rd month" );
@@ -48,7 +48,7 @@ namespace ElvaRel.Ctrls.CustomControls {
 				comboBoxMonths.SelectedIndex = 0;
 		}
 
-		private void InitializeMonthCombo() {
+		private void InitializeWeekdays() {
 			ScheduleWeekly.InitializeWeekdays( comboBoxWeekdays );
 		}
 

@@ -209,7 +209,7 @@ namespace ElvaRel.Ctrls.Panels
             CapacityTierDeviceRow row = new ElvaRel.Ctrls.CapacityTierDeviceRow();
             row.Tier2Device = target;
             row.Expanded = false;
-            row.ChangeTier2TargetClicked += CapacityDeviceRow_ChangePolicyClicked;
+            row.ChangeTier2TargetClicked += CapacityDeviceRow_ChangeTier2TargetClicked;
             row.AddClicked += row_AddClicked;
             listControlDataSources.Controls.Add(row);
 
@@ -264,7 +264,7 @@ namespace ElvaRel.Ctrls.Panels
         /// <summary>
         /// Changing a target reuses the add flow, and the new target replaces the row's device.
         /// </summary>
-        void CapacityDeviceRow_ChangePolicyClicked(object sender, Tier2TargetEventArgs args)
+        void CapacityDeviceRow_ChangeTier2TargetClicked(object sender, Tier2TargetEventArgs args)
         {
             row_AddClicked(sender, args);
         }

@@ -368,8 +368,7 @@ namespace ElvaRel.Ctrls.Panels
 
         private bool IsLastAutoloaderRow(StorageDeviceRow row)
         {
-            var lastAutoloaderRow = FindLastAutoloaderRow();
-            return (row == lastAutoloaderRow);
+            return row == FindLastAutoloaderRow();
         }
 
         private bool IsLastRow(StorageDeviceRow storageDeviceRow)
@@ -396,10 +395,10 @@ namespace ElvaRel.Ctrls.Panels
         {
             if (listControlDevices.Controls.Count > 0)
             {
-                var lastDevice = listControlDevices.Controls[listControlDevices.Controls.Count - 1] as StorageDeviceRow;
-                if (lastDevice.Device == null)
+                var lastRow = listControlDevices.Controls[listControlDevices.Controls.Count - 1] as StorageDeviceRow;
+                if (lastRow.Device == null)
                 {
-                    listControlDevices.Controls.Remove(lastDevice);    
+                    listControlDevices.Controls.Remove(lastRow);    
                 }    
             }
         }

@@ -16,7 +16,7 @@ namespace ElvaRel.Ctrls.Rows
         /// Holds a file age below one day, in seconds, so it is not rounded into whole days by the
         /// up-down control. Zero means no such value is held, and the up-down's day count applies.
         /// </summary>
-        private ulong _internalDaysValueInSeconds = 0; // TRS-903
+        private ulong _internalDaysValueInSeconds = 0;
         /// <summary>
         /// 86400 = 24 * 60 * 60. For example, 90 days gives 7776000 seconds.
         /// </summary>
@@ -71,7 +71,6 @@ namespace ElvaRel.Ctrls.Rows
 
         #region private Methods
 
-        // SIT-338: CR3 - Misleading display after content type selection
         private void InitItems(bool bIsClickedEvent = false)
         {
             // When the user toggles the enable checkbox, defaults are refilled and the sub-options
@@ -110,7 +109,6 @@ namespace ElvaRel.Ctrls.Rows
             }
         }
 
-        // SIT-338: CR3 - Misleading display after content type selection
         private void RemoveItems()
         {
             fileAgeUpDown.Enabled = false;
@@ -124,7 +122,6 @@ namespace ElvaRel.Ctrls.Rows
             this.cleanupThresoldComboBox.Enabled = false;
         }
 
-        // SIT-338: CR3 - Misleading display after content type selection
         private void AddItems()
         {
             fileAgeUpDown.Enabled = true;
@@ -197,7 +194,6 @@ namespace ElvaRel.Ctrls.Rows
                 IncludeFileWithRetentionEnabled = true;
         }
 
-        // WRKFLW-1925
         private void includeFileWithRetentionCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             // Keeps the On/Off text and the bold font in step with the checked state, whether the
@@ -252,23 +248,22 @@ namespace ElvaRel.Ctrls.Rows
         {
             get
             {
-                ulong ags = 0;
+                ulong fileAgeSeconds = 0;
 
                 // If deletion is disabled, the age is reported as 0, whatever the up-down shows.
                 if (fileDeletionEnableCheckBox.Checked == true)
                 {
                     // Days to seconds. For example, 90 * 86400 = 7776000.
-                    ags = (ulong)fileAgeUpDown.Value * SECONDS_IN_A_DAY;
+                    fileAgeSeconds = (ulong)fileAgeUpDown.Value * SECONDS_IN_A_DAY;
 
-                    // WRKFLW-1361
                     //    value from mapper is smaller than a day, in seconds use it instead of the days value
                     if (_internalDaysValueInSeconds < SECONDS_IN_A_DAY && _internalDaysValueInSeconds != 0)
                     {
-                        ags = _internalDaysValueInSeconds;
+                        fileAgeSeconds = _internalDaysValueInSeconds;
                     }
                 }
 
-                return ags;
+                return fileAgeSeconds;
             }
 
             set
@@ -277,7 +272,7 @@ namespace ElvaRel.Ctrls.Rows
                 // _internalDaysValueInSeconds. It is reattached at the end of the setter.
                 fileAgeUpDown.ValueChanged -= new EventHandler(fileAgeUpDown_ValueChanged);
 
-                // WRKFLW-1361 get internal days
+                // get internal days
                 if (value < SECONDS_IN_A_DAY)
                     _internalDaysValueInSeconds = value;
                 else
@@ -285,18 +280,18 @@ namespace ElvaRel.Ctrls.Rows
 
                 // Integer division truncates. For example, 100000 seconds becomes 1 day, and the
                 // 13600-second remainder is dropped.
-                ulong ags_in_Days = value / SECONDS_IN_A_DAY;
+                ulong fileAgeDays = value / SECONDS_IN_A_DAY;
 
-                // WRKFLW-1361 handle internal day in seconds, use 1 day
+                // handle internal day in seconds, use 1 day
                 if (_internalDaysValueInSeconds > 0)
-                    ags_in_Days = 1;
+                    fileAgeDays = 1;
 
                 // A value of 0 shows the 90-day default but leaves deletion unchecked. A value of
                 // 0 is also never used to uncheck the box.
-                if (ags_in_Days == 0)
+                if (fileAgeDays == 0)
                     fileAgeUpDown.Value = FILE_AGE_DEFAULT;
                 else
-                    fileAgeUpDown.Value = ags_in_Days;
+                    fileAgeUpDown.Value = fileAgeDays;
 
                 // Only a positive age turns deletion on. The setter never turns it off.
                 if (value > 0)
@@ -408,7 +403,6 @@ namespace ElvaRel.Ctrls.Rows
             // value is dropped and FileAge reports the days.
             if (_internalDaysValueInSeconds > 0)
             {
-                // TRS-903
                 //   a value was typed in manually, return to value
                 //   entered by the user
                 _internalDaysValueInSeconds = 0;
@@ -422,7 +416,6 @@ namespace ElvaRel.Ctrls.Rows
             // while it writes the value.
             if (_internalDaysValueInSeconds > 0)
             {
-                // TRS-903
                 //   spin buttons were used to manually change the value, return to value
                 //   entered by the user
                 _internalDaysValueInSeconds = 0;
