@@ -1311,7 +1311,7 @@ namespace CYTERIAWeb.RESTGateway
                 while (HttpContext.Current.Response.IsClientConnected)
                 {
                     NameValueCollection vars = HttpUtility.ParseQueryString(bldr.Query);                    
-                    vars["FileID"] = FileUID.ToString();
+                    vars["FileID"] = FileUID;
                     vars["Offset"] = ReceivedByteCount.ToString();
                     vars["Length"] = 262144L.ToString();
                     bldr.Query = vars.ToString();
@@ -1375,7 +1375,7 @@ namespace CYTERIAWeb.RESTGateway
                             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("token", Token);
                             bldr = new UriBuilder(client.BaseAddress + "/cancelexportfilelist");
                             NameValueCollection cancelVars = HttpUtility.ParseQueryString(bldr.Query);
-                            cancelVars["FileID"] = FileUID.ToString();
+                            cancelVars["FileID"] = FileUID;
                             bldr.Query = cancelVars.ToString(); 
                             GetCancelExportFileListRequest(bldr).GetAwaiter().GetResult();
                         }
@@ -1400,7 +1400,7 @@ namespace CYTERIAWeb.RESTGateway
                         client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("token", Token);
                         bldr = new UriBuilder(client.BaseAddress + "/cancelexportfilelist");
                         NameValueCollection cancelVars = HttpUtility.ParseQueryString(bldr.Query);
-                        cancelVars["FileID"] = FileUID.ToString();
+                        cancelVars["FileID"] = FileUID;
                         bldr.Query = cancelVars.ToString();
                         GetCancelExportFileListRequest(bldr).GetAwaiter().GetResult();
                     }

@@ -24,8 +24,7 @@ namespace PoINT.TSM
         /// </summary>
         public CapacityInfo GetCapacityInfo()
         {
-            CapacityInfo capacityInfo = this.GetTierInfoFromServer();
-            return capacityInfo;
+            return this.GetTierInfoFromServer();
         }
 
         /// <summary>

@@ -96,9 +96,7 @@ using System.Net;
         /// <returns>ResFileInfo</returns>
         public ResFileInfo ExportFileList(string vaultUID, string fileUID , int fileFilter, string vaultRelPath, string Token)
         {
-            ResFileInfo result;
-            result = Gateway.ExportFileList(vaultUID, fileUID, fileFilter, vaultRelPath, Token);
-            return result;
+            return Gateway.ExportFileList(vaultUID, fileUID, fileFilter, vaultRelPath, Token);
         }
 
         /// <summary>
@@ -842,14 +840,14 @@ using System.Net;
             ModelInfo.ErrorMessage = GatewayInfo.ErrorMsg;
             if (GatewayInfo.StorageVaultList.Count > 0)
             {              
-                foreach (CYTERIAWeb.RESTGateway.StvInfo jobinfo in GatewayInfo.StorageVaultList)
+                foreach (CYTERIAWeb.RESTGateway.StvInfo gatewayVault in GatewayInfo.StorageVaultList)
                 {
-                    StorageVaultInfo job = new StorageVaultInfo();
-                    job.Id = jobinfo.Id;
-                    job.Name = jobinfo.Name;
-                    job.DataSource = jobinfo.DataSource;
-                    job.Status = jobinfo.Status;
-                    ModelInfo.stvList.Add(job);
+                    StorageVaultInfo vault = new StorageVaultInfo();
+                    vault.Id = gatewayVault.Id;
+                    vault.Name = gatewayVault.Name;
+                    vault.DataSource = gatewayVault.DataSource;
+                    vault.Status = gatewayVault.Status;
+                    ModelInfo.stvList.Add(vault);
                 }
             }
             else

@@ -120,8 +120,7 @@ namespace CyteriaWebClientConfig
 					{
 						counter++;
 
-						string token = m.Value;
-						tok = token.TrimStart('\"').TrimEnd('\"');
+						tok = m.Value.TrimStart('\"').TrimEnd('\"');
 
 						if (counter == 1)
 							pathMapInfo.clientName = tok;

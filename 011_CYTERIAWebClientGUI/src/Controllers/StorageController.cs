@@ -317,8 +317,7 @@ namespace CYTERIAWebClientGUI.Controllers
                     // Each copy job gets its own GUID-named folder under the download directory,
                     // so concurrent jobs never share a destination.
                     Guid jobGUID = Guid.NewGuid();
-                    string destDirPath = Path.Combine(resDownloadDirInfo.DirectoryPath, jobGUID.ToString());
-                    string jobDestinationPath = destDirPath;
+                    string jobDestinationPath = Path.Combine(resDownloadDirInfo.DirectoryPath, jobGUID.ToString());
                     ResultCopyOperation result = StorageManager.CopyFiles(selectedFileList, vaultID, copyFileVersion, jobDestinationPath, CopyJobTimeout, token);
                     // A null message means the call did not fail. If it timed out after
                     // CopyJobTimeout, the job is still running, and the empty hasError JSON tells
@@ -461,13 +460,13 @@ namespace CYTERIAWebClientGUI.Controllers
                 List<SelectiveStorageVaultInformation> newVaultList = newInfo.VaultList.Where(m => m.Selected).ToList();
                 foreach (SelectiveStorageVaultInformation item in newVaultList)
                 {
-                    SelectiveStorageVaultInformation sstms = result.VaultList.FirstOrDefault(stv => stv.Vault.Id == item.Vault.Id);
+                    SelectiveStorageVaultInformation currentVault = result.VaultList.FirstOrDefault(stv => stv.Vault.Id == item.Vault.Id);
 
                     // A submitted vault that the server does not list stops processing.
                     // Permissions changed earlier in this loop stay changed.
-                    if (sstms != null)
+                    if (currentVault != null)
                     {
-                        if (!sstms.Selected)
+                        if (!currentVault.Selected)
                         {
                             UserStorageVaultPermission perm = new UserStorageVaultPermission();
                             perm.SID = newInfo.SID;
@@ -492,11 +491,11 @@ namespace CYTERIAWebClientGUI.Controllers
                 List<SelectiveStorageVaultInformation> oldVaultList = newInfo.VaultList.Where(m => !m.Selected).ToList();
                 foreach (SelectiveStorageVaultInformation item in oldVaultList)
                 {
-                    SelectiveStorageVaultInformation sstms = result.VaultList.FirstOrDefault(stv => stv.Vault.Id == item.Vault.Id);
+                    SelectiveStorageVaultInformation currentVault = result.VaultList.FirstOrDefault(stv => stv.Vault.Id == item.Vault.Id);
 
-                    if (sstms != null)
+                    if (currentVault != null)
                     {
-                        if (sstms.Selected)
+                        if (currentVault.Selected)
                         {
                             ResultStatus result1 = UserManager.RemoveUserPermission(newInfo.SID, item.Vault.Id, token);
                             if (result1.HasError)
