@@ -24,9 +24,9 @@ namespace CertSelector
                 CertSelector.CertConfiguration obj = new CertSelector.CertConfiguration();
 
                 // The handler reads the exception object but neither reports nor handles it.
-                System.AppDomain.CurrentDomain.UnhandledException += delegate (object sender, UnhandledExceptionEventArgs xyz)
+                System.AppDomain.CurrentDomain.UnhandledException += delegate (object sender, UnhandledExceptionEventArgs e)
                 {
-                    Object exp = xyz.ExceptionObject;
+                    Object exp = e.ExceptionObject;
 
                 };
 

@@ -68,7 +68,7 @@ namespace PoINT.Common
             AccordeonItem itemClicked = sender as AccordeonItem;
             if (itemClicked != null)
             {
-                _expandedItem = (AccordeonItem)itemClicked;
+                _expandedItem = itemClicked;
                 UpdateExpandedState();
             }
         }

@@ -49,8 +49,8 @@ namespace ClientAppGUI
         {
             // The database lives in the roaming ApplicationData folder for the current user, under
             // the company and product folders, named by the constants above.
-            string currentFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            string configFolderPath = Path.Combine(currentFolderPath, m_companyName, m_productName);
+            string appDataFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string configFolderPath = Path.Combine(appDataFolderPath, m_companyName, m_productName);
             m_databaseFilePath = Path.Combine(configFolderPath, m_databaseName);
         }
 
@@ -111,8 +111,8 @@ namespace ClientAppGUI
         private SQLiteConnection OpenConnection()
         {
             // The connect timeout is given in seconds, here 30.
-            string commmandText = "Data Source =" + m_databaseFilePath + "; Version=3; Connect Timeout =" + m_connectionTimeout;
-            SQLiteConnection connection = new SQLiteConnection(commmandText);
+            string connectionString = "Data Source =" + m_databaseFilePath + "; Version=3; Connect Timeout =" + m_connectionTimeout;
+            SQLiteConnection connection = new SQLiteConnection(connectionString);
             try
             {
                 if (!bIsTableCreated)

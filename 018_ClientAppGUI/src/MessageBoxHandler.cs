@@ -10,8 +10,7 @@ namespace ClientAppGUI
         /// </summary>
         public static DialogResult Create(IWin32Window owner, string messageDetail, MessageBoxButtons buttons, MessageBoxIcon icon, string messageHeading = "", string additionalMsg = "")
         {
-            CustomMessageBox uCustomMessageBox = new CustomMessageBox(messageHeading, messageDetail, buttons, icon, additionalMsg, owner);
-            return uCustomMessageBox.Show();
+            return new CustomMessageBox(messageHeading, messageDetail, buttons, icon, additionalMsg, owner).Show();
         }
     }
 }

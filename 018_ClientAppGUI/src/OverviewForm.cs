@@ -1510,7 +1510,7 @@ namespace ClientAppGUI
             bool bNotificationAdded = false;
             string returnValue = string.Empty;
             List<JobInfo> jobList = new List<JobInfo>();
-            returnValue = databaseGateway.EnumerateJobInfoByJobStatus(serverInfo.ServerName, 1, ref jobList);
+            returnValue = databaseGateway.EnumerateJobInfoByJobStatus(serverInfo.ServerName, (int)JobStatus.CREATED, ref jobList);
             if (string.IsNullOrEmpty(returnValue))
             {
                 foreach (JobInfo jobInfo in jobList)

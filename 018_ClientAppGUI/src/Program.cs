@@ -40,7 +40,7 @@ namespace ClientAppGUI
                 // Posting to HWND_BROADCAST lets the running copy's window receive the restore
                 // message without knowing its handle.
                 NativeMethods.PostMessage(
-                    (IntPtr)0xffff,
+                    (IntPtr)NativeMethods.HWND_BROADCAST,
                     NativeMethods.EvveTec_RESTORE,
                     IntPtr.Zero,
                     IntPtr.Zero);

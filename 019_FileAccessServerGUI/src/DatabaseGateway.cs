@@ -216,7 +216,7 @@ namespace FileAccessServerGUI
             }
 
             // InnerXml of the document gives the whole serialized XML, including any declaration.
-            xmlString = updatedDoc.InnerXml.ToString();
+            xmlString = updatedDoc.InnerXml;
             return xmlString;
         }
 
@@ -554,15 +554,15 @@ namespace FileAccessServerGUI
             {
                 case ObjectState.STATE_Unknown:
                 default:
-                    newstate = 2;
+                    newstate = (int)ObjectState.STATE_Disabled;
                     break;
 
                 case ObjectState.STATE_Enabled:
-                    newstate = 2;
+                    newstate = (int)ObjectState.STATE_Disabled;
                     break;
 
                 case ObjectState.STATE_Disabled:
-                    newstate = 1;
+                    newstate = (int)ObjectState.STATE_Enabled;
                     break;
             }
 

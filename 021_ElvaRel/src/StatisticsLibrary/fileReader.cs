@@ -114,7 +114,7 @@ namespace StatisticsLibrary
                 completeHistory(reportGeneratePath, pathToHTML,variables);
             }
 
-            //(4)creation of html detail page
+            //creation of html detail page
             generateHTML.createHTMLForDetailPage(pathToHTML, vaultName, vaultID, baseinfo.reportGeneratePath, variables);
         }
 
@@ -123,13 +123,11 @@ namespace StatisticsLibrary
         ///////////////////////////////////////////
         private void rangeCalculator()
         {
-            //(1)
             TimeSpan t = importdata.importDataBundleList[0].executionDate - importdata.importDataBundleList[importdata.importDataBundleList.Count() - 1].executionDate;
             // Days between the newest and oldest run. This value picks which recent charts get
             // drawn.
             durationOfDataDays = t.TotalDays;
 
-            //(2)
             DateTime firstDate = importdata.importDataBundleList[0].executionDate;
             DateTime lastDate = importdata.importDataBundleList[importdata.importDataBundleList.Count() - 1].executionDate;
             // Calendar months covered, counting both end months. A newest run in March 2021 and an

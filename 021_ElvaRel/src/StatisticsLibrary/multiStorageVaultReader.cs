@@ -101,10 +101,10 @@ namespace StatisticsLibrary
             }
             catch (Exception ex)
             {
-                error.typeOfError = ex.Message.ToString();
+                error.typeOfError = ex.Message;
                 error.runSuccess = false;
                 // Errors are shown in a dialog, so this code needs an interactive UI session.
-                System.Windows.Forms.MessageBox.Show(ex.Message.ToString(), "Failed to create chart", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                System.Windows.Forms.MessageBox.Show(ex.Message, "Failed to create chart", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
         }

@@ -23,8 +23,7 @@ namespace ElvaRel.Statistics
             _basicinfo.reportGenerateFilePath = basicInfoArgs.ReportGenerateFilePath;
             _basicinfo.reportGeneratePath = System.IO.Path.GetDirectoryName(_basicinfo.reportGenerateFilePath);
             _basicVariables.summaryReportName = System.IO.Path.GetFileName(_basicinfo.reportGenerateFilePath);
-            multiStorageVaultReader readerTemp = new multiStorageVaultReader(_basicinfo, _basicVariables, _errorException);
-            return readerTemp.runMultiSV();
+            return new multiStorageVaultReader(_basicinfo, _basicVariables, _errorException).runMultiSV();
         }
 
     }

@@ -739,9 +739,7 @@ namespace ElvaRel.Statistics
                 // at a time.
                 if (DateTime.Now > DateTime.FromFileTime(lastUpdatedTime).AddSeconds(chartUpdationAndIntervalInSeconds))
                 {
-                    // The step here is a literal 10 and must stay equal to
-                    // chartUpdationAndIntervalInSeconds, which the check above uses.
-                    lastUpdatedTime = DateTime.FromFileTime(lastUpdatedTime).AddSeconds(10).ToFileTime();
+                    lastUpdatedTime = DateTime.FromFileTime(lastUpdatedTime).AddSeconds(chartUpdationAndIntervalInSeconds).ToFileTime();
                     DateTime currentDateTime = DateTime.FromFileTime(lastUpdatedTime);
 
 
@@ -1111,7 +1109,7 @@ namespace ElvaRel.Statistics
                     if (selectedDurationType == Durations.Last5Mins)
                     {
                         selectedStartDate = p_timeOfMeasurement.Value.ToFileTime();
-                        selectedEndDate = p_timeOfMeasurement.Value.AddSeconds(-10).ToFileTime();
+                        selectedEndDate = p_timeOfMeasurement.Value.AddSeconds(-chartUpdationAndIntervalInSeconds).ToFileTime();
                     }
                     else if (selectedDurationType == Durations.LastHour)
                     {
@@ -1279,7 +1277,7 @@ namespace ElvaRel.Statistics
                             FileGroupInfo eachFileInfo = new FileGroupInfo();
                             eachFileInfo._fileGroupName = fileGroupInfo.FileGroupName;
                             // The group size is kept both as a number and as a scaled text.
-                            eachFileInfo._fileGroupSize = (UInt64)(Convert.ToUInt64(fileGroupInfo.FileGroupSize));
+                            eachFileInfo._fileGroupSize = fileGroupInfo.FileGroupSize;
                             eachFileInfo._fileGroupActionType = MapActionTypeToString((StatActionType)fileGroupInfo.FileGroupActionType);
                             eachFileInfo._fileGroupSizeStr = BytesToString(fileGroupInfo.FileGroupSize, false);
                             lstFileGroup.Add(eachFileInfo);
