@@ -93,8 +93,7 @@ namespace HsmApplication
 
                     // Only a stored value of exactly 1 checks the box; any other value leaves it
                     // unchecked.
-                    byte autoClose = (Tools.GetProfileIntW("HsmApplication", "AutoClose", 0) == 1) ? ((byte)1) : ((byte)0);
-                    this.checkBoxAutoClose.Checked = autoClose != 0;
+                    this.checkBoxAutoClose.Checked = Tools.GetProfileIntW("HsmApplication", "AutoClose", 0) == 1;
                 }
                 catch (Exception)
                 {
@@ -244,8 +243,7 @@ namespace HsmApplication
             {
                 value = 1;
             }
-            int autoClose = value;
-            Tools.WriteProfileInt("HsmApplication", "AutoClose", autoClose);
+            Tools.WriteProfileInt("HsmApplication", "AutoClose", value);
         }
 
         private void PanelAnimation_Paint(object sender, PaintEventArgs e)

@@ -25,8 +25,8 @@ namespace logCollector
         /// <summary>
         /// Per-user settings file under the application data folder.
         /// </summary>
-        static string _configFolderFolderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"Zentrix\Zentrix Storage Manager");
-        static string _configFile = Path.Combine(_configFolderFolderPath, "LogCollector.xml");
+        static string _configFolderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"Zentrix\Zentrix Storage Manager");
+        static string _configFile = Path.Combine(_configFolderPath, "LogCollector.xml");
         /// <summary>
         /// Shared timer used to delay rescans after date changes.
         /// </summary>
@@ -426,10 +426,10 @@ namespace logCollector
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            ProgressBarForm ppp = new ProgressBarForm();
-            ppp.Text = "Processing...";
-            ppp.Show();
-            ppp.updateProgressBar(10);
+            ProgressBarForm progressForm = new ProgressBarForm();
+            progressForm.Text = "Processing...";
+            progressForm.Show();
+            progressForm.updateProgressBar(10);
 
             // Includes every file, selected or not, so each file advances the bar by its share of
             // the total bytes.
@@ -647,11 +647,11 @@ namespace logCollector
                     processProgressBarValue = 100;
                 }
 
-                ppp.updateProgressBar(processProgressBarValue);
+                progressForm.updateProgressBar(processProgressBarValue);
             }
 
-            ppp.Close();
-            ppp.Dispose();
+            progressForm.Close();
+            progressForm.Dispose();
             Cursor.Current = Cursors.Default;
         }
 
@@ -855,7 +855,7 @@ namespace logCollector
         {
             try
             {
-                Directory.CreateDirectory(_configFolderFolderPath);
+                Directory.CreateDirectory(_configFolderPath);
 
                 using (XmlWriter writer = System.Xml.XmlWriter.Create(_configFile))
                 {
@@ -896,10 +896,10 @@ namespace logCollector
             {
                 var userSelectedFiles = logfileinfo.logFileInfoList.Where(o => o.isSelected == true);
 
-                ProgressBarForm ppp = new ProgressBarForm();
-                ppp.StartPosition = FormStartPosition.CenterScreen;
-                ppp.Text = "Processing...";
-                ppp.Show();
+                ProgressBarForm progressForm = new ProgressBarForm();
+                progressForm.StartPosition = FormStartPosition.CenterScreen;
+                progressForm.Text = "Processing...";
+                progressForm.Show();
 
                 var zipFileInfo = new List<zipFileInformation>();
 
@@ -947,7 +947,7 @@ namespace logCollector
                         processProgressBarValue = 100;
                     }
 
-                    ppp.updateProgressBar(processProgressBarValue);
+                    progressForm.updateProgressBar(processProgressBarValue);
                 }
 
                 // Disposing writes the archive's central directory; before that the zip is not
@@ -963,8 +963,8 @@ namespace logCollector
                     }
                 }
 
-                ppp.Close();
-                ppp.Dispose();
+                progressForm.Close();
+                progressForm.Dispose();
 
                 MessageBox.Show("Package successfully created.", "Log Collector", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }

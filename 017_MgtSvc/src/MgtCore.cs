@@ -83,11 +83,11 @@ namespace MgtSvc
                 // Create config files folder if missing
                 Directory.CreateDirectory(_configFilesPath);
                 // Look up path to config files in registry
-                string curtailFileFolder = (string)Registry.GetValue(_statusMonitorRegistryPath, _configFilesPathRegistryKey, null);
+                string configFilesFolder = (string)Registry.GetValue(_statusMonitorRegistryPath, _configFilesPathRegistryKey, null);
                 // Check that key exists
-                if (!String.IsNullOrEmpty(curtailFileFolder))
+                if (!String.IsNullOrEmpty(configFilesFolder))
                 {
-                    _configFilesPath = (string)curtailFileFolder;
+                    _configFilesPath = configFilesFolder;
                     // Update config files path and, if necessary, the registry
                     SetConfigFilesPath(_configFilesPath, false);
                 }
@@ -141,8 +141,8 @@ namespace MgtSvc
         {
             // Helper to store NetAppReadTest.exe processes, vaults and file paths that need checking
             Dictionary<string, ProcessVaultInfo> volumeInfos = new Dictionary<string, ProcessVaultInfo>();
-            // Containing folder of NetApp volumes
-            string netAppFasVolumeRoot = "NetApp_FAS";
+            // Vault type of NetApp FAS volumes
+            string netAppFasVaultType = "NetApp_FAS";
             // Loop over all vaults for all data sources
             foreach (CyteriaServerNode node in currentConfiguration)
             {
@@ -155,7 +155,7 @@ namespace MgtSvc
                     if (_appSettings.AccessMonitoringEnabled == true.ToString() &&
                         vault.MonitoringStatus == CyteriaVaultMonitoringStatus.Monitored &&
                         vault.VaultInfo.Status == CyteriaVaultPhysicalStatus.Active &&
-                        vault.Type == netAppFasVolumeRoot)
+                        vault.Type == netAppFasVaultType)
                     {
                         string accessTestDirectory = string.Empty;
                         // A test path starting with a backslash is tested against the share root
@@ -418,11 +418,11 @@ namespace MgtSvc
         public void UpdateCoreConfiguration()
         {
             // Look up path to config files in registry
-            string curtailFileFolder = (string)Registry.GetValue(_statusMonitorRegistryPath, _configFilesPathRegistryKey, null);
+            string configFilesFolder = (string)Registry.GetValue(_statusMonitorRegistryPath, _configFilesPathRegistryKey, null);
             // Check that key exists
-            if (!String.IsNullOrEmpty(curtailFileFolder))
+            if (!String.IsNullOrEmpty(configFilesFolder))
             {
-                _configFilesPath = (string)curtailFileFolder;
+                _configFilesPath = configFilesFolder;
             }
             // Save configuration file
             SaveConfiguration(_serversConfigFilePath, true);
@@ -1009,9 +1009,7 @@ namespace MgtSvc
                                                 serverNode.ServerName = xmlReader.Value.Trim();
                                                 serverNode.Error = MapStringToCyteriaServerError(ReadServerErrorFromLastSavedConfiguration(path, serverNode.ServerName));
                                                 serverNode.CYTERIAVersion = ReadServerVersionFromLastSavedConfiguration(path, serverNode.ServerName);
-                                                List<CyteriaVault> vaultList = new List<CyteriaVault>();
-                                                vaultList = ReadVaultsForServerFromLastSavedConfiguration(path, serverNode.ServerName);
-                                                serverNode.Vaults = vaultList;
+                                                serverNode.Vaults = ReadVaultsForServerFromLastSavedConfiguration(path, serverNode.ServerName);
                                                 // Servers with empty names are skipped.
                                                 if (!string.IsNullOrEmpty(serverNode.ServerName))
                                                 {

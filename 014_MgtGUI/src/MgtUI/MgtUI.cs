@@ -387,7 +387,7 @@ namespace MgtUI
                     RectangleConverter converter = new RectangleConverter();
 
                     //save splitter position for individual orientation modes
-                    if ((int)_currentOrientation == (int)Orientation.Horizontal)
+                    if (_currentOrientation == Orientation.Horizontal)
                     {
                         _guiAppSettings.HorizontalSplitterDistance = splitContainer1.SplitterDistance.ToString();
                     }
@@ -474,7 +474,7 @@ namespace MgtUI
 
                             //resize GUI to appropriate height (in case it was previously collapsed)                                
                             Rectangle formBounds = (Rectangle)(converter.ConvertFromString(_guiAppSettings.Position));
-                            Height = Convert.ToInt32(formBounds.Height);
+                            Height = formBounds.Height;
 
                             splitContainer1.Panel2Collapsed = false;
                             SwitchVaultsButton(VaultsVisibilityStatus.Hide);
@@ -704,7 +704,7 @@ namespace MgtUI
             {
                 SetServerNameWatermark();
 
-                if ((int)_currentOrientation == (int)Orientation.Horizontal)
+                if (_currentOrientation == Orientation.Horizontal)
                 {
                     switchViewToolStripButton.Image = Resources.switch_h;
                     hideVaultsToolStripButton.Image = Resources.navigate_left;
@@ -753,7 +753,7 @@ namespace MgtUI
             try
             {
                 //save splitter position for individual orientation modes
-                if ((int)_currentOrientation == (int)Orientation.Horizontal)
+                if (_currentOrientation == Orientation.Horizontal)
                 {
                     _guiAppSettings.HorizontalSplitterDistance = splitContainer1.SplitterDistance.ToString();
                 }
@@ -901,7 +901,7 @@ namespace MgtUI
             {
                 hideVaultsToolStripButton.Text = _showVaultsString;
                 
-                if ((int)_currentOrientation == (int)Orientation.Horizontal)
+                if (_currentOrientation == Orientation.Horizontal)
                 {
                     hideVaultsToolStripButton.Image = MgtGUI.Properties.Resources.navigate_down;                    
                 }
@@ -916,7 +916,7 @@ namespace MgtUI
             {
                 hideVaultsToolStripButton.Text = _hideVaultsString;
 
-                if ((int)_currentOrientation == (int)Orientation.Horizontal)
+                if (_currentOrientation == Orientation.Horizontal)
                 {
                     hideVaultsToolStripButton.Image = MgtGUI.Properties.Resources.navigate_up;
                 }
@@ -1354,14 +1354,10 @@ namespace MgtUI
                 {
                     if (currentDisplayView[_selectedServerIndex].Vaults.Length > row.Index)
                     {
-                        CyteriaVaultMonitoringStatus newStatus = currentDisplayView[_selectedServerIndex].Vaults[row.Index].MonitoringStatus;
-
-                        newStatus = status;
-
                         _mgtCore.SwitchVaultMonitoringStatus(
                             currentDisplayView[_selectedServerIndex],
                             currentDisplayView[_selectedServerIndex].Vaults[row.Index],
-                            newStatus);
+                            status);
                     }
 
                 }
@@ -1592,7 +1588,7 @@ namespace MgtUI
                 // a server name.
                 if (!string.IsNullOrEmpty(newServer.ServerName) && string.Compare(serverSelect, _watermarkText, true) != 0)
                 {
-                    bool doAdd = false;
+                    bool alreadyConfigured = false;
                     toolStripTextBox1.Text = serverSelect;
 
                     //check if server name is already in the list
@@ -1602,14 +1598,14 @@ namespace MgtUI
                     {
                         if (String.Equals(server.ServerName, serverSelect, StringComparison.OrdinalIgnoreCase))
                         {
-                            // doAdd is set when the name is already configured. Only when it stays
-                            // false is the server added.
-                            doAdd = true; 
+                            // alreadyConfigured is set when the name is already configured. Only
+                            // when it stays false is the server added.
+                            alreadyConfigured = true; 
                             break;                            
                         }
                     }
 
-                    if (!doAdd)
+                    if (!alreadyConfigured)
                     {
                         configuredServerNodes.Add(newServer);
                         _mgtCore.AddServer(newServer);
