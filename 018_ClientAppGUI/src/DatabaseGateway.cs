@@ -145,6 +145,23 @@ namespace ClientAppGUI
             return connection;
         }
 
+        /// <summary>
+        /// Starts a transaction. When that fails, as on a connection that did not open, it gives
+        /// null and the error text in errMessage, which the write methods return.
+        /// </summary>
+        private static SQLiteTransaction BeginTransaction(SQLiteConnection connection, ref string errMessage)
+        {
+            try
+            {
+                return connection.BeginTransaction();
+            }
+            catch (Exception ex)
+            {
+                errMessage = ex.Message;
+                return null;
+            }
+        }
+
         private void CloseConnection(SQLiteConnection connection)
         {
             try
@@ -501,14 +518,10 @@ namespace ClientAppGUI
             string errMessage = string.Empty;
             using (SQLiteConnection connection = OpenConnection())
             {
-                SQLiteTransaction transaction;
-                try
+                SQLiteTransaction transaction = BeginTransaction(connection, ref errMessage);
+                if (transaction == null)
                 {
-                    transaction = connection.BeginTransaction();
-                }
-                catch (Exception ex)
-                {
-                    return ex.Message;
+                    return errMessage;
                 }
                 using (transaction)
                 {
@@ -600,14 +613,10 @@ namespace ClientAppGUI
             string errMessage = string.Empty;
             using (SQLiteConnection connection = OpenConnection())
             {
-                SQLiteTransaction transaction;
-                try
+                SQLiteTransaction transaction = BeginTransaction(connection, ref errMessage);
+                if (transaction == null)
                 {
-                    transaction = connection.BeginTransaction();
-                }
-                catch (Exception ex)
-                {
-                    return ex.Message;
+                    return errMessage;
                 }
                 using (transaction)
                 {
@@ -655,14 +664,10 @@ namespace ClientAppGUI
             string errMessage = string.Empty;
             using (SQLiteConnection connection = OpenConnection())
             {
-                SQLiteTransaction transaction;
-                try
+                SQLiteTransaction transaction = BeginTransaction(connection, ref errMessage);
+                if (transaction == null)
                 {
-                    transaction = connection.BeginTransaction();
-                }
-                catch (Exception ex)
-                {
-                    return ex.Message;
+                    return errMessage;
                 }
                 using (transaction)
                 {
@@ -835,14 +840,10 @@ namespace ClientAppGUI
             string errMessage = string.Empty;
             using (SQLiteConnection connection = OpenConnection())
             {
-                SQLiteTransaction transaction;
-                try
+                SQLiteTransaction transaction = BeginTransaction(connection, ref errMessage);
+                if (transaction == null)
                 {
-                    transaction = connection.BeginTransaction();
-                }
-                catch (Exception ex)
-                {
-                    return ex.Message;
+                    return errMessage;
                 }
                 using (transaction)
                 {
@@ -885,14 +886,10 @@ namespace ClientAppGUI
             string errMessage = string.Empty;
             using (SQLiteConnection connection = OpenConnection())
             {
-                SQLiteTransaction transaction;
-                try
+                SQLiteTransaction transaction = BeginTransaction(connection, ref errMessage);
+                if (transaction == null)
                 {
-                    transaction = connection.BeginTransaction();
-                }
-                catch (Exception ex)
-                {
-                    return ex.Message;
+                    return errMessage;
                 }
                 using (transaction)
                 {
@@ -1140,14 +1137,10 @@ namespace ClientAppGUI
             string errMessage = string.Empty;
             using (SQLiteConnection connection = OpenConnection())
             {
-                SQLiteTransaction transaction;
-                try
+                SQLiteTransaction transaction = BeginTransaction(connection, ref errMessage);
+                if (transaction == null)
                 {
-                    transaction = connection.BeginTransaction();
-                }
-                catch (Exception ex)
-                {
-                    return ex.Message;
+                    return errMessage;
                 }
                 using (transaction)
                 {
@@ -1238,14 +1231,10 @@ namespace ClientAppGUI
             string errMessage = string.Empty;
             using (SQLiteConnection connection = OpenConnection())
             {
-                SQLiteTransaction transaction;
-                try
+                SQLiteTransaction transaction = BeginTransaction(connection, ref errMessage);
+                if (transaction == null)
                 {
-                    transaction = connection.BeginTransaction();
-                }
-                catch (Exception ex)
-                {
-                    return ex.Message;
+                    return errMessage;
                 }
                 using (transaction)
                 {
