@@ -45,51 +45,54 @@ namespace ClientAppGUI
 
         public void AddNotification(NotificationType type, string identifier, string detail)
         {
-            // Notifications are keyed by identifier alone, so a new type for the same identifier
-            // replaces the old entry instead of adding a second one.
-            Notification existingNotification = m_NotificationList.FirstOrDefault(n => n.Identifier == identifier);
-            if (existingNotification != null)
+            lock (m_NotificationList)
             {
-                if (existingNotification.Type != type)
+                // Notifications are keyed by identifier alone, so a new type for the same identifier
+                // replaces the old entry instead of adding a second one.
+                Notification existingNotification = m_NotificationList.FirstOrDefault(n => n.Identifier == identifier);
+                if (existingNotification != null)
                 {
-                    existingNotification.Type = type;
-                    // The heading is rebuilt only when the type changes, since it depends on type
-                    // and identifier and the identifier here is unchanged.
-                    existingNotification.Heading = MapNotificationToString(type, identifier);
-                }
-                bool bDetailChanged = !string.Equals(existingNotification.Detail, detail);
-                existingNotification.Detail = detail;
-                existingNotification.LastModifiedTime = DateTime.Now;
-                // Cleared on every update of an existing entry, so a refresh with unchanged detail
-                // leaves the flag false even if an earlier change had set it.
-                this.bUpdateNotificationList = false;
+                    if (existingNotification.Type != type)
+                    {
+                        existingNotification.Type = type;
+                        // The heading is rebuilt only when the type changes, since it depends on type
+                        // and identifier and the identifier here is unchanged.
+                        existingNotification.Heading = MapNotificationToString(type, identifier);
+                    }
+                    bool bDetailChanged = !string.Equals(existingNotification.Detail, detail);
+                    existingNotification.Detail = detail;
+                    existingNotification.LastModifiedTime = DateTime.Now;
 
-                // Only a changed detail re-shows the notice; a type change alone leaves
-                // IsDisplayed as it was.
-                if (bDetailChanged)
+                    // Only a changed detail re-shows the notice; a type change alone leaves
+                    // IsDisplayed as it was.
+                    if (bDetailChanged)
+                    {
+                        existingNotification.IsDisplayed = false;
+                        this.bUpdateNotificationList = true;
+                    }
+      
+                }
+                else
                 {
-                    existingNotification.IsDisplayed = false;
+                    string heading = MapNotificationToString(type, identifier);
+                    m_NotificationList.Add(new Notification { Type = type, Identifier = identifier, Detail = detail, LastModifiedTime = DateTime.Now, IsDisplayed = false, Heading = heading });
                     this.bUpdateNotificationList = true;
                 }
-      
-            }
-            else
-            {
-                string heading = MapNotificationToString(type, identifier);
-                m_NotificationList.Add(new Notification { Type = type, Identifier = identifier, Detail = detail, LastModifiedTime = DateTime.Now, IsDisplayed = false, Heading = heading });
-                this.bUpdateNotificationList = true;
             }
         }
 
         public void RemoveNotification(NotificationType type, string identifier)
         {
-            // Matches on both type and identifier, so a call with a stale type leaves the entry in
-            // place.
-            Notification existingNotification = m_NotificationList.FirstOrDefault(n => n.Type == type && n.Identifier == identifier);
-            if (existingNotification != null)
+            lock (m_NotificationList)
             {
-                m_NotificationList.Remove(existingNotification);
-                this.bUpdateNotificationList = true;
+                // Matches on both type and identifier, so a call with a stale type leaves the entry in
+                // place.
+                Notification existingNotification = m_NotificationList.FirstOrDefault(n => n.Type == type && n.Identifier == identifier);
+                if (existingNotification != null)
+                {
+                    m_NotificationList.Remove(existingNotification);
+                    this.bUpdateNotificationList = true;
+                }
             }
         }
 

@@ -343,11 +343,15 @@ namespace ClientAppGUI
         /// </summary>
         private void CheckNotifications()
         {
-            List<NotificationHandler.Notification> unDisplayedList = notificationHandler.m_NotificationList.Where(a => a.IsDisplayed == false).ToList();
-            foreach (var item in unDisplayedList)
+            // The worker adds and removes entries, so the list is read under its lock.
+            lock (notificationHandler.m_NotificationList)
             {
-                notifyIcon1.ShowBalloonTip(1000, item.Heading, item.Detail, ToolTipIcon.Warning);
-                notificationHandler.m_NotificationList.Where(a => a.Identifier == item.Identifier).ToList().ForEach(i => i.IsDisplayed = true);
+                List<NotificationHandler.Notification> unDisplayedList = notificationHandler.m_NotificationList.Where(a => a.IsDisplayed == false).ToList();
+                foreach (var item in unDisplayedList)
+                {
+                    notifyIcon1.ShowBalloonTip(1000, item.Heading, item.Detail, ToolTipIcon.Warning);
+                    notificationHandler.m_NotificationList.Where(a => a.Identifier == item.Identifier).ToList().ForEach(i => i.IsDisplayed = true);
+                }
             }
         }
 
@@ -559,8 +563,10 @@ namespace ClientAppGUI
         {
             try
             {
-                // Newest first, by LastModifiedTime.
-                BindingList<NotificationHandler.Notification> sortedAndFilteredList = new BindingList<NotificationHandler.Notification>(notificationHandler.m_NotificationList.OrderByDescending(a => a.LastModifiedTime).ToList());
+                // Newest first, by LastModifiedTime. The copy is taken under the list's lock.
+                BindingList<NotificationHandler.Notification> sortedAndFilteredList;
+                lock (notificationHandler.m_NotificationList)
+                    sortedAndFilteredList = new BindingList<NotificationHandler.Notification>(notificationHandler.m_NotificationList.OrderByDescending(a => a.LastModifiedTime).ToList());
                 FillNotificationTable(sortedAndFilteredList);
             }
             catch (Exception ex)
@@ -1789,8 +1795,9 @@ namespace ClientAppGUI
             {
                 this.Invoke(new Action(() =>
                 {
-                    // Clears only the in-memory list.
-                    notificationHandler.m_NotificationList.Clear();
+                    // Clears only the in-memory list, under its lock, as the worker adds to it.
+                    lock (notificationHandler.m_NotificationList)
+                        notificationHandler.m_NotificationList.Clear();
                     DrawNotificationTable();
                 }));
             }

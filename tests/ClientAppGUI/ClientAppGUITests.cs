@@ -268,6 +268,17 @@ public class ClientAppGUITests : IDisposable
         Until(() => Cells("dataGridView_Notifications", 2).Count == 1);
         Assert.Equal(("Job failure.", "Job completed with failures.", failed),
             (Cells("dataGridView_Notifications", 2)[0], Cells("dataGridView_Notifications", 3)[0], Cells("dataGridView_Notifications", 1)[0]));
+        // A new entry is still drawn when an old one is refreshed unchanged before the timer's redraw;
+        // the worker is ended first, so that no pass of its redraws the grid.
+        formType.GetField("bStartAppClosingRoutine", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
+        var worker = (Thread)Field(form, "updationThread");
+        Until(() => !worker.IsAlive, hurry: true);
+        object handler = Field(form, "notificationHandler");
+        Type kind = handler.GetType().GetNestedType("NotificationType");
+        MethodInfo add = handler.GetType().GetMethod("AddNotification");
+        add.Invoke(handler, new[] { Enum.Parse(kind, "DATABASE_ERROR"), "127.0.0.1", "database is locked" });
+        add.Invoke(handler, new[] { Enum.Parse(kind, "JOB_ERROR"), failed, "Job completed with failures." });
+        Until(() => Cells("dataGridView_Notifications", 2).Count == 2, seconds: 10);
     }
 
     [GuiFact]
