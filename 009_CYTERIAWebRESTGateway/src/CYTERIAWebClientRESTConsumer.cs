@@ -29,6 +29,11 @@ namespace CYTERIAWeb.RESTGateway
         /// other's token.
         /// </summary>
         private readonly HttpClient client = new HttpClient();
+        /// <summary>
+        /// The export can take long, so it has a client of its own with a 15-minute timeout:
+        /// HttpClient allows Timeout to be changed only before its first request.
+        /// </summary>
+        private readonly HttpClient exportClient = new HttpClient { Timeout = new TimeSpan(0, 15, 0) };
         public CYTERIAWebClientRESTConsumer(string address)
         {
             BaseAddress = address;
@@ -39,6 +44,7 @@ namespace CYTERIAWeb.RESTGateway
             // The server is asked for JSON on every request, because every response body below
             // goes straight into JObject, JArray or JToken parsing.
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+            exportClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
         }
 
         /// <summary>
@@ -912,9 +918,9 @@ namespace CYTERIAWeb.RESTGateway
         }
 
         /// <summary>
-        /// Reads the removal result. The IsSuccessfullyRemoved logic below inverts the server
-        /// value: the string "true" yields false, and any other value, or a missing key, yields
-        /// true. An empty JSON object leaves every field at its default.
+        /// Reads the removal result. IsSuccessfullyRemoved is true only when the server's value
+        /// reads "true" (in any case, so a JSON boolean counts too); any other value, or a missing
+        /// key, yields false. An empty JSON object leaves every field at its default.
         /// </summary>
         public ResRemoveJob RemoveJob(string JobID, string Token) 
         {
@@ -935,10 +941,10 @@ namespace CYTERIAWeb.RESTGateway
                 }
                 else
                 {
-                    response.IsSuccessfullyRemoved = true;
-                    if (string.Compare((string)result["IsSuccessfullyRemoved"], "true") == 0)
+                    response.IsSuccessfullyRemoved = false;
+                    if (string.Compare((string)result["IsSuccessfullyRemoved"], "true", true) == 0)
                     {
-                        response.IsSuccessfullyRemoved = false;
+                        response.IsSuccessfullyRemoved = true;
                     }
                 }
             }
@@ -1248,16 +1254,11 @@ namespace CYTERIAWeb.RESTGateway
             return responseBody;
         }
         /// <summary>
-        /// The export can take long, so the timeout on the shared client is raised to 15 minutes
-        /// before the request. HttpClient allows Timeout to be changed only before its first
-        /// request; once any request has been sent on this client, this assignment throws
-        /// InvalidOperationException.
+        /// The export is requested on exportClient, whose timeout is 15 minutes.
         /// </summary>
         public ResFileInfo ExportFileList(string VaultUID, string FileUID, int FileFilter, string VaultRelPath, string Token)
         {
-            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("token", Token);
-            //set time out for web client
-            client.Timeout = new TimeSpan(0, 15, 0);
+            exportClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("token", Token);
             ResFileInfo result = new ResFileInfo();
             UriBuilder bldr = new UriBuilder(client.BaseAddress + "/exportfilelist");
             NameValueCollection vars = HttpUtility.ParseQueryString(bldr.Query);
@@ -1284,7 +1285,7 @@ namespace CYTERIAWeb.RESTGateway
 
         private async System.Threading.Tasks.Task<string> GetExportFileListAsync(UriBuilder uri)
         {
-            string responseBody = await client.GetStringAsync(uri.Uri).ConfigureAwait(false);
+            string responseBody = await exportClient.GetStringAsync(uri.Uri).ConfigureAwait(false);
             return responseBody;
         }
 

@@ -9,7 +9,7 @@ using System.Text.RegularExpressions;
 // port both read from the registry under State/registry.
 public class MvcSiteFixture : SiteHost
 {
-    public readonly string Rest, Vault, Downloads;
+    public readonly string Rest, Vault, Downloads, RestUrl;
     public static readonly DateTime OldVersion = new DateTime(2020, 1, 2, 3, 4, 5);
 
     // Vault V1 over State/vault (docs/a.txt with an older version, docs/b.txt, many/ with 120 files,
@@ -41,9 +41,10 @@ public class MvcSiteFixture : SiteHost
         var environment = new Dictionary<string, string> { ["MONO_REGISTRY_PATH"] = Path.Combine(State, "registry"), ["DIRECTORY_STUB_FILE"] = Path.Combine(State, "directory") };
         int port = FreePort();
         Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CyteriaRest.exe"), Rest + " " + port, environment);
+        RestUrl = "http://localhost:" + port + "/CYTERIA";
         for (int i = 0; i < 100; i++)
         {
-            try { WebRequest.Create("http://localhost:" + port + "/CYTERIA").GetResponse().Close(); break; }
+            try { WebRequest.Create(RestUrl).GetResponse().Close(); break; }
             catch (WebException) { System.Threading.Thread.Sleep(200); }
         }
         Serve("CYTERIAWebClientGUI", Path.Combine(State, "logins"), environment, "Shared/Index");

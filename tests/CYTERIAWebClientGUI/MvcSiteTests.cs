@@ -203,6 +203,10 @@ public class MvcSiteTests : IClassFixture<MvcSiteFixture>
             As("admin").Get("Storage/ExportFileList?vaultUID=V1&fileFilter=FLF_ExportOnlyDeleted").Html.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries));
         Assert.Equal("You are not authorized to use this function.", Error(As("web").Get("Storage/ExportFileList?vaultUID=V1&fileFilter=FLF_ExportAll")));
         Assert.Empty(Directory.GetFiles(Path.Combine(site.Rest, "exports")));
+        // Through the library, the export also works on a client that has sent requests before.
+        var api = CYTERIAWeb.RESTGateway.CYTERIAWebClientRESTFactory.GetInstance(site.RestUrl);
+        string token = api.GetUserAuthenticationStatus("S-1-5-21-9-500").User.Token;
+        Assert.Equal("x.csv", api.ExportFileList("V1", "x", 1, "", token).FileName);
     }
 
     [Fact]
