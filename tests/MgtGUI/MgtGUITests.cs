@@ -367,6 +367,15 @@ public class MgtGUITests : IDisposable
         Item<ToolStripMenuItem>("aboutToolStripMenuItem").PerformClick();
         Assert.StartsWith("Contoso Status Monitor \nBuild ", about);
 
+        // Each view keeps its splitter distance, here one wider than the horizontal view is high.
+        var split = Item<SplitContainer>("splitContainer1");
+        Item<ToolStripButton>("switchViewToolStripButton").PerformClick();
+        split.SplitterDistance = 700;
+        Item<ToolStripButton>("switchViewToolStripButton").PerformClick();
+        Item<ToolStripButton>("switchViewToolStripButton").PerformClick();
+        Assert.Equal((Orientation.Vertical, 700), (split.Orientation, split.SplitterDistance));
+        Item<ToolStripButton>("switchViewToolStripButton").PerformClick();
+
         // Closing writes the service's settings and the window's.
         File.Delete(service.Core.GetSettingsConfigFilePath());
         answers.Enqueue(Press("No"));

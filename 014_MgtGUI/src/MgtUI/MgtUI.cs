@@ -710,13 +710,15 @@ namespace MgtUI
                     hideVaultsToolStripButton.Image = Resources.navigate_left;
                     _currentOrientation = Orientation.Vertical;
 
-                    // The stored distance for the target orientation is applied before the
-                    // orientation itself changes. Each orientation keeps its own value.
-                    if (!string.IsNullOrEmpty(_guiAppSettings.VerticalSplitterDistance))
-                    {
-                        splitContainer1.SplitterDistance = Convert.ToInt32(_guiAppSettings.VerticalSplitterDistance); 
-                    }
+                    // The stored distance for the target orientation is read first, as changing
+                    // the orientation may move the splitter, and applied after the orientation
+                    // has changed, so that it fits. Each orientation keeps its own value.
+                    string verticalSplitterDistance = _guiAppSettings.VerticalSplitterDistance;
                     splitContainer1.Orientation = Orientation.Vertical;                   
+                    if (!string.IsNullOrEmpty(verticalSplitterDistance))
+                    {
+                        splitContainer1.SplitterDistance = Convert.ToInt32(verticalSplitterDistance); 
+                    }
                 }
                 else
                 {
@@ -724,12 +726,12 @@ namespace MgtUI
                     hideVaultsToolStripButton.Image = Resources.navigate_up;
                     _currentOrientation = Orientation.Horizontal;
                     
-                    if (!string.IsNullOrEmpty(_guiAppSettings.HorizontalSplitterDistance))
-                    {
-                        splitContainer1.SplitterDistance = Convert.ToInt32(_guiAppSettings.HorizontalSplitterDistance);
-                    }
-                    
+                    string horizontalSplitterDistance = _guiAppSettings.HorizontalSplitterDistance;
                     splitContainer1.Orientation = Orientation.Horizontal;                    
+                    if (!string.IsNullOrEmpty(horizontalSplitterDistance))
+                    {
+                        splitContainer1.SplitterDistance = Convert.ToInt32(horizontalSplitterDistance);
+                    }
                 }
 
                 _guiAppSettings.Orientation = _currentOrientation.ToString();
