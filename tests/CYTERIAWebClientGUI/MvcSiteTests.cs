@@ -58,14 +58,14 @@ public class MvcSiteTests : IClassFixture<MvcSiteFixture>
     [Fact]
     public void OnlyAnAdministratorActivatesAndDeactivates()
     {
-        Browser web = As("web").Get("Storage/Deactivate?vaultUID=V1");
+        Browser web = As("web").Get("Storage/Detail?vaultUID=V1").Submit("Storage/Deactivate?vaultUID=V1");
         Assert.Equal("You are not authorized to use this function.", Error(web));
         Assert.Contains("\t1\t", File.ReadAllLines(Path.Combine(site.Rest, "vaults"))[0]);
-        Browser admin = As("admin").Get("Storage/Deactivate?vaultUID=V1");
+        Browser admin = As("admin").Get("Storage/Detail?vaultUID=V1").Submit("Storage/Deactivate?vaultUID=V1");
         Assert.Contains("/Storage/Detail?vaultUID=V1", admin.Url);
         Assert.Contains("Inactive", admin.Html);
         Assert.Contains("\t0\t", File.ReadAllLines(Path.Combine(site.Rest, "vaults"))[0]);
-        Assert.Contains(">Deactivate</a>", admin.Get("Storage/Activate?vaultUID=V1").Html);
+        Assert.Contains("value=\"Deactivate\"", admin.Submit("Storage/Activate?vaultUID=V1").Html);
         Assert.Contains("\t1\t", File.ReadAllLines(Path.Combine(site.Rest, "vaults"))[0]);
     }
 
@@ -151,15 +151,16 @@ public class MvcSiteTests : IClassFixture<MvcSiteFixture>
         Assert.Contains("<p>File added.txt not found.</p>", browser.Html);
         string job = Regex.Match(Jobs(browser), "RestartJob\\?JobID=(\\d+)&").Groups[1].Value;
         File.WriteAllText(added, "added");
-        Assert.Equal("{}", browser.Get("Storage/RestartJob?JobID=" + job + "&isAjaxRequest=true").Html);
+        Assert.Equal("{}", browser.Submit("Storage/RestartJob?JobID=" + job + "&isAjaxRequest=True", Jobs(browser)).Html);
         string jobs = null;
         for (int i = 0; i < 50 && !(jobs = Jobs(browser)).Contains("Download?SourcePath="); i++) Thread.Sleep(100);
         var (copied, _) = DownloadLink(jobs);
         Assert.Equal("added", File.ReadAllText(Path.Combine(copied, "added.txt")));
-        Assert.Equal("{\"result\":true}", browser.Get("Storage/RemoveJob?JobID=" + job).Html);
+        string shown = Jobs(browser);
+        Assert.Equal("{\"result\":true}", browser.Submit("Storage/RemoveJob?JobID=" + job, shown).Html);
         Assert.DoesNotContain("JobID=" + job + "\"", Jobs(browser));
         Assert.False(Directory.Exists(copied));
-        Assert.Contains("Job " + job + " not found.", browser.Get("Storage/RemoveJob?JobID=" + job).Html);
+        Assert.Contains("Job " + job + " not found.", browser.Submit("Storage/RemoveJob?JobID=" + job, shown).Html);
     }
 
     [Fact]

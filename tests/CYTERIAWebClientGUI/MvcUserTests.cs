@@ -41,14 +41,15 @@ public class MvcUserTests : IClassFixture<MvcSiteFixture>
         admin.PostTo("User/Detail", ("SID", Web), ("IsAdmin", "true"), ("HasStvAccess", "true"));
         Assert.Contains(Web + "\tweb\ta\t1", Rest("users"));
 
-        admin.Get("User/RemovePermission?SID=" + Web + "&VaultUID=V1&requestType=2");
+        Browser vault = As("admin").Get("Storage/Detail?vaultUID=V1");
+        admin.Submit("User/RemovePermission?SID=" + Web + "&VaultUID=V1&requestType=2");
         Assert.EndsWith("/User/Detail?SID=" + Web, admin.Url);
         Assert.DoesNotContain(">Demo</a>", admin.Html);
         Assert.DoesNotContain(Web + "\tV1\t", Rest("permissions"));
         Assert.Equal("User " + Web + " has no permission on storage vault V1.",
-            Message(admin.Get("User/RemovePermission?SID=" + Web + "&VaultUID=V1")));
+            Message(vault.Submit("User/RemovePermission?SID=" + Web + "&VaultUID=V1")));
 
-        admin.Get("User/Delete?SID=" + Staff);
+        admin.Get("User").Submit("User/Delete?SID=" + Staff);
         Assert.EndsWith("/User", admin.Url);
         Assert.DoesNotContain(">staff</a>", admin.Html);
         Assert.DoesNotContain(Staff + "\tV1\t", Rest("permissions"));
@@ -62,8 +63,8 @@ public class MvcUserTests : IClassFixture<MvcSiteFixture>
         Assert.Contains(">partner.example</a>", admin.Html);
         admin.Get("User/AddADPrincipal?DomainName=lab.example");
         Assert.Contains("<td>Archivists (lab.example)</td>", admin.Html);
-        string add = HttpUtility.HtmlDecode(Regex.Match(admin.Html, "href=\"(/User/Add/S-1-5-21-9-5000[^\"]*)\"").Groups[1].Value);
-        admin.Get(add.TrimStart('/'));
+        string add = HttpUtility.HtmlDecode(Regex.Match(admin.Html, "action=\"(/User/Add/S-1-5-21-9-5000[^\"]*)\"").Groups[1].Value);
+        admin.Submit(add.TrimStart('/'));
         Assert.EndsWith("/User/Detail?SID=S-1-5-21-9-5000", admin.Url);
         Assert.Contains("S-1-5-21-9-5000\tnewbie@lab.example\tw\t1", Rest("users"));
         // The new user signs in.

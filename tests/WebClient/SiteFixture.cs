@@ -132,6 +132,16 @@ public class Browser
     public Browser PostTo(string path, params (string name, string value)[] fields) =>
         Send(new Uri(new Uri(site.BaseUrl), path), Encode(fields));
 
+    // Submits the form whose action ends in the path, on this page or in the HTML given, with its
+    // hidden fields, as its button does.
+    public Browser Submit(string path, string html = null)
+    {
+        Match form = Regex.Match(html ?? Html, "<form action=\"([^\"]*" + Regex.Escape(HttpUtility.HtmlAttributeEncode(path)) + ")\"(.*?)</form>", RegexOptions.Singleline);
+        var fields = Regex.Matches(form.Groups[2].Value, "<input name=\"([^\"]+)\" type=\"hidden\" value=\"([^\"]*)\"")
+            .Cast<Match>().Select(m => (m.Groups[1].Value, HttpUtility.HtmlDecode(m.Groups[2].Value)));
+        return Send(new Uri(new Uri(Url), HttpUtility.HtmlDecode(form.Groups[1].Value)), Encode(fields));
+    }
+
     static string Encode(IEnumerable<(string name, string value)> fields) =>
         string.Join("&", fields.Select(f => f.name + "=" + HttpUtility.UrlEncode(f.value)));
 

@@ -68,7 +68,8 @@ namespace CYTERIAWebClientGUI.Controllers
         }
 
         [AuthorizeUser(Roles = "admin")]
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Activate(string vaultUID)
         {
             try
@@ -87,7 +88,8 @@ namespace CYTERIAWebClientGUI.Controllers
         }
 
         [AuthorizeUser(Roles = "admin")]
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Deactivate(string vaultUID)
         {
             try
@@ -388,6 +390,8 @@ namespace CYTERIAWebClientGUI.Controllers
 
 
         [AuthorizeUser(Roles = "admin,web")]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult RemoveJob(string JobID)
         {
             try
@@ -408,6 +412,8 @@ namespace CYTERIAWebClientGUI.Controllers
         }
 
         [AuthorizeUser(Roles = "admin,web")]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult RestartJob(string JobID, bool isAjaxRequest = false)
         {
             ResultCopyOperation result = StorageManager.RestartCopyJob(JobID, token);

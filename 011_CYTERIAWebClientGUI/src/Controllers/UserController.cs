@@ -159,6 +159,8 @@ namespace CYTERIAWebClientGUI.Controllers
         }
 
         [AuthorizeUser(Roles = "admin")]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(String SID)
         {
             try
@@ -178,7 +180,8 @@ namespace CYTERIAWebClientGUI.Controllers
         }
 
         [AuthorizeUser(Roles = "admin")]
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult RemovePermission(String SID, String VaultUID, int requestType = 1)
         {
             try
@@ -212,6 +215,8 @@ namespace CYTERIAWebClientGUI.Controllers
         /// <param name="type"></param>
         /// <returns></returns>
         [AuthorizeUser(Roles = "admin")]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Add(String id, String name, String type)
         {
             try

@@ -1,6 +1,6 @@
 // The site's script: links that open in the dialog (About, Logout, Share, the users' dialogs) and
 // forms that answer there (a domain search), the copy of the ticked entries, the copy jobs' status
-// poll with their Remove and Restart links, and Clear cache.
+// poll with their Remove and Restart forms, and Clear cache.
 (function () {
     var root = document.body.getAttribute('data-root');
 
@@ -34,9 +34,6 @@
         if (target.getAttribute('data-dialog')) {
             e.preventDefault();
             send('GET', target.href, null, show);
-        } else if (target.getAttribute('data-job')) {
-            e.preventDefault();
-            send('GET', target.href, null, poll);
         } else if (target.getAttribute('data-post')) {
             send('POST', target.getAttribute('data-post'), '', function () { location.reload(); });
         } else if (target.getAttribute('data-copy')) {
@@ -56,11 +53,11 @@
 
     document.addEventListener('submit', function (e) {
         var form = e.target, fields = [];
-        if (!form.getAttribute('data-dialog')) return;
+        if (!form.getAttribute('data-dialog') && !form.getAttribute('data-job')) return;
         e.preventDefault();
         for (var i = 0; i < form.elements.length; i++)
             if (form.elements[i].name) fields.push(form.elements[i].name + '=' + encodeURIComponent(form.elements[i].value));
-        send('POST', form.action, fields.join('&'), show);
+        send('POST', form.action, fields.join('&'), form.getAttribute('data-job') ? poll : show);
     });
 
     poll();
