@@ -69,10 +69,7 @@ public class ClientAppGUITests : IDisposable
         try
         {
             if (form == null) return;
-            // Ends the worker as Exit does, without ending the process.
-            formType.GetField("bStartAppClosingRoutine", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
-            var worker = (Thread)Field(form, "updationThread");
-            Until(() => !worker.IsAlive, hurry: true);
+            EndWorker();
             answerer.Dispose();
             ((dynamic)Field(form, "notificationDisplayTimer")).Stop();
             ((dynamic)Field(form, "notifyIcon1")).Visible = false;
@@ -87,6 +84,14 @@ public class ClientAppGUITests : IDisposable
             if (createdKey != null) Registry.CurrentUser.DeleteSubKeyTree(createdKey);
             Directory.Delete(root, true);
         }
+    }
+
+    // Ends the worker as Exit does, without ending the process.
+    void EndWorker()
+    {
+        formType.GetField("bStartAppClosingRoutine", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
+        var worker = (Thread)Field(form, "updationThread");
+        Until(() => !worker.IsAlive, hurry: true);
     }
 
     void StartServer()
@@ -270,9 +275,7 @@ public class ClientAppGUITests : IDisposable
             (Cells("dataGridView_Notifications", 2)[0], Cells("dataGridView_Notifications", 3)[0], Cells("dataGridView_Notifications", 1)[0]));
         // A new entry is still drawn when an old one is refreshed unchanged before the timer's redraw;
         // the worker is ended first, so that no pass of its redraws the grid.
-        formType.GetField("bStartAppClosingRoutine", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
-        var worker = (Thread)Field(form, "updationThread");
-        Until(() => !worker.IsAlive, hurry: true);
+        EndWorker();
         object handler = Field(form, "notificationHandler");
         Type kind = handler.GetType().GetNestedType("NotificationType");
         MethodInfo add = handler.GetType().GetMethod("AddNotification");
